@@ -1,0 +1,9 @@
+namespace TeltaNor.CustomRenderer
+{
+    public class ExEntry : Xamarin.Forms.Entry
+    {
+        public ExEntry() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TeltaNor.CustomRenderer
+{
+    public class HideKeyboardEntry : Xamarin.Forms.Entry
+    {
+        public HideKeyboardEntry() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TeltaNor.CustomRenderer
+{
+    public class ListButton : Xamarin.Forms.Button
+    {
+        public ListButton() : base()
+        {
+        }
+    }
+}

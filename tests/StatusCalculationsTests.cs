@@ -1,0 +1,32 @@
+using System;
+using TeltaNor.Utility;
+using Xunit;
+using static TeltaNor.Utility.StatusCalculations;
+
+namespace TeltaNor.Tests
+{
+    public class StatusCalculationsTests
+    {
+        [Fact]
+        public void LowHighAlarmRanksCriticalAboveCaution()
+        {
+            // low critical 10, low caution 20, high caution 80, high critical 90
+            Func<float?, Guid> fStatus = f => CalculateAlarmStatus(f, enAlarmType.eLowHigh, 10, 20, 80, 90);
+
+            Assert.Equal(ObjDefUtility.StatusCritical, fStatus(5));
+            Assert.Equal(ObjDefUtility.StatusCaution, fStatus(20));
+            Assert.Equal(ObjDefUtility.StatusNormal, fStatus(50));
+            Assert.Equal(ObjDefUtility.StatusCaution, fStatus(85));
+            Assert.Equal(ObjDefUtility.StatusCritical, fStatus(90));
+        }
+
+        [Fact]
+        public void NoValueOrNoAlarmTypeGivesNoStatus()
+        {
+            Assert.Equal(ObjDefUtility.StatusNone, CalculateAlarmStatus(null, enAlarmType.eHigh, null, null, 1, 2));
+            Assert.Equal(ObjDefUtility.StatusNone, CalculateAlarmStatus(5, enAlarmType.eNone, null, null, 1, 2));
+            // a high-only alarm ignores the low limits
+            Assert.Equal(ObjDefUtility.StatusNormal, CalculateAlarmStatus(5, enAlarmType.eHigh, 10, 20, 80, 90));
+        }
+    }
+}

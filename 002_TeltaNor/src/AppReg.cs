@@ -804,7 +804,7 @@ namespace TeltaNor
 		/// palette check. Adding a colour here makes it both storable and loadable, removing one
 		/// makes stored values of that colour revert to their defaults.
 		/// </summary>
-		private static string GetAppColorName(Color? xfColor)
+		internal static string GetAppColorName(Color? xfColor)
 		{
 			if(xfColor == null)
 			{

@@ -1,4 +1,3 @@
-using TeltaNor.RunTime;
 using TeltaNor.ViewModel;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;

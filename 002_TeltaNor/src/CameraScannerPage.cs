@@ -1,5 +1,4 @@
 using System;
-using TeltaNor.Helpers;
 using TeltaNor.Resources.RESX;
 
 using Xamarin.Forms;

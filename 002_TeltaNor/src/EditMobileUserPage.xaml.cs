@@ -1,5 +1,3 @@
-using MCommon.Enums;
-using TeltaNor.Enums;
 using TeltaNor.Resources.RESX;
 using TeltaNor.ViewModel;
 using Plugin.Media;

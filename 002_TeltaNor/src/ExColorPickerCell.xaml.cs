@@ -18,7 +18,7 @@ namespace TeltaNor
     /// looked-up name, and the swatch is redrawn either way. A Text binding set alongside Color can
     /// therefore be overwritten.
     /// </summary>
-    public static readonly BindableProperty ColorProperty               = BindableProperty.Create("Color",              typeof(Color?),     typeof(ExColorPickerCell), default(Color), BindingMode.TwoWay, propertyChanged: (sender, oldValue, newValue) => { var cell = (ExColorPickerCell)sender; if (newValue == null) { cell.Text = string.Empty; } else if (newValue is Color vColor) { cell.Text = ColorPickerViewModel.GetColorName(vColor); } cell.UpdateView(); });
+    public static readonly BindableProperty ColorProperty               = BindableProperty.Create("Color",              typeof(Color?),     typeof(ExColorPickerCell), default(Color), BindingMode.TwoWay, propertyChanged: (sender, oldValue, newValue) => { var cell = (ExColorPickerCell)sender; if (newValue == null) { cell.Text = string.Empty; } else if (newValue is Color vColor) { cell.Text = AppReg.GetAppColorName(vColor); } cell.UpdateView(); });
     public static readonly BindableProperty LabelProperty               = BindableProperty.Create("Label",              typeof(string),     typeof(ExColorPickerCell), default(string));
     public static readonly BindableProperty TextProperty                = BindableProperty.Create("Text",               typeof(string),     typeof(ExColorPickerCell), default(string));
     public static readonly BindableProperty HrzTextAlignmentProperty    = BindableProperty.Create("HrzTextAlignment",   typeof(TextAlignment), typeof(ExColorPickerCell), TextAlignment.Start);
@@ -119,7 +119,7 @@ namespace TeltaNor
                             this.Color  = vColor;
                             // This repeats the name that the Color property handler has already
                             // set.
-                            this.Text   = ColorPickerViewModel.GetColorName(vColor);
+                            this.Text   = AppReg.GetAppColorName(vColor);
                             this.UpdateView();
                         }
                     }

@@ -1,4 +1,3 @@
-using TeltaNor.Common;
 using SkiaSharp.Views.Forms;
 using System;
 using Xamarin.Forms;
@@ -23,7 +22,7 @@ namespace TeltaNor
                 }
                 else if (newValue is Color value)
                 {
-                    colorView.Text = ViewModel.ColorPickerViewModel.GetColorName(value);
+                    colorView.Text = AppReg.GetAppColorName(value);
                 }
 
                 // The swatch is drawn by SkiaSharp and does not follow bindings, so it must be
@@ -150,7 +149,7 @@ namespace TeltaNor
                             // Text and redraws; the next two lines repeat that work with the same
                             // values.
                             Color = data;
-                            Text = ViewModel.ColorPickerViewModel.GetColorName(data);
+                            Text = AppReg.GetAppColorName(data);
 
                             UpdateView();
                         }

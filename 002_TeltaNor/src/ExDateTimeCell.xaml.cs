@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using TeltaNor.Effects;
-using TeltaNor.Extensions;
 
 namespace TeltaNor 
 {

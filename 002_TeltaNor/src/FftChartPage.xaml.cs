@@ -278,7 +278,7 @@ namespace TeltaNor
         {
             switch (iPriority)
             {
-                case (int)EnumTitleviewOrder.GoBack:
+                case TitleViewUtility.CmdGoBackPriority:
                     RegisterTitleviewCmdGoBack(oButton);
                     break;
                 case (int)EnumToolbarItemPriority.Action:
@@ -290,7 +290,7 @@ namespace TeltaNor
         {
             switch (iPriority)
             {
-                case (int)EnumTitleviewOrder.GoBack:
+                case TitleViewUtility.CmdGoBackPriority:
                     UnregisterTitleviewCmdGoBack(oButton);
                     break;
                 case (int)EnumToolbarItemPriority.Action:

@@ -3,6 +3,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Syncfusion.SfImageEditor.XForms;
 using Xamarin.Forms;
+using BRALEFENData = TeltaNor.BRALEFENDataClient;
 
 namespace TeltaNor
 {

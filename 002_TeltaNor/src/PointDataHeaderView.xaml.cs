@@ -1,5 +1,4 @@
 using TeltaNor.Model;
-using TeltaNor.Subpage;
 using TeltaNor.Utility;
 using TeltaNor.ViewModel;
 using Xamarin.Forms;

@@ -7,7 +7,6 @@ using SkiaSharp.Views.Forms;
 
 using TeltaNor.Utility;
 using TeltaNor.ViewModel;
-using TeltaNor.Data.DataPopupPageDisplay;
 
 using TeltaNor.Resources.RESX;
 
@@ -121,7 +120,7 @@ namespace TeltaNor
             // ナビゲーション中でない場合のみ
             if(!NavigationUIService.IsNavigating())
             {
-                FileAccess.DataAccess oDataAccess = new FileAccess.DataAccess();
+                Utility.FileAccess.DataAccess oDataAccess = new Utility.FileAccess.DataAccess();
                 // Set before launching so that the OnDisappearing caused by the viewer coming up
                 // skips the popup request, and so that closing the page deletes the temporary
                 // copy.
@@ -158,7 +157,7 @@ namespace TeltaNor
                 if(m_bDocumentLaunchRequested)
                 {
                     // pdfのキャッシュファイルがある場合はそれを削除する
-                    FileAccess.DataAccess oDataAccess = new FileAccess.DataAccess();
+                    Utility.FileAccess.DataAccess oDataAccess = new Utility.FileAccess.DataAccess();
                     // Delete only when the temporary copy exists, since the launch may have failed
                     // before creating it.
                     if (oDataAccess.FileExists(m_oViewModel.PointDocumentFilename))

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using TeltaNor.Model;
 using TeltaNor.Resources.RESX;
 using TeltaNor.ViewModel;
+using static TeltaNor.ViewModel.PointPageViewModel;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;

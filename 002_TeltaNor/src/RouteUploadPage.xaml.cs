@@ -414,7 +414,7 @@ namespace TeltaNor
 			// Cmd 추가 설정
 			iCol = SetTitleViewCmd(
 				oGrid,
-				(int)EnumTitleViewPriority.Default,
+				0,
 				iCol,
 				0,
 				"ToolbarItemUpload",
@@ -426,13 +426,13 @@ namespace TeltaNor
 		// Toolbar Item의 클릭 핸들러를 등록
 		protected override void RegisterTitleviewCmd(int iPriority, Button oButton)
 		{
-			switch ((EnumTitleViewPriority)iPriority)
+			switch (iPriority)
 			{
-				case EnumTitleViewPriority.GoBack:
+				case TitleViewUtility.CmdGoBackPriority:
 					RegisterTitleviewCmdGoBack(oButton);
 					break;
 
-				case EnumTitleViewPriority.Default:
+				case 0:
 					oButton.Clicked += OnClickedUpload;
 					break;
 			}
@@ -442,13 +442,13 @@ namespace TeltaNor
 		// Toolbar Item의 클릭 핸들러 등록 해제
 		protected override void UnregisterTitleviewCmd(int iPriority, Button oButton)
 		{
-			switch ((EnumTitleViewPriority)iPriority)
+			switch (iPriority)
 			{
-				case EnumTitleViewPriority.GoBack:
+				case TitleViewUtility.CmdGoBackPriority:
 					UnregisterTitleviewCmdGoBack(oButton);
 					break;
 
-				case EnumTitleViewPriority.Default:
+				case 0:
 					oButton.Clicked -= OnClickedUpload;
 					break;
 			}

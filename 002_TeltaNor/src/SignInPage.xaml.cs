@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using TeltaNor.Model;
 using TeltaNor.Resources.RESX;
 using TeltaNor.Utility.FileAccess;
-using TeltaNor.View;
 using TeltaNor.ViewModel;
 using RalreTec;
 using Rg.Plugins.Popup.Services;
@@ -389,22 +388,22 @@ namespace TeltaNor
 		protected override void PopulateExToolbarItems_iOS ()
 		{
 
-			AddExToolbarItem (ToolbarItemOrder.Primary, (int)MenuPage.MScannerIndex.Barcode, "ToolbarItemBarcodeLabel", "ToolbarItemBarcodeIcon");
-			AddExToolbarItemAction((int)MenuPage.MScannerIndex.Action);
+			AddExToolbarItem (ToolbarItemOrder.Primary, (int)SignInViewModel.TBPriority.Barcode, "ToolbarItemBarcodeLabel", "ToolbarItemBarcodeIcon");
+			AddExToolbarItemAction((int)SignInViewModel.TBPriority.Action);
 		}
 
 		protected override void PopulateExToolbarItems_Default()
 		{
-			AddExToolbarItem(ToolbarItemOrder.Primary, (int)MenuPage.MScannerIndex.Barcode, "ToolbarItemBarcodeLabel", "ToolbarItemBarcodeIcon");
+			AddExToolbarItem(ToolbarItemOrder.Primary, (int)SignInViewModel.TBPriority.Barcode, "ToolbarItemBarcodeLabel", "ToolbarItemBarcodeIcon");
 		}
 
 		protected override void RegisterToolbarItem(ToolbarItem oItem)
 		{
 			switch (oItem.Priority) {
-				case (int)MenuPage.MScannerIndex.Barcode:
+				case (int)SignInViewModel.TBPriority.Barcode:
 					oItem.Clicked += OnBarcodeClicked;
 					break;
-				case (int)MenuPage.MScannerIndex.Action:
+				case (int)SignInViewModel.TBPriority.Action:
 					RegisterToolbarItemAction (oItem);
 					break;
 			}
@@ -413,10 +412,10 @@ namespace TeltaNor
 		protected override void UnregisterToolbarItem(ToolbarItem oItem)
 		{
 			switch (oItem.Priority) {
-				case (int)MenuPage.MScannerIndex.Barcode:
+				case (int)SignInViewModel.TBPriority.Barcode:
 					oItem.Clicked -= OnBarcodeClicked;
 					break;
-				case (int)MenuPage.MScannerIndex.Action:
+				case (int)SignInViewModel.TBPriority.Action:
 					UnregisterToolbarItemAction (oItem);
 					break;
 			}
@@ -432,12 +431,12 @@ namespace TeltaNor
 			// never added here.
 			foreach (var oItem in ExImpl.ToolbarItems) {
 				switch (oItem.Priority) {
-					case (int)MenuPage.MScannerIndex.Barcode:
+					case (int)SignInViewModel.TBPriority.Barcode:
 						if (m_oViewModel.IsEnabledToolbarItemBarcode) {
 							ToolbarItems.Add (oItem);
 						}
 						break;
-					case (int)MenuPage.MScannerIndex.Action:
+					case (int)SignInViewModel.TBPriority.Action:
 						// Nothing needs to be done for this case statement
 						break;
 				}

@@ -7,8 +7,6 @@ using SkiaSharp;
 using SkiaSharp.Views.Forms;
 using Syncfusion.SfChart.XForms;
 
-using TeltaNor.Common;
-using TeltaNor.DataModel;
 using TeltaNor.Resources.RESX;
 using TeltaNor.ViewModel;
 
@@ -284,7 +282,7 @@ namespace TeltaNor
         {
             switch (iPriority)
             {
-                case (int)TVCmdPriority.GoBack: RegisterTitleviewCmdGoBack(oButton); break;
+                case TitleViewUtility.CmdGoBackPriority: RegisterTitleviewCmdGoBack(oButton); break;
                 case (int)EnumToolbarItemPriority.Action: RegisterTitleviewCmdAction(oButton); break;
             }
         }
@@ -293,7 +291,7 @@ namespace TeltaNor
         {
             switch (iPriority)
             {
-                case (int)TVCmdPriority.GoBack: UnregisterTitleviewCmdGoBack(oButton); break;
+                case TitleViewUtility.CmdGoBackPriority: UnregisterTitleviewCmdGoBack(oButton); break;
                 case (int)EnumToolbarItemPriority.Action: UnregisterTitleviewCmdAction(oButton); ; break;
             }
         }

@@ -137,7 +137,7 @@ namespace TeltaNor
 			// button.
 			iColumn = SetTitleViewGoBackCmd (oGrid);
 
-			iColumn = SetTitleViewPageTitle (oGrid, 0, iColumn, nameof (TeltaNor.ViewModel.TrendSettingsPageVm.SettingsPageTitle));
+			iColumn = SetTitleViewPageTitle (oGrid, 0, iColumn, nameof (TeltaNor.ViewModel.TrendChartVm.SettingsPageTitle));
 
 			// The trailing star column takes up the remaining width, which keeps the back button
 			// and title at the left.
@@ -150,7 +150,7 @@ namespace TeltaNor
 		protected override void RegisterTitleviewCmd (int iPriority, Button oButton)
 			{
 			// Only the Back priority is wired here. Any other priority is ignored.
-			if (iPriority == (int) ButtonPriority.Back)
+			if (iPriority == TitleViewUtility.CmdGoBackPriority)
 				RegisterTitleviewCmdGoBack (oButton);
 			}		// RegisterTitleviewCmd()
 
@@ -158,7 +158,7 @@ namespace TeltaNor
 
 		protected override void UnregisterTitleviewCmd (int iPriority, Button oButton)
 			{
-			if (iPriority == (int) ButtonPriority.Back)
+			if (iPriority == TitleViewUtility.CmdGoBackPriority)
 				UnregisterTitleviewCmdGoBack (oButton);
 			}		// UnregisterTitleviewCmd()
 
@@ -166,7 +166,7 @@ namespace TeltaNor
 
 		protected override void SetPageTitle()
 			{
-			SetBinding (TitleProperty, new Binding (nameof (TeltaNor.ViewModel.TrendSettingsPageVm.SettingsPageTitle)));
+			SetBinding (TitleProperty, new Binding (nameof (TeltaNor.ViewModel.TrendChartVm.SettingsPageTitle)));
 			}		// SetPageTitle()
 
 		#endregion

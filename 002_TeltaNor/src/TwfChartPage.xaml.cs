@@ -11,13 +11,8 @@ using SkiaSharp.Views.Forms;
 using ZXing.Mobile;
 
 using TeltaNor;
-using TeltaNor.Constants;
 using TeltaNor.ViewModel;
 using TeltaNor.Resources.RESX;
-using TeltaNor.Purchase;
-using TeltaNor.HelperClass;
-using static TeltaNor.Constants.ConstApp;
-using static TeltaNor.Constants.ConstMeasure;
 
 namespace TeltaNor
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using TeltaNor.Subpage;
 using TeltaNor.Utility;
 using Xamarin.Forms;
 

@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;
 using TeltaNor;
-using TeltaNor.Resx;
 using TeltaNor.Utility;
 using TeltaNor.ViewModel;
 

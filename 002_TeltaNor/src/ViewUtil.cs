@@ -3,7 +3,6 @@ using SkiaSharp;
 using SkiaSharp.Extended.Svg;
 using SkiaSharp.Views.Forms;
 using TeltaNor;
-using TeltaNor.Resx;
 using TeltaNor.Utility;
 using TeltaNor.ViewModel;
 

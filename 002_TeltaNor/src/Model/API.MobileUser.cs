@@ -71,7 +71,7 @@ namespace TeltaNor.Model
                             bResult = true;
                         else
                         {
-                            if (TeltaNor.Model.Util.IsDigit(strEditedPin))
+                            if (TeltaNor.Util.IsDigit(strEditedPin))
                             {
                                 // Only the SHA-256 hash of the digits is stored, never the entered
                                 // PIN itself.

@@ -1,4 +1,3 @@
-using DynObjectService;
 
 namespace TeltaNor.Model
 {

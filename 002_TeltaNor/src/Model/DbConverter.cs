@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using RalreTec;
-using DynObjectService;
 using TeltaNor.Resources.RESX;
 using TeltaNor.Service;
 using TeltaNor.Utility;

@@ -1,4 +1,3 @@
-using DynObjectService;
 using Microsoft.Data.Sqlite;
 using System;
 using TeltaNor.Service;

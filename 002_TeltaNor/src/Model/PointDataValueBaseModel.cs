@@ -1,4 +1,3 @@
-using TeltaNor.Extensions;
 using TeltaNor.Utility;
 using Newtonsoft.Json;
 using System;

@@ -561,19 +561,19 @@ namespace TeltaNor.Model
             }
             switch (FormID)
             {
-                case (int)PointDataDefs.EnumFormType.Meter:
+                case (int)PointDataDefs.EnumFormType.eMeterValue:
                     DataForm = new PointDataFormMeterModel(this);
                     break;
-                case (int)PointDataDefs.EnumFormType.Usage:
+                case (int)PointDataDefs.EnumFormType.eUsageValue:
                     DataForm = new PointDataFormUsageModel(this);
                     break;
-                case (int)PointDataDefs.EnumFormType.Thermo:
+                case (int)PointDataDefs.EnumFormType.eRaytek:
                     DataForm = new PointDataFormThermoModel(this);
                     break;
-                case (int)PointDataDefs.EnumFormType.VibeOneWay:
+                case (int)PointDataDefs.EnumFormType.eVibePen:
                     DataForm = new PointDataFormVibeModel(this, (PointDataDefs.EnumFormType)FormID);
                     break;
-                case (int)PointDataDefs.EnumFormType.VibeTwoWay:
+                case (int)PointDataDefs.EnumFormType.eVibeUSB:
                     // Both vibration form types share one model, which gets the form type to tell
                     // them apart.
                     DataForm = new PointDataFormVibeModel(this, (PointDataDefs.EnumFormType)FormID);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using TeltaNor.Utility;
 
 using Xamarin.Forms;
 

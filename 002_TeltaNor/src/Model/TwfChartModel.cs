@@ -1,9 +1,7 @@
 using System.Collections.ObjectModel;
 using Xamarin.Forms;
 using RalreTec;
-using Utility.BLL;
 using TeltaNor.Utility;
-using DynObjectService;
 
 namespace TeltaNor.Model
 {

@@ -1,4 +1,5 @@
 using System;
+using TeltaNor.Utility;
 
 namespace TeltaNor.Model
 {

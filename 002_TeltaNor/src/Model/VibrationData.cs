@@ -1,4 +1,4 @@
-using ResG = TeltaNor.Model.Resources.Resources;  // Used to provide types to ref in resource file
+using ResG = TeltaNor.Model.ResG;  // Used to provide types to ref in resource file
 
 namespace TeltaNor.Model
 {

@@ -1,5 +1,4 @@
 using TeltaNor.Model;
-using TeltaNor.Modules;
 using TeltaNor.Resources.RESX;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using TeltaNor.Model;
-using TeltaNor.Modules;
-using TeltaNor.Resources.Colors;
 using TeltaNor.Resources.RESX;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -9,7 +9,6 @@ namespace TeltaNor.ViewModel
 	using Newtonsoft.Json;
 	using Newtonsoft.Json.Linq;
 	using Xamarin.Forms;
-	using Constant = Utility.Constant;
 
 	/// <summary>
 	/// WorkOrd view model.

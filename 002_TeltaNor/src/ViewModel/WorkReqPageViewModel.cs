@@ -131,7 +131,7 @@ namespace TeltaNor.ViewModel
 		public void Load()
 		{
 			// Priority
-			Dictionary<short, Guid> dcMapPriority = Utility.DbResourceUtility.GetMapPriority();
+			Dictionary<short, Guid> dcMapPriority = TeltaNor.Utility.DbResourceUtility.GetMapPriority();
 
 			// Each priority from the resource map becomes a picker item; the one matching the
 			// model's stored priority is selected, which writes the same value back through
@@ -140,7 +140,7 @@ namespace TeltaNor.ViewModel
 			{
 				Guid gID = kvp.Value;
 
-				PickerItemViewModel oItem = new PickerItemViewModel(gID, Utility.DbResourceUtility.GetResourceString(gID));
+				PickerItemViewModel oItem = new PickerItemViewModel(gID, TeltaNor.Utility.DbResourceUtility.GetResourceString(gID));
 				this.PriorityItems.Add(oItem);
 
 				// A null Priority or a priority missing from the map leaves no item selected, and

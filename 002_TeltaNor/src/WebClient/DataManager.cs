@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using TeltaNor.BRALEFENDataClient;
-using TeltaNor.Model.TransferStatisticsModel;
+using static TeltaNor.Model.TransferStatisticsModel;
 using Xamarin.Forms;
 
 namespace TeltaNor.WebClient
@@ -108,7 +108,7 @@ namespace TeltaNor.WebClient
 
         /// <summary>
         /// Downloads one route into a new local folder. It returns statistics whose state is
-        /// DownloadSucceeded, DownloadHadNoPoints or TransferFailed. LastMessage holds the reason
+        /// Downloaded, NoPoints or Failed. LastMessage holds the reason
         /// for a failure.
         /// </summary>
         public async Task<TransferStatistics> DownloadRoute(string strDatabase, Guid gRoute, string strRouteID)
@@ -297,8 +297,8 @@ namespace TeltaNor.WebClient
 
             // Success wins, then "had no points", and any other outcome is reported as a transfer
             // failure.
-            TransferStatistics.RouteTransferState eState = bSuccess ? TransferStatistics.RouteTransferState.DownloadSucceeded :
-                LastRouteHadNoPoints ? TransferStatistics.RouteTransferState.DownloadHadNoPoints : TransferStatistics.RouteTransferState.TransferFailed;
+            TransferStatistics.RouteTransferState eState = bSuccess ? TransferStatistics.RouteTransferState.Downloaded :
+                LastRouteHadNoPoints ? TransferStatistics.RouteTransferState.NoPoints : TransferStatistics.RouteTransferState.Failed;
 
             // The message is dropped on success, so an earlier trace never shows as an error.
             return new TransferStatistics(strDatabase, gRoute, strRouteID, eState, bSuccess ? string.Empty : LastMessage,
@@ -697,8 +697,8 @@ namespace TeltaNor.WebClient
             Guid.TryParse(oRoute.ObjectModel.RoutePK, out Guid gRoute);
 
             TransferStatistics.RouteTransferState eState = bSuccess ?
-                TransferStatistics.RouteTransferState.UploadSucceeded :
-                TransferStatistics.RouteTransferState.TransferFailed;
+                TransferStatistics.RouteTransferState.Uploaded :
+                TransferStatistics.RouteTransferState.Failed;
 
             return new TransferStatistics(oRoute.Database, gRoute, oRoute.Title, eState, LastMessage, oRoute.Version);
         }

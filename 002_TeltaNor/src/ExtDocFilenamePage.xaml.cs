@@ -65,7 +65,7 @@ namespace TeltaNor
             // edits in the current mode.
             if (!m_vm.ValidateFilenameAndSave(out string errMsg)) // Save filename to m_vm.
             {
-                await DisplayAlert("", errMsg, Resources.RESX.TeltaNorRes.IDS_OK);
+                await DisplayAlert("", errMsg, TeltaNor.Resources.RESX.TeltaNorRes.IDS_OK);
                 if (m_vm.IsNumericInput)
                     xEntryNumericInput.Focus();
                 else

@@ -305,7 +305,7 @@ namespace TeltaNor
 
         protected override void SetPageTitle()
         {
-            SetBinding(TitleProperty, nameof(m_vm.PageTitle));
+            this.SetBinding(TitleProperty, nameof(m_vm.PageTitle));
         }
     }
 }

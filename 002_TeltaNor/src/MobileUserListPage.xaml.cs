@@ -114,9 +114,9 @@ namespace TeltaNor
                 // name in use, which fills the format string of the message.
                 if (m_oMobileUserViewModel.Recompose(ref strAliasOriginal) == false)
                 {
-                    string strMessage = string.Format(Resources.RESX.TeltaNorRes.IDS_EditUserError_NameInUseFmt, strAliasOriginal);
-                    string strError = string.Format("{0}\n{1}", Resources.RESX.TeltaNorRes.IDS_EditUserError_CannotMerge2, strMessage);
-                    await DisplayAlert(Resources.RESX.TeltaNorRes.IDS_EditUserError_CannotMerge, strError, Resources.RESX.TeltaNorRes.IDS_OK);
+                    string strMessage = string.Format(TeltaNor.Resources.RESX.TeltaNorRes.IDS_EditUserError_NameInUseFmt, strAliasOriginal);
+                    string strError = string.Format("{0}\n{1}", TeltaNor.Resources.RESX.TeltaNorRes.IDS_EditUserError_CannotMerge2, strMessage);
+                    await DisplayAlert(TeltaNor.Resources.RESX.TeltaNorRes.IDS_EditUserError_CannotMerge, strError, TeltaNor.Resources.RESX.TeltaNorRes.IDS_OK);
                 }
             }
             App.Logger.Trace("Updating the list control.");
@@ -159,7 +159,7 @@ namespace TeltaNor
                     }
                     else
                     {
-                        await DisplayAlert(m_oMobileUserViewModel.PageTitle_ManageMobileUsers, Resources.RESX.TeltaNorRes.IDS_MobileUsersError_NoAdmin, Resources.RESX.TeltaNorRes.IDS_OK);
+                        await DisplayAlert(m_oMobileUserViewModel.PageTitle_ManageMobileUsers, TeltaNor.Resources.RESX.TeltaNorRes.IDS_MobileUsersError_NoAdmin, TeltaNor.Resources.RESX.TeltaNorRes.IDS_OK);
                     }
                 }
                 catch (Exception ex)
@@ -369,7 +369,7 @@ namespace TeltaNor
                         oMobileUserViewModel.ToolbarItem_UnselectAll,
                         oMobileUserViewModel.ToolbarItem_CreateNewUser,
                     };
-                    string strResult = await DisplayActionSheet("", Resources.RESX.TeltaNorRes.IDS_Cancel, null, rgstrActions);
+                    string strResult = await DisplayActionSheet("", TeltaNor.Resources.RESX.TeltaNorRes.IDS_Cancel, null, rgstrActions);
                     if (strResult != null)
                     {
                         if (strResult.Equals(oMobileUserViewModel.ToolbarItem_GetMobileUsers))
@@ -464,7 +464,7 @@ namespace TeltaNor
             };
             await PopupNavigation.Instance.PushAsync(new ProgressPage(oProgressPageViewModel), false);
             App oApp = (Application.Current as App);
-            oApp.OnMessagingCenterNotify(new MCNotifierInfoProgressPageUpdate(0.0, Resources.RESX.TeltaNorRes.IDS_WebServiceProgress_Initialize));
+            oApp.OnMessagingCenterNotify(new MCNotifierInfoProgressPageUpdate(0.0, TeltaNor.Resources.RESX.TeltaNorRes.IDS_WebServiceProgress_Initialize));
 
             bool bRetVal = await m_oDomainSigninPageViewModel.Connect();
 
@@ -505,7 +505,7 @@ namespace TeltaNor
             {
                 if (await WS_Connect())
                 {
-                    if (await WS_GetMobileUsers(Resources.RESX.TeltaNorRes.IDS_WebServiceProgress_RefreshMobileUsers))
+                    if (await WS_GetMobileUsers(TeltaNor.Resources.RESX.TeltaNorRes.IDS_WebServiceProgress_RefreshMobileUsers))
                     {
                         await m_oDomainSigninPageViewModel.UnInitialize();
                         // The subscription must exist before the sync page is pushed, or its
@@ -516,12 +516,12 @@ namespace TeltaNor
                     else
                     {
                         await m_oDomainSigninPageViewModel.UnInitialize();
-                        await DisplayAlert(m_oMobileUserViewModel.PageTitle_ManageMobileUsers, Resources.RESX.TeltaNorRes.IDS_DataServiceError_MobileUsers, Resources.RESX.TeltaNorRes.IDS_OK);
+                        await DisplayAlert(m_oMobileUserViewModel.PageTitle_ManageMobileUsers, TeltaNor.Resources.RESX.TeltaNorRes.IDS_DataServiceError_MobileUsers, TeltaNor.Resources.RESX.TeltaNorRes.IDS_OK);
                     }
                 }
                 else
                 {
-                    await DisplayAlert(m_oMobileUserViewModel.PageTitle_ManageMobileUsers, Resources.RESX.TeltaNorRes.IDS_DataServiceError_InitFailedNoPrompt, Resources.RESX.TeltaNorRes.IDS_OK);
+                    await DisplayAlert(m_oMobileUserViewModel.PageTitle_ManageMobileUsers, TeltaNor.Resources.RESX.TeltaNorRes.IDS_DataServiceError_InitFailedNoPrompt, TeltaNor.Resources.RESX.TeltaNorRes.IDS_OK);
                 }
             }
             catch (Exception ex)
@@ -560,7 +560,7 @@ namespace TeltaNor
                         }
                         else
                         {
-                            await DisplayAlert(pszError, pszMessage, Resources.RESX.TeltaNorRes.IDS_OK);
+                            await DisplayAlert(pszError, pszMessage, TeltaNor.Resources.RESX.TeltaNorRes.IDS_OK);
                             // A failed commit reopens the editor with the same view model, so the
                             // user's entries are kept; the subscription is renewed because it was
                             // dropped on entry to this handler.

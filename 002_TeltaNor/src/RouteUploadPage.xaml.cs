@@ -459,7 +459,7 @@ namespace TeltaNor
 		//**************************************************************
 		protected override void	SetPageTitle()
 		{
-			SetBinding(Page.TitleProperty, "PageTitle");
+			this.SetBinding(Page.TitleProperty, "PageTitle");
 		}
 	}
 }

@@ -232,11 +232,12 @@ namespace TeltaNor
             oAppMainPage.OnNavigateToRouteList();
         }
 
-        public static DBConnection OpenRouteDB(string strRouteFolder, bool bClearResource = true)
+        public static DBConnection OpenRouteDB(string strRouteFolder, bool bClearResource = true, bool bAdmin = false, bool bThrowException = false)
         {
             // Clearing shared DB resources first keeps cached items from a previously opened route
-            // from being reused with the new connection; pass false to keep them.
-            if ( bClearResource)
+            // from being reused with the new connection; pass false, or open as admin for route-level
+            // work such as a reset, to keep them.
+            if ( bClearResource && !bAdmin)
             {
                 DbResourceUtility.Clear();
             }
@@ -256,6 +257,10 @@ namespace TeltaNor
             {
                 oDbConn = null;
                 Logger.LogException(e);
+                if (bThrowException)
+                {
+                    throw;
+                }
             }
 
             return oDbConn;

@@ -180,7 +180,7 @@ namespace TeltaNor
         /// Returns null instead of adding an item when the title view is on and the order is
         /// Primary.
         /// </summary>
-        protected ToolbarItem AddExToolbarItem(ToolbarItemOrder enOrder, int iPriority, string strBindingText, string strBindingIcon, string strBindingCommand = null, object oCommandParameter = null, Type oType = null)
+        protected ToolbarItem AddExToolbarItem(ToolbarItemOrder enOrder, int iPriority, string strBindingText, string strBindingIcon = null, string strBindingCommand = null, object oCommandParameter = null, Type oType = null)
         {
             return ExImpl.AddExToolbarItem(enOrder, iPriority, strBindingText, strBindingIcon, strBindingCommand, oCommandParameter, oType);
         }

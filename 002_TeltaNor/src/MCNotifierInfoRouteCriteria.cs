@@ -5,7 +5,7 @@ namespace TeltaNor
     /// </summary>
     public class MCNotifierInfoRouteCriteria : MCNotifierInfo
     {
-        public enum ResultCode { None, Cancel, OK };
+        public enum ResultCode { None, Cancel, OK, Unknown = None };
         public MCNotifierInfoRouteCriteria.ResultCode Code { get; private set; }
 
         public static EnumMCNotifier NotifierID { get; protected set; } = EnumMCNotifier.RouteCriteria;

@@ -522,7 +522,7 @@ namespace TeltaNor
 	public class MCNotifierInfoPointDataExecuteCollect : MCNotifierInfo
 	{
 
-		public enum EnumReturnCode { Cancel, OK };
+		public enum EnumReturnCode { Cancel, OK, No = Cancel, Yes = OK };
 
 		public MCNotifierInfoPointDataExecuteCollect(EnumReturnCode enReturnCode)
 		{
@@ -594,7 +594,7 @@ namespace TeltaNor
 	/// </summary>
 	public class MCNotifierInfoPointLeave : MCNotifierInfo
 	{
-		public enum EnumResultCode { Leave, Stay };
+		public enum EnumResultCode { Leave, Stay, OK = Leave };
 
 		public MCNotifierInfoPointLeave(EnumResultCode eResult, PointPageViewModel.EnumToolbarItemPriority eToolbarAction = PointPageViewModel.EnumToolbarItemPriority.Close, object oData = null)
 		{

@@ -10,7 +10,7 @@ namespace TeltaNor
 		/// <summary>
 		/// Clamped to 0 to 10 newlines; a negative n gives an empty string.
 		/// </summary>
-		public static string Newlines(int n)
+		public static string Newlines(int n = 1)
 		{
 			n = Math.Max(n, 0);
 			n = Math.Min(n, 10);

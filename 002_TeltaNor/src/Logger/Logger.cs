@@ -14,14 +14,14 @@ namespace TeltaNor.Logger
       get { return AppReg.Trace; }
     }
 
-    public void Log( string strMsg, bool bError = true )
+    public void Log( string strMsg, bool bError = true, bool isGeneric = false )
     {
       if( !string.IsNullOrEmpty( strMsg ) )
       {
         // Example of the text produced: "2024-01-31 14:05:09 [E]\nDisk full\n"; a null or empty
         // message is dropped before this point.
-        string strLogMsg = string.Format( "{0} [{1}]\n{2}\n", DateTime.Now.ToString( "yyyy-MM-dd HH:mm:ss" ), bError ? "E" : "I", strMsg );
-        ((App)Xamarin.Forms.Application.Current).OnMessagingCenterNotify(new MCNotifierInfoLog( strLogMsg, bError ));
+        string strLogMsg = string.Format( "{0} [{1}]\n{2}\n", DateTime.Now.ToString( "yyyy-MM-dd HH:mm:ss" ), isGeneric ? "G" : bError ? "E" : "I", strMsg );
+        ((App)Xamarin.Forms.Application.Current).OnMessagingCenterNotify(new MCNotifierInfoLog( strLogMsg, bError && !isGeneric ));
       }
     }
 

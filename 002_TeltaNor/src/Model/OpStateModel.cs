@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TeltaNor.Resources.RESX;
 using TeltaNor.Service;
 
@@ -17,7 +18,7 @@ namespace TeltaNor.Model
             if (oDBConnection != null && oDBConnection.IsOpen())
             {
                 RecOpState oDB = new RecOpState(oDBConnection);
-                objs = oDB.GetItems();
+                objs = oDB.GetItems().ToList();
             }
             return objs;
         }

@@ -61,7 +61,7 @@ namespace TeltaNor.Model
                     // the load still succeeds.
                     if (Guid.Empty != oParamReading.PK)
                     {
-                        List<tblReadingDataBoolModel> oList = new RecReadingDataBool(oDBConnection).GetItems(" WHERE gReading = $0 AND gReadingParamBool = $1",
+                        var oList = new RecReadingDataBool(oDBConnection).GetItems(" WHERE gReading = $0 AND gReadingParamBool = $1",
                             oParamReading.PK.ToString(), oParam.PK.ToString());
                         foreach (tblReadingDataBoolModel oRefModel in oList)
                         {

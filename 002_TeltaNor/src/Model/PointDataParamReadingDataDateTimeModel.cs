@@ -98,7 +98,7 @@ namespace TeltaNor.Model
                     // when autofill is on or the value is read-only.
                     if (Guid.Empty != oParamReading.PK)
                     {
-                        List<tblReadingDataDateTimeModel> oList = new RecReadingDataDateTime(oDBConnection).GetItems(" WHERE gReading = $0 AND gReadingParamDateTime = $1",
+                        var oList = new RecReadingDataDateTime(oDBConnection).GetItems(" WHERE gReading = $0 AND gReadingParamDateTime = $1",
                             oParamReading.PK.ToString(), oParam.PK.ToString());
                         foreach (tblReadingDataDateTimeModel oRefModel in oList)
                         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 
 using TeltaNor.Service;
@@ -893,7 +894,7 @@ namespace TeltaNor.Model
             {
                 RecPreDefNote oPreDefNoteRec = new RecPreDefNote(oDBConnection);
                 // With no open connection an empty list is returned, not null.
-                oPreDefNoteList = oPreDefNoteRec.GetItems(" ORDER BY szID");
+                oPreDefNoteList = oPreDefNoteRec.GetItems(" ORDER BY szID").ToList();
             }
             return oPreDefNoteList;
         }

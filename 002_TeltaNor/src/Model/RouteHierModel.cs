@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TeltaNor.Service;
 using TeltaNor.Utility;
 using TeltaNor.Utility.FileAccess;
@@ -34,7 +35,7 @@ namespace TeltaNor.Model
                 // the route object are left out. A null strHier becomes empty and matches no
                 // ancestor.
                 string strWhere = " WHERE instr($1, szHier) = 1 AND szHier <> $1 AND gObjType <> $0";
-                listModel = oRecRoute.GetItems(strWhere, ObjDefUtility.ObjectRoute.ToString(), strHier ?? string.Empty);
+                listModel = oRecRoute.GetItems(strWhere, ObjDefUtility.ObjectRoute.ToString(), strHier ?? string.Empty).ToList();
             }
             return listModel;
         }
@@ -73,7 +74,7 @@ namespace TeltaNor.Model
                 RecRoute oRecRoute = new RecRoute(oDBConnection);
                 string strWhere = " WHERE szBarcode = $0";
 
-                List<tblRouteModel> listModel = oRecRoute.GetItems(strWhere, strBarcode ?? string.Empty);
+                var listModel = oRecRoute.GetItems(strWhere, strBarcode ?? string.Empty);
                 if (AppReg.NavigationAfterScan == Constant.NavigationAfterScan.PointsUnderTarget)
                 {
                     // restrict to points under scanned object
@@ -205,7 +206,7 @@ namespace TeltaNor.Model
                                         {
                                             string strPlusAny = " WHERE szHier LIKE $1 AND gObjType = $0";
                                             if (oRecRoute.GetItems(strPlusAny,
-                                                    ObjDefUtility.ObjectPoint.ToString(), oTblRouteObject.szHier + "%").Count > 0)
+                                                    ObjDefUtility.ObjectPoint.ToString(), oTblRouteObject.szHier + "%").Count() > 0)
                                             {
                                                 RecContext oRecContext =
                                                     new RecContext(oDBConnection);

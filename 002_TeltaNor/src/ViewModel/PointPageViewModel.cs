@@ -224,9 +224,9 @@ namespace TeltaNor.ViewModel
             }
         }
 
-        public virtual async Task<bool> Save(bool bValidate = true)
+        public virtual async Task<bool> Save(bool bValidate = true, bool bToast = false)
         {
-            return await Task.Run(() =>
+            bool bRes = await Task.Run(() =>
             {
                 lock (App.LockDbConn)
                     using (var oDB = App.OpenRouteDB(AppReg.RouteFolder))
@@ -244,6 +244,11 @@ namespace TeltaNor.ViewModel
 
                 return false;
             });
+            if (bToast && !bRes)
+            {
+                (Application.Current as App).OnMessagingCenterNotify(new MCNotifierInfoPageDisplayAlert(TeltaNorRes.IDS_ValidationError_Error, ValidationError, TeltaNorRes.IDS_OK));
+            }
+            return bRes;
         }
 
         public virtual async Task<bool> MoveNext()
@@ -514,7 +519,8 @@ namespace TeltaNor.ViewModel
         {
             Skip,
             Reset,
-            Continue
+            Continue,
+            NoOp
         }
 
         #endregion ctor

@@ -284,10 +284,10 @@ namespace TeltaNor.ViewModel {
                 throw new Exception("Lists should match.");
             }
             return new PickerPageViewModel(
-                items: oLocatedUserList,
-                strTitle: Resources.RESX.TeltaNorRes.IDS_SignIn_SelectUser,
+                oListViewModel: oLocatedUserList,
+                strPageTitle: Resources.RESX.TeltaNorRes.IDS_SignIn_SelectUser,
                 "",
-                isFilterable: false
+                bIsShowDetail: false
                 );
         }
     }

@@ -6,5 +6,9 @@ namespace TeltaNor
     /// <seealso cref="Xamarin.Forms.ViewCell" />
     public partial class PointDataNumericEntryCell : Xamarin.Forms.ViewCell
     {
+        public PointDataNumericEntryCell()
+        {
+            InitializeComponent();
+        }
     }
 }

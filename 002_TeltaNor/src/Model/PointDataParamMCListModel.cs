@@ -39,6 +39,14 @@ namespace TeltaNor.Model
             AlarmStatus = gStatus;
         }
 
+        protected override void DoSetValue(object oValue)
+        {
+            if (Values.Count > 0)
+                Values[0].SetValue(oValue);
+            else
+                throw new ArgumentOutOfRangeException();
+        }
+
         public override bool Load(DBConnection oDBConnection)
         {
             bool bReturn = false;

@@ -44,6 +44,11 @@ namespace TeltaNor.Model
          return oValue;
       }
 
+      protected override void DoSetValue(object oValue)
+      {
+         throw new NotSupportedException();
+      }
+
       /// <summary>
       /// Any new EnumField member must be added here and in Load, or both throw
       /// InvalidEnumArgumentException.
@@ -225,6 +230,14 @@ namespace TeltaNor.Model
          }
 
          return bResult;
+      }
+
+      /// <summary>
+      /// Nothing to store: the parent PointDataParamReadingVibeModel saves the whole capture.
+      /// </summary>
+      public override Boolean Save(DBConnection oDBConnection, Boolean bValidate = true)
+      {
+         return true;
       }
 
       #endregion

@@ -48,6 +48,27 @@ namespace TeltaNor.Model
          return strValue;
       }
 
+      /// <summary>
+      /// The state of every option in option order (null where unset), or null when none is set.
+      /// </summary>
+      public override object GetValue()
+      {
+         bool?[] arrValue = new bool?[Values.Count];
+         for (int i = 0; i < Values.Count; i++)
+            arrValue[i] = (bool?)Values[i].GetValue();
+         return Array.Exists(arrValue, b => b.HasValue) ? arrValue : null;
+      }
+
+      /// <summary>
+      /// Gives each option its entry of the array, in option order; null clears all options.
+      /// </summary>
+      protected override void DoSetValue(object oValue)
+      {
+         bool?[] arrValue = oValue as bool?[];
+         for (int i = 0; i < Values.Count; i++)
+            Values[i].SetValue(arrValue?[i]);
+      }
+
       public override Guid GetAlarmStatus()
       {
          return AlarmStatus;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 
 using TeltaNor.Service;
@@ -561,19 +562,19 @@ namespace TeltaNor.Model
             }
             switch (FormID)
             {
-                case (int)PointDataDefs.EnumFormType.Meter:
+                case (int)PointDataDefs.EnumFormType.eMeterValue:
                     DataForm = new PointDataFormMeterModel(this);
                     break;
-                case (int)PointDataDefs.EnumFormType.Usage:
+                case (int)PointDataDefs.EnumFormType.eUsageValue:
                     DataForm = new PointDataFormUsageModel(this);
                     break;
-                case (int)PointDataDefs.EnumFormType.Thermo:
+                case (int)PointDataDefs.EnumFormType.eRaytek:
                     DataForm = new PointDataFormThermoModel(this);
                     break;
-                case (int)PointDataDefs.EnumFormType.VibeOneWay:
+                case (int)PointDataDefs.EnumFormType.eVibePen:
                     DataForm = new PointDataFormVibeModel(this, (PointDataDefs.EnumFormType)FormID);
                     break;
-                case (int)PointDataDefs.EnumFormType.VibeTwoWay:
+                case (int)PointDataDefs.EnumFormType.eVibeUSB:
                     // Both vibration form types share one model, which gets the form type to tell
                     // them apart.
                     DataForm = new PointDataFormVibeModel(this, (PointDataDefs.EnumFormType)FormID);
@@ -893,7 +894,7 @@ namespace TeltaNor.Model
             {
                 RecPreDefNote oPreDefNoteRec = new RecPreDefNote(oDBConnection);
                 // With no open connection an empty list is returned, not null.
-                oPreDefNoteList = oPreDefNoteRec.GetItems(" ORDER BY szID");
+                oPreDefNoteList = oPreDefNoteRec.GetItems(" ORDER BY szID").ToList();
             }
             return oPreDefNoteList;
         }

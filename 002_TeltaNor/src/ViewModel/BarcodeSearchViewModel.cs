@@ -20,7 +20,7 @@ namespace TeltaNor.ViewModel
     {
         /// <summary>
         /// Returns null for a null or empty barcode. On a valid result it also resets the stored
-        /// route-hierarchy search to an empty search over Routes with the All filter, as a side
+        /// route-hierarchy search to an empty search over all objects with the All filter, as a side
         /// effect.
         /// </summary>
         public static Model.BarcodeSearchModel GetPointsForBarcode(string strBarcode, DBConnection oDBConnection)
@@ -39,8 +39,8 @@ namespace TeltaNor.ViewModel
                     // Clear
                     AppReg.RouteHierPageSearch = string.Empty;
 
-                    // Routes
-                    AppReg.RouteHierPageSearchTarget = (int)(Model.SearchTargetEnum.Routes);
+                    // All objects
+                    AppReg.RouteHierPageSearchTarget = (int)(RouteHierPageViewModel.SearchTargetEnum.FilterCommonName);
 
                     // All
                     AppReg.RouteHierPageFilterOption = RouteHierPageViewModel.FilterOptionAll;

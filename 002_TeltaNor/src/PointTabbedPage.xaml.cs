@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using TeltaNor.Model;
 using TeltaNor.Resources.RESX;
 using TeltaNor.ViewModel;
+using static TeltaNor.ViewModel.PointPageViewModel;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -12,6 +13,8 @@ using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Xamarin.Forms.PlatformConfiguration.WindowsSpecific;
 using Xamarin.Forms.Xaml;
 using TabbedPage = Xamarin.Forms.PlatformConfiguration.AndroidSpecific.TabbedPage;
+using Application = Xamarin.Forms.Application;
+using ToolbarPlacement = Xamarin.Forms.PlatformConfiguration.AndroidSpecific.ToolbarPlacement;
 
 namespace TeltaNor
 {

@@ -52,8 +52,6 @@ CREATE TABLE Route (
     , dtDue                     DATETIME
     , dtOverdue                 DATETIME
 );
-CREATE INDEX ixRoute_szHier ON Route (szHier);
-CREATE INDEX ixRoute_szBarcode ON Route (szBarcode);
 
 -- The parameters of a point; gParam keys ReadingParam<Type> by nParamType.
 CREATE TABLE Route_Param (
@@ -70,7 +68,6 @@ CREATE TABLE Route_Param (
     , gSelectionOption          TEXT              COLLATE NOCASE
     , szFunction                TEXT
 );
-CREATE INDEX ixRoute_Param_gRoute ON Route_Param (gRoute);
 
 CREATE TABLE ReadingParamFloat (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
@@ -142,7 +139,6 @@ CREATE TABLE SelectionOption (
     , gAlarmStatusSelected      TEXT     NOT NULL COLLATE NOCASE
     , gAlarmStatusUnselected    TEXT     NOT NULL COLLATE NOCASE
 );
-CREATE INDEX ixSelectionOption_gSelectionGroup ON SelectionOption (gSelectionGroup);
 
 -- bHistory 0: the current reading (the app's), 1: history (the server's).
 CREATE TABLE Reading (
@@ -154,7 +150,6 @@ CREATE TABLE Reading (
     , nCollectionState          INTEGER
     , gOpState                  TEXT              COLLATE NOCASE
 );
-CREATE INDEX ixReading_gRoute ON Reading (gRoute);
 
 CREATE TABLE ReadingDataFloat (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
@@ -163,7 +158,6 @@ CREATE TABLE ReadingDataFloat (
     , fValue                    REAL     NOT NULL
     , gAlarmStatus              TEXT     NOT NULL COLLATE NOCASE
 );
-CREATE INDEX ixReadingDataFloat_gReading ON ReadingDataFloat (gReading);
 
 CREATE TABLE ReadingDataBool (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
@@ -171,7 +165,6 @@ CREATE TABLE ReadingDataBool (
     , gReadingParamBool         TEXT     NOT NULL COLLATE NOCASE
     , bValue                    INTEGER  NOT NULL
 );
-CREATE INDEX ixReadingDataBool_gReading ON ReadingDataBool (gReading);
 
 CREATE TABLE ReadingDataText (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
@@ -179,7 +172,6 @@ CREATE TABLE ReadingDataText (
     , gReadingParamText         TEXT     NOT NULL COLLATE NOCASE
     , szValue                   TEXT     NOT NULL
 );
-CREATE INDEX ixReadingDataText_gReading ON ReadingDataText (gReading);
 
 CREATE TABLE ReadingDataDateTime (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
@@ -189,7 +181,6 @@ CREATE TABLE ReadingDataDateTime (
     , dtValue                   DATETIME
     , datValue                  DATETIME
 );
-CREATE INDEX ixReadingDataDateTime_gReading ON ReadingDataDateTime (gReading);
 
 CREATE TABLE ReadingDataSelectionOption (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
@@ -198,7 +189,6 @@ CREATE TABLE ReadingDataSelectionOption (
     , gSelectionOption          TEXT     NOT NULL COLLATE NOCASE
     , bSelected                 INTEGER  NOT NULL
 );
-CREATE INDEX ixReadingDataSelectionOption_gReading ON ReadingDataSelectionOption (gReading);
 
 CREATE TABLE ReadingDataVibe (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
@@ -220,7 +210,6 @@ CREATE TABLE ReadingDataVibe (
     , arrFFT                    BLOB
     , arrTWF                    BLOB
 );
-CREATE INDEX ixReadingDataVibe_gReading ON ReadingDataVibe (gReading);
 
 -- nType 0 document, 1 image (photo), 2 FLIR thermal image, 3 Fluke thermal image; byData NULL for a file name only.
 CREATE TABLE ReadingFile (
@@ -230,14 +219,12 @@ CREATE TABLE ReadingFile (
     , szFileName                TEXT     NOT NULL
     , byData                    BLOB
 );
-CREATE INDEX ixReadingFile_gReading ON ReadingFile (gReading);
 
 CREATE TABLE ReadingNote (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
     , gRoute                    TEXT     NOT NULL COLLATE NOCASE
     , szNote                    TEXT     NOT NULL
 );
-CREATE INDEX ixReadingNote_gRoute ON ReadingNote (gRoute);
 
 -- nType 0 instruction, 1 alert.
 CREATE TABLE PointNote (
@@ -246,14 +233,12 @@ CREATE TABLE PointNote (
     , nType                     INTEGER  NOT NULL
     , szNote                    TEXT     NOT NULL
 );
-CREATE INDEX ixPointNote_gRoute ON PointNote (gRoute);
 
 CREATE TABLE PointFile (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY
     , gRoute                    TEXT     NOT NULL COLLATE NOCASE
     , gPointFileData            TEXT     NOT NULL COLLATE NOCASE
 );
-CREATE INDEX ixPointFile_gRoute ON PointFile (gRoute);
 
 -- nType 0 document, 1 image.
 CREATE TABLE PointFileData (
@@ -296,7 +281,6 @@ CREATE TABLE WorkReq (
     , szNote                    TEXT
     , dtUploaded                DATETIME
 );
-CREATE INDEX ixWorkReq_gObj ON WorkReq (gObj);
 
 -- szData: JSON, an object or an array of objects (ViewModel/WorkOrdPageViewModel.cs).
 CREATE TABLE WorkHist (
@@ -308,7 +292,6 @@ CREATE TABLE WorkHist (
     , dtDate                    DATETIME NOT NULL
     , szData                    TEXT     NOT NULL
 );
-CREATE INDEX ixWorkHist_gObj ON WorkHist (gObj);
 
 -- Localised names: one row per (gPK, nLangID).
 CREATE TABLE Resource (
@@ -333,7 +316,6 @@ CREATE TABLE Resource_ResourceGroup (
     , gResourceGroup            TEXT     NOT NULL COLLATE NOCASE
     , nSequence                 INTEGER  NOT NULL
 );
-CREATE INDEX ixResource_ResourceGroup_gResourceGroup ON Resource_ResourceGroup (gResourceGroup);
 
 CREATE TABLE Unit (
       gPK                       TEXT     NOT NULL COLLATE NOCASE PRIMARY KEY

@@ -2,7 +2,6 @@
 // annotations and hands its BindingContext on to them; no drawing. Axis values map linearly to the
 // chart's size over each axis' visible range. SendTap is the host's touch on the chart.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;

@@ -377,7 +377,8 @@ namespace TeltaNor.ViewModel
                     new SortOptionItem(PageSortOptionEnum.CompletionHighest, TeltaNorRes.IDS_PickerOption_Sort_CompletionHighest),
                     new SortOptionItem(PageSortOptionEnum.CompletionLowest, TeltaNorRes.IDS_PickerOption_Sort_CompletionLowest)
                 };
-                m_oSortOption = SortOptions.Find(o => o.Value == AppReg.RouteListPageSortOption);
+                int iSortOption = AppReg.RouteListPageSortOption;
+                m_oSortOption = SortOptions.Find(o => o.Value == iSortOption);
                 m_strSearch = AppReg.RouteListPageSearch;
             }
 

@@ -29,6 +29,8 @@ namespace Android
         public static Action<Action> PostToMainThread = a => a();
         public static event Action<Content.Intent> ActivityStarted;
         internal static void OnActivityStarted(Content.Intent oIntent) => ActivityStarted?.Invoke(oIntent);
+        public static event Action<App.Activity> ActivityFinished;
+        internal static void OnActivityFinished(App.Activity oActivity) => ActivityFinished?.Invoke(oActivity);
     }
 }
 
@@ -41,7 +43,9 @@ namespace Android.App
 
     public class Activity : Content.Context
     {
-        public virtual void OnBackPressed() { }
+        public virtual void OnBackPressed() => Finish();
+        /// <summary>Closes the activity: the host ends the app when its only activity finishes.</summary>
+        public void Finish() => HostProfile.OnActivityFinished(this);
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
@@ -55,6 +59,7 @@ namespace Android.App
         public void HostResume() => OnResume();
         public void HostPause() => OnPause();
         public void HostNewIntent(Content.Intent oIntent) => OnNewIntent(oIntent);
+        public void HostBackPressed() => OnBackPressed();
     }
 
     public class Service : Content.Context

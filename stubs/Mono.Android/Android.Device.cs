@@ -180,6 +180,8 @@ namespace Android.Views
         /// <summary>A touch from the host: a tap or a long press.</summary>
         public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
         public void PerformLongClick() => LongClick?.Invoke(this, new LongClickEventArgs());
+        public bool HasClick => Click != null;
+        public bool HasLongClick => LongClick != null;
 
         public class LongClickEventArgs : EventArgs
         {

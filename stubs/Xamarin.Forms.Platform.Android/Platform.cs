@@ -173,6 +173,20 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         protected override void OnResume() { if (Application.Current != null) SendLifecycle("SendResume"); }
+
+        /// <summary>Back goes to the top modal page, else to the main page; what no page takes closes the activity.</summary>
+        public override void OnBackPressed()
+        {
+            Page oMain = Application.Current?.MainPage;
+            if (oMain == null) { base.OnBackPressed(); return; }
+            var lstModal = oMain.Navigation.ModalStack;
+            if (lstModal.Count > 0)
+            {
+                if (!lstModal[lstModal.Count - 1].SendBackButtonPressed()) oMain.Navigation.PopModalAsync();
+                return;
+            }
+            if (!oMain.SendBackButtonPressed()) base.OnBackPressed();
+        }
         protected override void OnPause() { if (Application.Current != null) SendLifecycle("SendSleep"); }
 
         private static void SendLifecycle(string strMethod) =>

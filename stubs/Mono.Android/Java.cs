@@ -7,9 +7,39 @@ using System.Threading.Tasks;
 
 namespace Java.Lang
 {
-    public class Object : IDisposable
+    public class Object : IDisposable, Android.Runtime.IJavaObject, Java.Interop.IJavaPeerable
     {
-        public virtual void Dispose() { }
+        public Object() { }
+        public Object(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) { SetHandle(handle, transfer); }
+
+        public IntPtr Handle { get; private set; }
+        public Java.Interop.JniObjectReference PeerReference => new Java.Interop.JniObjectReference(Handle);
+        public virtual Java.Interop.JniPeerMembers JniPeerMembers => null;
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual Type ThresholdType => GetType();
+
+        protected void SetHandle(IntPtr value, Android.Runtime.JniHandleOwnership transfer)
+        {
+            Handle = value;
+            if (value != IntPtr.Zero) Android.Runtime.JNIEnv.SetPeer(value, this);
+        }
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, Android.Runtime.JniHandleOwnership transfer) where T : class => GetObject<T>(handle, transfer);
+
+        /// <summary>The managed peer of a Java object: the one made before, else a new one of T (or T's Invoker).</summary>
+        public static T GetObject<T>(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) where T : class
+        {
+            if (handle == IntPtr.Zero) return null;
+            if (Android.Runtime.JNIEnv.GetPeer(handle) is T oPeer) return oPeer;
+            Type oType = typeof(T).IsInterface || typeof(T).IsAbstract ? typeof(T).Assembly.GetType(typeof(T).FullName + "Invoker") ?? typeof(T) : typeof(T);
+            return (T)Activator.CreateInstance(oType, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object[] { handle, transfer }, null);
+        }
+
+        public virtual void Dispose() { Dispose(true); }
+        protected virtual void Dispose(bool disposing) { }
+
+        /// <summary>A Java peer answers with its Java toString().</summary>
+        public override string ToString() => Handle == IntPtr.Zero ? base.ToString() : Android.Runtime.JNIEnv.GetString(Android.Runtime.JNIEnv.CallObjectMethod(Handle, Android.Runtime.JNIEnv.GetMethodID(IntPtr.Zero, "toString", "()Ljava/lang/String;")), Android.Runtime.JniHandleOwnership.TransferLocalRef);
     }
 
     public class Exception : System.Exception

@@ -382,7 +382,7 @@ namespace Device.Common {
 			internal DEVICE_TYPE (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 			[Register (".ctor", "()V", "")]
-			public DEVICE_TYPE () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			public unsafe DEVICE_TYPE () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				// Handle is already set when the runtime or a derived constructor has created the
 				// Java object first. Going on would create a second Java instance and replace the
@@ -442,7 +442,7 @@ namespace Device.Common {
 
 		// Constructors
 		[Register (".ctor", "()V", "")]
-		public KSConst () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe KSConst () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// This follows the same rule as the DEVICE_TYPE constructor: if a handle is already
 			// set, no second Java object is created.

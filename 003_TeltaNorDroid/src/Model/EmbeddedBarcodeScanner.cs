@@ -415,7 +415,7 @@ namespace TeltaNor.Droid.Model {
             Device.Common.DecodeResult decodeResult = new Device.Common.DecodeResult();
             // The status code is not checked, so a failed decode still returns the text of an
             // empty result. Throws if Create has not run.
-            int iStat = m_oScanManager.ADecodeGetResult(decodeResult.Recycle());
+            m_oScanManager.ADecodeGetResult(decodeResult.Recycle());
             m_strBarcode = decodeResult.ToString();
             return m_strBarcode;
         }

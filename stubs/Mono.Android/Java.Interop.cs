@@ -4,7 +4,6 @@
 // JNIEnv.JavaClasses; it answers calls keyed "name.(sig)R"; other classes and methods answer defaults.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using Android.Runtime;
 
@@ -89,7 +88,7 @@ namespace Android.Runtime
 
         internal static IntPtr NewInstance(string strClass) => ToHandle(JavaClasses.TryGetValue(strClass, out var fnNew) ? fnNew() : new JavaInstance(strClass));
 
-        internal static void SetPeer(IntPtr h, Java.Lang.Object oPeer) { lock (s_dictPeers) s_dictPeers[h] = new WeakReference(oPeer); }
+        internal static void SetPeer(IntPtr h, Java.Lang.Object oPeer) { lock (s_dictPeers) if (!(s_dictPeers.TryGetValue(h, out var w) && w.IsAlive)) s_dictPeers[h] = new WeakReference(oPeer); }
 
         internal static object GetPeer(IntPtr h) { lock (s_dictPeers) return s_dictPeers.TryGetValue(h, out var w) ? w.Target : null; }
 
@@ -158,18 +157,10 @@ namespace Android.Runtime
         /// <summary>The stand-in holds no class hierarchy: an object of a class it plays is taken for what it is asked.</summary>
         public static bool IsInstanceOf(IntPtr h, IntPtr hClass) => FromHandle(h) != null;
 
-        public static IntPtr NewArray(byte[] arr) => arr == null ? IntPtr.Zero : ToHandle(arr.Clone());
-        public static IntPtr NewArray(int[] arr) => arr == null ? IntPtr.Zero : ToHandle(arr.Clone());
-        public static IntPtr NewArray(char[] arr) => arr == null ? IntPtr.Zero : ToHandle(arr.Clone());
+        public static IntPtr NewArray(Array arr) => arr == null ? IntPtr.Zero : ToHandle(arr.Clone());
         public static Array GetArray(IntPtr h, JniHandleOwnership eTransfer, Type oElement) => (FromHandle(h) as Array)?.Clone() as Array;
         public static void CopyArray(Array arrSource, IntPtr hDest) { if (FromHandle(hDest) is Array arr) Array.Copy(arrSource, arr, Math.Min(arr.Length, arrSource.Length)); }
         public static void CopyArray(IntPtr hSource, Array arrDest) { if (FromHandle(hSource) is Array arr) Array.Copy(arr, arrDest, Math.Min(arr.Length, arrDest.Length)); }
-        public static void CopyArray(byte[] arrSource, IntPtr hDest) => CopyArray((Array)arrSource, hDest);
-        public static void CopyArray(int[] arrSource, IntPtr hDest) => CopyArray((Array)arrSource, hDest);
-        public static void CopyArray(char[] arrSource, IntPtr hDest) => CopyArray((Array)arrSource, hDest);
-        public static void CopyArray(IntPtr hSource, byte[] arrDest) => CopyArray(hSource, (Array)arrDest);
-        public static void CopyArray(IntPtr hSource, int[] arrDest) => CopyArray(hSource, (Array)arrDest);
-        public static void CopyArray(IntPtr hSource, char[] arrDest) => CopyArray(hSource, (Array)arrDest);
     }
 }
 

@@ -45,7 +45,8 @@ namespace Xamarin.Forms.Platform.Android
         private static readonly BlockingCollection<Action> s_oQueue = new BlockingCollection<Action>();
         public static Thread Thread { get; private set; }
 
-        internal static void Attach()
+        /// <summary>Makes the calling thread the main thread (Forms.Init does it; a test that drives the app from its own thread does it too).</summary>
+        public static void Attach()
         {
             Thread = Thread.CurrentThread;
             SynchronizationContext.SetSynchronizationContext(new LoopContext());

@@ -521,6 +521,85 @@ namespace TeltaNor.Droid.BRALEFENDataClient
             return await Task.FromResult((BoolPacket)null);
         }
 
+        public async Task<BoolPacket> InitializeAsync()
+        {
+            return await Task.Run(() => Initialize());
+        }
+        public async Task<BoolPacket> InitializeAsync(BRALEFENDataServiceSettings settings)
+        {
+            return await Task.Run(() => Initialize(settings));
+        }
+        public async Task UnInitializeAsync()
+        {
+            await Task.Run(() => UnInitialize());
+        }
+        public async Task<StringPacket> GetDatabaseListAsync()
+        {
+            return await Task.Run(() => GetDatabaseList());
+        }
+        public async Task<BoolPacket> LoginAsync(string strDatabase)
+        {
+            return await Task.Run(() => Login(strDatabase));
+        }
+        public async Task<StringPacket> GetGenericListAsync(
+            string strDBName,
+            int iMaxRecords,
+            string strObjectId,
+            string strSql,
+            int nTimeout,
+            string strLanguage,
+            bool bAdmin)
+        {
+            return await Task.Run(() => GetGenericList(strDBName, iMaxRecords, strObjectId, strSql, nTimeout, strLanguage, bAdmin));
+        }
+        public async Task<StringPacket> ExportRouteAsync(
+            string strDBName,
+            string strRoute,
+            string strDriver,
+            uint iDownloadMethod,
+            int iMaxFileSize,
+            bool bDownloadEmptyRoute)
+        {
+            return await Task.Run(() => ExportRoute(strDBName, strRoute, strDriver, iDownloadMethod, iMaxFileSize, bDownloadEmptyRoute));
+        }
+        public async Task<BoolPacket> ImportRouteAsync(
+            string strDBName,
+            string strImportDirectory,
+            string strDriver,
+            uint iDownloadMethod,
+            int iMaxFileSize,
+            string strReadingUserIDPrefix,
+            string strReadingUserIDSuffix,
+            string strImageDirectory,
+            string strDocumentDirectory,
+            bool bUpdateDueStatuses,
+            bool bGenerateWorkOrd,
+            string strWorkOrdStart,
+            string strWorkOrdEnd)
+        {
+            return await Task.Run(() => ImportRoute(strDBName, strImportDirectory, strDriver, iDownloadMethod, iMaxFileSize,
+                strReadingUserIDPrefix, strReadingUserIDSuffix, strImageDirectory, strDocumentDirectory,
+                bUpdateDueStatuses, bGenerateWorkOrd, strWorkOrdStart, strWorkOrdEnd));
+        }
+        public async Task<StringPacket> CreateImportRouteDirectoryAsync(
+            string strDBName,
+            string strRoutes,
+            string strDriver)
+        {
+            return await Task.Run(() => CreateImportRouteDirectory(strDBName, strRoutes, strDriver));
+        }
+        public async Task<BoolPacket> DeleteDirectoryAsync(
+            string strDBName,
+            string strDirectory,
+            bool bRecursive)
+        {
+            return await Task.Run(() => DeleteDirectory(strDBName, strDirectory, bRecursive));
+        }
+        public async Task<StringPacket> GetMobileUserListAsync(int nTimeout)
+        {
+            return await Task.Run(() => GetMobileUserList(nTimeout));
+        }
+
         #region Asynchronous operations
 		/// <summary>
 		/// This is a non-blocking start. It returns false without waiting when another upload batch

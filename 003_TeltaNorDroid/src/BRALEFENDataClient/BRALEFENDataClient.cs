@@ -492,13 +492,14 @@ namespace TeltaNor.Droid.BRALEFENDataClient
 			string strDBName,
 			string strFileName)
 		{
-            // The batch ID is passed as the user state so the completion handler can ignore
-            // results that belong to an earlier batch.
+            // The batch ID is passed in the user state so the completion handler can ignore
+            // results that belong to an earlier batch; the file name keeps the state unique to each
+            // outstanding call, as InvokeAsync requires.
             if (HasDownloadFileLock())
                 bralefenDataService.DownloadFile1Async(
 			        strDBName,
 			        strFileName,
-                    m_strDownloadBatchID);
+                    m_strDownloadBatchID + "|" + strFileName);
 
             return await Task.FromResult((ByteArrayPacket)null);
         }
@@ -516,7 +517,7 @@ namespace TeltaNor.Droid.BRALEFENDataClient
 			        strDBName,
 			        byteFile,
 			        strFileName,
-                    m_strUploadBatchID);
+                    m_strUploadBatchID + "|" + strFileName);
 
             return await Task.FromResult((BoolPacket)null);
         }
@@ -694,7 +695,7 @@ namespace TeltaNor.Droid.BRALEFENDataClient
         {
             // Completions that arrive after the batch ended, or that come from another batch, are
             // dropped.
-            if ((HasUploadFileLock()) && (e.UserState as string == m_strUploadBatchID))
+            if ((HasUploadFileLock()) && ((e.UserState as string)?.Split('|')[0] == m_strUploadBatchID))
             {
                 bool bSuccess = false;
                 Exception oEx = null;
@@ -873,7 +874,7 @@ namespace TeltaNor.Droid.BRALEFENDataClient
         {
             // Only completions tagged with the current batch ID, and arriving while that batch is
             // active, are processed.
-            if ((HasDownloadFileLock()) && (e.UserState as string == m_strDownloadBatchID))
+            if ((HasDownloadFileLock()) && ((e.UserState as string)?.Split('|')[0] == m_strDownloadBatchID))
             {
                 bool bSuccess = false;
                 Exception oEx = null;

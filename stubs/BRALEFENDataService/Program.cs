@@ -71,6 +71,7 @@ public class Server(IHttpContextAccessor oHttp) : IBRALEFENDataService
         if (File.Exists(ServerDb))
             return;
         Directory.CreateDirectory(Path.Combine(Data, "Databases"));
+        File.Delete(Path.Combine(Data, "Databases", "DEMO.db3"));
         using (var oCon = Open(Path.Combine(Data, "Databases", "DEMO.db3")))
             foreach (string strFile in new[] { "Db/Route.sql", "Db/Demo.sql", "Seed.sql" })
                 Exec(oCon, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, strFile)));
@@ -338,7 +339,7 @@ public class Server(IHttpContextAccessor oHttp) : IBRALEFENDataService
     public BoolPacket ImportRoute(string strDBName, string strImportDirectory, string strDriver, uint iDownloadMethod, int iMaxFileSize, string strReadingUserIDPrefix, string strReadingUserIDSuffix, string strImageDirectory, string strDocumentDirectory, bool bUpdateDueStatuses, bool bGenerateWorkOrd, string strWorkOrdStart, string strWorkOrdEnd) => Run<BoolPacket>(o =>
     {
         string strMaster = DbFile(strDBName, out _), strDir = Local(strImportDirectory);
-        foreach (var oGroup in Directory.GetFiles(strDir, "*__*", SearchOption.AllDirectories).GroupBy(f => f[..f.LastIndexOf("__", StringComparison.Ordinal)]))
+        foreach (var oGroup in Directory.GetFiles(strDir, "*__??????", SearchOption.AllDirectories).GroupBy(f => f[..f.LastIndexOf("__", StringComparison.Ordinal)]))
         {
             using (var oOut = File.Create(oGroup.Key))
                 foreach (string strPart in oGroup.OrderBy(f => f, StringComparer.Ordinal))

@@ -492,13 +492,14 @@ namespace TeltaNor.Droid.BRALEFENDataClient
 			string strDBName,
 			string strFileName)
 		{
-            // The batch ID is passed as the user state so the completion handler can ignore
-            // results that belong to an earlier batch.
+            // The batch ID is passed in the user state so the completion handler can ignore
+            // results that belong to an earlier batch; the file name keeps the state unique to each
+            // outstanding call, as InvokeAsync requires.
             if (HasDownloadFileLock())
                 bralefenDataService.DownloadFile1Async(
 			        strDBName,
 			        strFileName,
-                    m_strDownloadBatchID);
+                    m_strDownloadBatchID + "|" + strFileName);
 
             return await Task.FromResult((ByteArrayPacket)null);
         }
@@ -516,9 +517,88 @@ namespace TeltaNor.Droid.BRALEFENDataClient
 			        strDBName,
 			        byteFile,
 			        strFileName,
-                    m_strUploadBatchID);
+                    m_strUploadBatchID + "|" + strFileName);
 
             return await Task.FromResult((BoolPacket)null);
+        }
+
+        public async Task<BoolPacket> InitializeAsync()
+        {
+            return await Task.Run(() => Initialize());
+        }
+        public async Task<BoolPacket> InitializeAsync(BRALEFENDataServiceSettings settings)
+        {
+            return await Task.Run(() => Initialize(settings));
+        }
+        public async Task UnInitializeAsync()
+        {
+            await Task.Run(() => UnInitialize());
+        }
+        public async Task<StringPacket> GetDatabaseListAsync()
+        {
+            return await Task.Run(() => GetDatabaseList());
+        }
+        public async Task<BoolPacket> LoginAsync(string strDatabase)
+        {
+            return await Task.Run(() => Login(strDatabase));
+        }
+        public async Task<StringPacket> GetGenericListAsync(
+            string strDBName,
+            int iMaxRecords,
+            string strObjectId,
+            string strSql,
+            int nTimeout,
+            string strLanguage,
+            bool bAdmin)
+        {
+            return await Task.Run(() => GetGenericList(strDBName, iMaxRecords, strObjectId, strSql, nTimeout, strLanguage, bAdmin));
+        }
+        public async Task<StringPacket> ExportRouteAsync(
+            string strDBName,
+            string strRoute,
+            string strDriver,
+            uint iDownloadMethod,
+            int iMaxFileSize,
+            bool bDownloadEmptyRoute)
+        {
+            return await Task.Run(() => ExportRoute(strDBName, strRoute, strDriver, iDownloadMethod, iMaxFileSize, bDownloadEmptyRoute));
+        }
+        public async Task<BoolPacket> ImportRouteAsync(
+            string strDBName,
+            string strImportDirectory,
+            string strDriver,
+            uint iDownloadMethod,
+            int iMaxFileSize,
+            string strReadingUserIDPrefix,
+            string strReadingUserIDSuffix,
+            string strImageDirectory,
+            string strDocumentDirectory,
+            bool bUpdateDueStatuses,
+            bool bGenerateWorkOrd,
+            string strWorkOrdStart,
+            string strWorkOrdEnd)
+        {
+            return await Task.Run(() => ImportRoute(strDBName, strImportDirectory, strDriver, iDownloadMethod, iMaxFileSize,
+                strReadingUserIDPrefix, strReadingUserIDSuffix, strImageDirectory, strDocumentDirectory,
+                bUpdateDueStatuses, bGenerateWorkOrd, strWorkOrdStart, strWorkOrdEnd));
+        }
+        public async Task<StringPacket> CreateImportRouteDirectoryAsync(
+            string strDBName,
+            string strRoutes,
+            string strDriver)
+        {
+            return await Task.Run(() => CreateImportRouteDirectory(strDBName, strRoutes, strDriver));
+        }
+        public async Task<BoolPacket> DeleteDirectoryAsync(
+            string strDBName,
+            string strDirectory,
+            bool bRecursive)
+        {
+            return await Task.Run(() => DeleteDirectory(strDBName, strDirectory, bRecursive));
+        }
+        public async Task<StringPacket> GetMobileUserListAsync(int nTimeout)
+        {
+            return await Task.Run(() => GetMobileUserList(nTimeout));
         }
 
         #region Asynchronous operations
@@ -615,7 +695,7 @@ namespace TeltaNor.Droid.BRALEFENDataClient
         {
             // Completions that arrive after the batch ended, or that come from another batch, are
             // dropped.
-            if ((HasUploadFileLock()) && (e.UserState as string == m_strUploadBatchID))
+            if ((HasUploadFileLock()) && ((e.UserState as string)?.Split('|')[0] == m_strUploadBatchID))
             {
                 bool bSuccess = false;
                 Exception oEx = null;
@@ -794,7 +874,7 @@ namespace TeltaNor.Droid.BRALEFENDataClient
         {
             // Only completions tagged with the current batch ID, and arriving while that batch is
             // active, are processed.
-            if ((HasDownloadFileLock()) && (e.UserState as string == m_strDownloadBatchID))
+            if ((HasDownloadFileLock()) && ((e.UserState as string)?.Split('|')[0] == m_strDownloadBatchID))
             {
                 bool bSuccess = false;
                 Exception oEx = null;

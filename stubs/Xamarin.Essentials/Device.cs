@@ -42,13 +42,13 @@ namespace Xamarin.Essentials
         public static DisplayInfo MainDisplayInfo { get; set; } = new DisplayInfo(1080, 1920, 3);
     }
 
-    // Android's part, typed object so nothing here needs Mono.Android.
+    // Android's part, over the Mono.Android stand-in.
     public static class Platform
     {
-        public static object AppContext { get; set; }
-        public static object CurrentActivity { get; set; }
+        public static Android.Content.Context AppContext { get; set; }
+        public static Android.App.Activity CurrentActivity { get; set; }
 
-        public static void Init(object activity, object bundle)
+        public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle)
         {
             CurrentActivity = activity;
             if (AppContext == null)

@@ -1,4 +1,3 @@
-using TeltaNor.Authentication;
 using TeltaNor.Utility.FileAccess;
 using System;
 using System.Collections;

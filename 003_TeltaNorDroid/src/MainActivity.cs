@@ -187,7 +187,7 @@ namespace TeltaNor.Droid
             if (strBarcode.Length > 0)
             {
                 App oApp = (App)Xamarin.Forms.Application.Current;
-                oApp.BarcodeReadingEx = new MCNotifierInfoBarcodeReading(MCNotifierInfoBarcodeReading.EnumResultCode.OK, strBarcode, MCNotifierInfoBarcodeReading.ScanSource.NFC);
+                oApp.BarcodeReadingEx = new MCNotifierInfoBarcodeReading(MCNotifierInfoBarcodeReading.EnumResultCode.Success, strBarcode, MCNotifierInfoBarcodeReading.ScanSource.Nfc);
             }
         }
 

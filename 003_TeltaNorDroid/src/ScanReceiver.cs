@@ -61,8 +61,8 @@ namespace TeltaNor.Droid
                     {
                         // send out a message from the barcode device to anyone interested in this message
                         oApp.OnMessagingCenterNotify(
-                            new MCNotifierInfoBarcodeReading(MCNotifierInfoBarcodeReading.EnumResultCode.OK,
-                            barcode, MCNotifierInfoBarcodeReading.ScanSource.Scanner));
+                            new MCNotifierInfoBarcodeReading(MCNotifierInfoBarcodeReading.EnumResultCode.Success,
+                            barcode, MCNotifierInfoBarcodeReading.ScanSource.Laser));
                     }
                 }
             }

@@ -160,6 +160,12 @@ namespace Android.Runtime
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
     public sealed class GeneratedEnumAttribute : Attribute { }
+
+    /// <summary>Library resource ids need no renumbering here: the app's ids are final.</summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
+    }
 }
 
 namespace Android.Views

@@ -10,13 +10,13 @@ namespace TeltaNor.Droid.Model {
         public static IBluetoothManager GetBluetoothManager(EnumBluetoothDevices eDev) {
             IBluetoothManager oBluetoothManager = null;
             switch (eDev) {
-                case EnumBluetoothDevices.TPI377:
+                case EnumBluetoothDevices.e_TPI377BT:
                     oBluetoothManager = new TPI377BTManager();
                     break;
-                case EnumBluetoothDevices.Raytek:
+                case EnumBluetoothDevices.e_RaytekMX4BT:
                     oBluetoothManager = new RaytekMX4BTManager();
                     break;
-                case EnumBluetoothDevices.Liberator:
+                case EnumBluetoothDevices.e_Liberator:
                     oBluetoothManager = new LiberatorBTManager();
                     break;
                 default:

@@ -131,7 +131,7 @@ namespace TeltaNor.Droid.Model
             m_bDone = false;
             m_strLiberAddress = deviceAddress;
             m_strDiagnostic = "";
-            m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_NONE;
+            m_eCommError = BTDiagnostic.BTCommError.None;
             if (!bCreated)
             {
                 adapter = BluetoothAdapter.DefaultAdapter;
@@ -148,21 +148,21 @@ namespace TeltaNor.Droid.Model
             if (adapter == null)
             {
                 m_strDiagnostic = "No Bluetooth adapter found";
-                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_NO_BLUETOOTH_ADAPTER;
+                m_eCommError = BTDiagnostic.BTCommError.NoAdapter;
                 FillUpReturns();
                 return;
             }
             if (!adapter.IsEnabled)
             {
                 m_strDiagnostic = "Bluetooth adapter is not Enabled";
-                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_BLUETOOTH_ADAPTER_OFF;
+                m_eCommError = BTDiagnostic.BTCommError.AdapterNotEnable;
                 FillUpReturns();
                 return;
             }
             if (device == null)
             {
                 m_strDiagnostic = "No device, based on address found";
-                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_NO_DEVICE;
+                m_eCommError = BTDiagnostic.BTCommError.DeviceIsNotFound;
                 FillUpReturns();
                 return;
             }
@@ -187,8 +187,8 @@ namespace TeltaNor.Droid.Model
                 {
                     if (!LiberSocket.IsConnected)
                     {
-                        m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_CONNECTING;
-                        m_eProc = VibrProgress.VibrProcProgress.PROGRESS_INIT_SOCKET;
+                        m_eCommError = BTDiagnostic.BTCommError.BTSocketNoConnection;
+                        m_eProc = VibrProgress.VibrProcProgress.Connection;
                         NotifyProcProgress(0, 0, false);
                         await LiberSocket.ConnectAsync();
                     }
@@ -215,7 +215,7 @@ namespace TeltaNor.Droid.Model
                                         m_bDone = true;
                                         if (m_oData == null)
                                             m_oData = new DataAcquered();
-                                        m_oData.ResultCode = DataAcquered.EnumResult.FAILED;
+                                        m_oData.ResultCode = DataAcquered.EnumResult.Failure;
                                         m_oData.Diagnostic = "Could not send Get ID command. Communication error";
                                     }
                                 }
@@ -240,7 +240,7 @@ namespace TeltaNor.Droid.Model
                                             m_bDone = true;
                                             if (m_oData == null)
                                                 m_oData = new DataAcquered();
-                                            m_oData.ResultCode = DataAcquered.EnumResult.FAILED;
+                                            m_oData.ResultCode = DataAcquered.EnumResult.Failure;
                                             m_oData.Diagnostic = "Could not read liberator ID";
 
                                         }
@@ -255,7 +255,7 @@ namespace TeltaNor.Droid.Model
 
                             case LiberState.LIBER_SET_ICP_POWER_CMD:
                                 m_strDiagnostic = "Set Icp Power";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_SET_ICP_POWER;
+                                m_eCommError = BTDiagnostic.BTCommError.SetIcpPowerFailed;
                                 {
                                     bool bRes = await SetIcpPower(oVibr.IcpPowerON);
                                     if (bRes)
@@ -272,7 +272,7 @@ namespace TeltaNor.Droid.Model
                             #region LIBER_WAKEUP
                             case LiberState.LIBER_WAKEUP:
                                 m_strDiagnostic = "Set Ext. Power";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COM_ERROR_SET_EXTERNAL_POWER;
+                                m_eCommError = BTDiagnostic.BTCommError.SetExtPowerFailed;
 
                                 {
                                     bool bRes = await SetExtPower(nExtPower);
@@ -296,7 +296,7 @@ namespace TeltaNor.Droid.Model
                             case LiberState.LIBER_SENSOR_SETTLING:
                                 if (!m_bStartSensorSettling)
                                 {
-                                    m_eProc = VibrProgress.VibrProcProgress.PROGRESS_SENSOR_SETTLING;
+                                    m_eProc = VibrProgress.VibrProcProgress.SensorSettling;
 
                                     // Settling length in loop passes: (1000 / 100) * Pause, so a
                                     // Pause of 5 gives 50 passes of about 100 ms each. Integer
@@ -340,10 +340,10 @@ namespace TeltaNor.Droid.Model
 
                             #region LIBER_SET_NOMINAL_SAMPLE_RATE
                             case LiberState.LIBER_SET_NOMINAL_SAMPLE_RATE:
-                                m_eProc = VibrProgress.VibrProcProgress.PROGRESS_NONE;
+                                m_eProc = VibrProgress.VibrProcProgress.None;
                                 NotifyProcProgress(0, 0, false);
                                 m_strDiagnostic = "Set Nominal Sample Rate";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_SET_NOMINAL_SMP_RATE;
+                                m_eCommError = BTDiagnostic.BTCommError.SetNominalSampleRateFailed;
                                 {
                                     bool bRes = await SetSampleRate(oVibr.SampleRate);
                                     if (bRes)
@@ -368,7 +368,7 @@ namespace TeltaNor.Droid.Model
                                 m_nBufferIndex = 0;
                                 m_nSampleSizeReceived = 0;
                                 m_strDiagnostic = "Get Actual Sample Rate";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_GET_ACTUAL_SMP_RATE;
+                                m_eCommError = BTDiagnostic.BTCommError.CouldnotReadActualSampleRate;
                                 {
                                     bool bRes = await GetActualSampleRateAsync();
                                     if (bRes)
@@ -397,11 +397,11 @@ namespace TeltaNor.Droid.Model
                             #region LIBER_START_SAMPLING
                             case LiberState.LIBER_START_SAMPLING:
                                 m_strDiagnostic = "Start Sampling";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_START_SAMPLING;
+                                m_eCommError = BTDiagnostic.BTCommError.StartSamplingCommandFailed;
                                 nSamplesInBuffer = 0;
                                 m_NadaCount = 0;
 
-                                m_eProc = VibrProgress.VibrProcProgress.PROGRESS_SAMPLING;
+                                m_eProc = VibrProgress.VibrProcProgress.StartSampling;
                                 NotifyProcProgress(oVibr.NoIterration, 0, false);
 
 
@@ -425,10 +425,10 @@ namespace TeltaNor.Droid.Model
                             #region LIBER_WAIT_FOR_NUMBER_OF_SAMPLES
                             case LiberState.LIBER_WAIT_FOR_NUMBER_OF_SAMPLES:
                                 m_strDiagnostic = "Request the number of samples";
-                                m_eProc = VibrProgress.VibrProcProgress.PROGRESS_NUMBER_OF_SAMPLE;
+                                m_eProc = VibrProgress.VibrProcProgress.WaitForNumberSampleAvailable;
                                 NotifyProcProgress(oVibr.NoIterration, 0, false);
 
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_REQUEST_NO_OF_SAMPLES;
+                                m_eCommError = BTDiagnostic.BTCommError.RequestNumberOfSamples;
                                 {
                                     // Each packet is capped at MaxSamplesPerBTPacket. The loop
                                     // waits until the device buffer reports at least that many
@@ -449,7 +449,7 @@ namespace TeltaNor.Droid.Model
                                         }
                                         else
                                         {
-                                            m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_REQUEST_NO_OF_SAMPLES_CMD;
+                                            m_eCommError = BTDiagnostic.BTCommError.CouldnotPopulateNumberOfSamples;
                                             bool bRes = await SendCommand(LIBER_REQUEST_NUMBER_OF_SAMPLES_IN_BUFFER_CMD);
                                             if (bRes)
                                             {
@@ -474,7 +474,7 @@ namespace TeltaNor.Droid.Model
                             #region GET_SAMPLES_AVAILABLE
                             case LiberState.GET_SAMPLES_AVAILABLE:
                                 m_strDiagnostic = "Get Samples Available";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_READ_NO_OF_SAMPLES;
+                                m_eCommError = BTDiagnostic.BTCommError.CouldnotReadNumberOfSamples;
                                 // Wait one second so the device can reply to the sample-count
                                 // request before its answer is read.
                                 await Task.Delay(1000);
@@ -500,11 +500,11 @@ namespace TeltaNor.Droid.Model
 
                             #region LIBER_REQ_SCALE_FACTOR_FOR_CHANNEL_CMD
                             case LiberState.LIBER_REQ_SCALE_FACTOR_FOR_CHANNEL_CMD:
-                                m_eProc = VibrProgress.VibrProcProgress.PROGRESS_NONE;
+                                m_eProc = VibrProgress.VibrProcProgress.None;
                                 NotifyProcProgress(0, 0, false);
 
                                 m_strDiagnostic = "Request Scale Factor";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_REQ_SCALE_FACTOR;
+                                m_eCommError = BTDiagnostic.BTCommError.RequestScaleFactor;
                                 m_scale_factor_for_channel = 0;
 
                                 {
@@ -526,7 +526,7 @@ namespace TeltaNor.Droid.Model
                             #region LIBER_READ_SCALE_FACTOR_FOR_CHANNEL
                             case LiberState.LIBER_READ_SCALE_FACTOR_FOR_CHANNEL:
                                 m_strDiagnostic = "Read Scale Factor";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_READ_SCALE_FACTOR;
+                                m_eCommError = BTDiagnostic.BTCommError.CouldnotReadScaleFactor;
 
                                 {
                                     bool bRes = await GetScaleFactorForChannel();
@@ -563,7 +563,7 @@ namespace TeltaNor.Droid.Model
                             #region LIBER_REQ_SAMPLE_DATA_CMD
                             case LiberState.LIBER_REQ_SAMPLE_DATA_CMD:
                                 m_strDiagnostic = "Request Sample Data";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_REQ_SAMPLE_DATA;
+                                m_eCommError = BTDiagnostic.BTCommError.RequestSampleData;
                                 {
                                     ushort nSampleSize = oVibr.SampleSize;
                                     if (nSampleSize > oVibr.MaxSamplesPerBTPacket)
@@ -587,9 +587,9 @@ namespace TeltaNor.Droid.Model
                             #region LIBER_GET_SAMPLE_DATA
                             case LiberState.LIBER_GET_SAMPLE_DATA:
                                 m_strDiagnostic = "Get Sample Data";
-                                m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_GET_SAMPLE_DATA;
+                                m_eCommError = BTDiagnostic.BTCommError.CouldnotReadSampleData;
 
-                                m_eProc = VibrProgress.VibrProcProgress.PROGRESS_ITERATION;
+                                m_eProc = VibrProgress.VibrProcProgress.GettingSampleData;
                                 NotifyProcProgress(oVibr.NoIterration, 0, true);
 
                                 {
@@ -605,7 +605,7 @@ namespace TeltaNor.Droid.Model
                                             m_bDone = true;
                                             if (m_oData == null)
                                                 m_oData = new DataAcquered();
-                                            m_oData.ResultCode = DataAcquered.EnumResult.PASSED;
+                                            m_oData.ResultCode = DataAcquered.EnumResult.Success;
                                         }
                                         else
                                             m_LiberState = LiberState.LIBER_START_SAMPLING;
@@ -634,7 +634,7 @@ namespace TeltaNor.Droid.Model
                         // A leftover FAILED result on the shared m_oData also stops later runs
                         // after their first state. The PASSED path sets only the result code.
                         if (m_oData != null)
-                            if (m_oData.ResultCode == DataAcquered.EnumResult.FAILED)
+                            if (m_oData.ResultCode == DataAcquered.EnumResult.Failure)
                             {
                                 break;
                             }
@@ -642,7 +642,7 @@ namespace TeltaNor.Droid.Model
                 }
                 else
                 {
-                    m_eCommError = BTDiagnostic.BTCommError.DIAG_COMM_ERROR_CREATING_SOCKET;
+                    m_eCommError = BTDiagnostic.BTCommError.SocketNotCreated;
                     FillUpReturns();
                 }
             }
@@ -652,7 +652,7 @@ namespace TeltaNor.Droid.Model
                     m_oData = new DataAcquered();
                 string strLiberState = m_LiberState.ToString();
                 strLiberState += " : ";
-                m_oData.ResultCode = DataAcquered.EnumResult.FAILED;
+                m_oData.ResultCode = DataAcquered.EnumResult.Failure;
                 m_oData.ErrorCode = (int)m_eCommError;
                 m_oData.Diagnostic = strLiberState + ex.Message;
                 App.Logger.LogException(ex);
@@ -669,7 +669,7 @@ namespace TeltaNor.Droid.Model
                 {
                     // On failure the socket is closed and the adapter and device are dropped. The
                     // next call must then pass bCreated false to reconnect.
-                    if (m_oData.ResultCode == DataAcquered.EnumResult.FAILED)
+                    if (m_oData.ResultCode == DataAcquered.EnumResult.Failure)
                     {
                         if (LiberSocket != null)
                         {
@@ -1049,7 +1049,7 @@ namespace TeltaNor.Droid.Model
                 m_oData = new DataAcquered();
             // Every failure path records the current diagnostic text and comm error code. Each
             // state sets these before its I/O so the failure points to that step.
-            m_oData.ResultCode = DataAcquered.EnumResult.FAILED;
+            m_oData.ResultCode = DataAcquered.EnumResult.Failure;
             m_oData.ErrorCode = (int)m_eCommError;
             m_oData.Diagnostic = m_strDiagnostic;
         }
@@ -1059,7 +1059,7 @@ namespace TeltaNor.Droid.Model
             VibrationProcessInfo oInfo = new VibrationProcessInfo((int)m_eProc, Iteration, Progr, bShow);
             // Progress is raised from the worker loop, so it is posted to the UI thread before
             // going through the app's messaging hook.
-            Device.BeginInvokeOnMainThread(() => {
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() => {
                 var app = (global::TeltaNor.App)global::TeltaNor.App.Current;
                 app.OnMessagingCenterNotify(new MCNotifierInfoVibrProgress(oInfo));
             });

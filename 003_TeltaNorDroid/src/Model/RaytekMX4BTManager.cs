@@ -88,7 +88,7 @@ namespace TeltaNor.Droid.Model
                 // _ct is created by OperationLoop, so it is set by the time this runs.
                 if (_ct.IsCancellationRequested )
                 {
-                    NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.ENUM_DEVICE_DISCONNECTED);
+                    NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.Idle);
                     break;
                 }
             }
@@ -128,7 +128,7 @@ namespace TeltaNor.Droid.Model
             // read is empty.
             m_ReytekState = RaytekState.MX4BT_CHECK_TRIGGER;
            
-            NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.ENUM_DEVICE_CONNECTING);
+            NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.Connecting);
           
 
             try
@@ -139,7 +139,7 @@ namespace TeltaNor.Droid.Model
                 if (bluetoothAdapter == null)
                 {
                     m_strDiagnostic = "No Bluetooth adapter found";
-                    m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_ADAPTER_NOTFOUND;
+                    m_eCommError = BTDiagnostic.BTCommError.NoAdapter;
                     FillUpReturns();
                     return bSocketCreated;
                 }
@@ -147,7 +147,7 @@ namespace TeltaNor.Droid.Model
                 if (!bluetoothAdapter.IsEnabled)
                 {
                     m_strDiagnostic = "Bluetooth adapter is not Enabled";
-                    m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_ADAPTER_NOTENABLED;
+                    m_eCommError = BTDiagnostic.BTCommError.AdapterNotEnable;
                     FillUpReturns();
                     return bSocketCreated;
                 }
@@ -166,7 +166,7 @@ namespace TeltaNor.Droid.Model
                 if (bluetoothDevice == null)
                 {
                     m_strDiagnostic = "The device is not bonded";
-                    m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_DEVICE_NOT_BONDED;
+                    m_eCommError = BTDiagnostic.BTCommError.DeviceIsNotBonded;
                     FillUpReturns();
                     return bSocketCreated;
                 }
@@ -181,11 +181,11 @@ namespace TeltaNor.Droid.Model
                     // This code marks the connect phase. An exception while it is still set makes
                     // the method return false, which GetDataNoReturns treats as "try again". The
                     // first CHECK_TRIGGER pass replaces it.
-                    m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_SOCKET_CREATED;
+                    m_eCommError = BTDiagnostic.BTCommError.BTSocketNoConnection;
                     await m_RaytekSocket.ConnectAsync();
                     if (m_RaytekSocket.IsConnected)
                     {
-                        NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.ENUM_DEVICE_CONNECTED);
+                        NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.Collecting);
                         InputStreamReader isr = new InputStreamReader(m_RaytekSocket.InputStream);
                         BufferedReader br = new BufferedReader(isr);
                         // System.Timers.Timer raises Elapsed on a thread-pool thread, every
@@ -268,7 +268,7 @@ namespace TeltaNor.Droid.Model
                                 case RaytekState.MX4BT_CHECK_TRIGGER:
                                     {
                                         m_strDiagnostic = "Check Trigger";
-                                        m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_SOCKET_TRIGGER;
+                                        m_eCommError = BTDiagnostic.BTCommError.CheckTriggerCommandFailed;
                                         string strWrite = MX4BT_CHECK_TRIGGER_STRING;
                                         Byte[] buffer = Encoding.ASCII.GetBytes(strWrite);
 
@@ -287,7 +287,7 @@ namespace TeltaNor.Droid.Model
                                     {
                                         string strRead = "";
                                         m_strDiagnostic = "Trigger answer";
-                                        m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_SOCKET_TRIGGERANSWER;
+                                        m_eCommError = BTDiagnostic.BTCommError.ReadingTriggerStatusFailed;
                                         if (br.Ready())
                                         {
                                             int result;
@@ -336,7 +336,7 @@ namespace TeltaNor.Droid.Model
                                 case RaytekState.MX4BT_REQUEST_DATA:
                                     {
                                         m_strDiagnostic = "Request Data";
-                                        m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_SOCKET_REQUESTDATA;
+                                        m_eCommError = BTDiagnostic.BTCommError.RequestData;
                                         string strWrite = MX4BT_REQUEST_DATA_STRING;
                                         Byte[] buffer = Encoding.ASCII.GetBytes(strWrite);
 
@@ -356,7 +356,7 @@ namespace TeltaNor.Droid.Model
                                 case RaytekState.MX4BT_GET_DATA:
                                     {
                                         m_strDiagnostic = "Get Data";
-                                        m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_SOCKET_NODATA;
+                                        m_eCommError = BTDiagnostic.BTCommError.CouldnotReadTemperatureData;
                                         string strRead = "";
                                         m_strData = "";
                                         if (br.Ready())
@@ -417,10 +417,10 @@ namespace TeltaNor.Droid.Model
                             await Task.Delay(iSleepTime);
 
                             // Losing the link is raised as an exception so the catch reports it
-                            // with COMM_ERROR_SOCKET_NOTCONNECTED instead of retrying.
+                            // with BTSocketLostConnection instead of retrying.
                             if (!m_RaytekSocket.IsConnected)
                             {
-                                m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_SOCKET_NOTCONNECTED;
+                                m_eCommError = BTDiagnostic.BTCommError.BTSocketLostConnection;
                                 FillUpReturns();
                                 throw new Exception();
                             }
@@ -435,7 +435,7 @@ namespace TeltaNor.Droid.Model
                 }
                 else
                 {
-                    m_eCommError = BTDiagnostic.BTCommError.COMM_ERROR_SOCKET_CREATION;
+                    m_eCommError = BTDiagnostic.BTCommError.SocketNotCreated;
                     FillUpReturns();
                 }
 
@@ -445,13 +445,13 @@ namespace TeltaNor.Droid.Model
                 // A failure during connect only clears the return value, with no notification, so
                 // the caller can retry. Any other failure is published to the app as an error
                 // reading.
-                if (m_eCommError == BTDiagnostic.BTCommError.COMM_ERROR_SOCKET_CREATED)
+                if (m_eCommError == BTDiagnostic.BTCommError.BTSocketNoConnection)
                     bSocketCreated = false;
                 else
                 {
                     if (m_oData == null)
                         m_oData = new TemperatureData(0, "");
-                    m_oData.ResultCode = DataAcquered.EnumResult.ENUM_RESULT_ERROR;
+                    m_oData.ResultCode = DataAcquered.EnumResult.Failure;
                     m_oData.ErrorCode = (int)m_eCommError;
                     m_oData.Diagnostic = m_strDiagnostic + " : " + ex.Message; 
                     NotifyTemperatureReading();
@@ -504,7 +504,7 @@ namespace TeltaNor.Droid.Model
         {
             // Notifications are marshalled to the UI thread because the reading loop and the timer
             // run on background threads.
-            Device.BeginInvokeOnMainThread(() =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
                 App app = ((App)Xamarin.Forms.Application.Current);
                 app.OnMessagingCenterNotify(new MCNotifierInfoDeviceConnected(enState));
@@ -513,7 +513,7 @@ namespace TeltaNor.Droid.Model
 
         void NotifyTemperatureReading()
         {
-            Device.BeginInvokeOnMainThread(() =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
                 App app = ((App)Xamarin.Forms.Application.Current);
                 // m_oData is read when the UI thread runs this, not when it is queued, so a later
@@ -532,7 +532,7 @@ namespace TeltaNor.Droid.Model
                                  NumberStyles.Float | NumberStyles.AllowLeadingSign,
                                  CultureInfo.InvariantCulture);
                 m_oData = new TemperatureData(fData, "");
-                m_oData.ResultCode = DataAcquered.EnumResult.ENUM_RESULT_OK;
+                m_oData.ResultCode = DataAcquered.EnumResult.Success;
                 NotifyTemperatureReading();
             }
             return true;
@@ -557,7 +557,7 @@ namespace TeltaNor.Droid.Model
             // timeout diagnostic, then stops the loop.
             if (m_oData == null)
                 m_oData = new TemperatureData(0, "");
-            m_oData.ResultCode = DataAcquered.EnumResult.ENUM_RESULT_ERROR;
+            m_oData.ResultCode = DataAcquered.EnumResult.Failure;
             m_oData.Diagnostic = "Time for temperature reading has been elapsed";
             Cancel();
         }
@@ -573,7 +573,7 @@ namespace TeltaNor.Droid.Model
             // last successful reading.
             if (m_oData == null)
                 m_oData = new TemperatureData(0, "");
-            m_oData.ResultCode = DataAcquered.EnumResult.ENUM_RESULT_ERROR;
+            m_oData.ResultCode = DataAcquered.EnumResult.Failure;
             m_oData.ErrorCode = (int)m_eCommError;
             m_oData.Diagnostic = m_strDiagnostic;
             NotifyTemperatureReading();

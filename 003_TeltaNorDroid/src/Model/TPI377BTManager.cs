@@ -82,7 +82,7 @@ namespace TeltaNor.Droid.Model
             {
                 if (_ct.IsCancellationRequested)
                 {
-                    NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.KMIDC_DISCONNECTED);
+                    NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.Idle);
                     break;
                 }
             }
@@ -99,7 +99,7 @@ namespace TeltaNor.Droid.Model
             if (_ct != null) _ct = null;
             _ct = new CancellationTokenSource();
 
-            NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.KMIDC_CONNECTING);
+            NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.Connecting);
 
             try
             {
@@ -107,14 +107,14 @@ namespace TeltaNor.Droid.Model
                 if (adapter == null)
                 {
                     m_strDiagnostic = "No Bluetooth adapter found";
-                    m_eCommError = BTDiagnostic.BTCommError.ERROR_COMMHANDLE;
+                    m_eCommError = BTDiagnostic.BTCommError.NoAdapter;
                     FillUpReturns();
                     return bRet;
                 }
                 if (!adapter.IsEnabled)
                 {
                     m_strDiagnostic = "Bluetooth adapter is not Enabled";
-                    m_eCommError = BTDiagnostic.BTCommError.ERROR_BT_ENABLE;
+                    m_eCommError = BTDiagnostic.BTCommError.AdapterNotEnable;
                     FillUpReturns();
                     return bRet;
                 }
@@ -132,7 +132,7 @@ namespace TeltaNor.Droid.Model
                 if (device == null)
                 {
                     m_strDiagnostic = "The device is not bonded";
-                    m_eCommError = BTDiagnostic.BTCommError.ERROR_DEVICE_BOND;
+                    m_eCommError = BTDiagnostic.BTCommError.DeviceIsNotBonded;
                     FillUpReturns();
                     return bRet;
                 }
@@ -147,7 +147,7 @@ namespace TeltaNor.Droid.Model
                     {
                         switch (m_TPIState) {
                             case TPIState.TPI_CONNECT:
-                                m_eCommError = BTDiagnostic.BTCommError.ERROR_BT_CONNECT;
+                                m_eCommError = BTDiagnostic.BTCommError.BTSocketNoConnection;
 
                                 // A Connect that fails throws and goes to the catch handler. Only
                                 // an already-connected socket moves on to reading.
@@ -155,7 +155,7 @@ namespace TeltaNor.Droid.Model
                                 {
                                     m_TPIState = TPIState.TPI_GET_DATA;
                                     NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState
-                                                            .KMIDC_CONNECTED);
+                                                            .Collecting);
                                     break;
                                 }
                                 m_strDiagnostic = "Socket Connection";
@@ -166,7 +166,7 @@ namespace TeltaNor.Droid.Model
                                 if (m_TPISocket.IsConnected)
                                 {
                                     m_strDiagnostic = "Get Data";
-                                    m_eCommError = BTDiagnostic.BTCommError.ERROR_READ_DATA;
+                                    m_eCommError = BTDiagnostic.BTCommError.CouldnotReadTemperatureData;
                                     string strResult = "";
                                     m_strData = "";
                                     m_bReading = true;
@@ -227,7 +227,7 @@ namespace TeltaNor.Droid.Model
 
                 // A failure while in the connect state returns false, so GetDataNoReturns starts a
                 // fresh attempt. Any other failure is reported and ends the retries.
-                if (m_eCommError == BTDiagnostic.BTCommError.ERROR_BT_CONNECT) bRet = false;
+                if (m_eCommError == BTDiagnostic.BTCommError.BTSocketNoConnection) bRet = false;
                 else FillUpReturns();
             }
             finally
@@ -255,14 +255,14 @@ namespace TeltaNor.Droid.Model
                 if (adapter == null)
                 {
                     m_strDiagnostic = "No Bluetooth adapter found";
-                    m_eCommError = BTDiagnostic.BTCommError.ERROR_COMMHANDLE;
+                    m_eCommError = BTDiagnostic.BTCommError.NoAdapter;
                     FillUpReturns();
                     return;
                 }
                 if (!adapter.IsEnabled)
                 {
                     m_strDiagnostic = "Bluetooth adapter is not Enabled";
-                    m_eCommError = BTDiagnostic.BTCommError.ERROR_BT_ENABLE;
+                    m_eCommError = BTDiagnostic.BTCommError.AdapterNotEnable;
                     FillUpReturns();
                     return;
                 }
@@ -278,7 +278,7 @@ namespace TeltaNor.Droid.Model
                 if (device == null)
                 {
                     m_strDiagnostic = "The device is not bonded";
-                    m_eCommError = BTDiagnostic.BTCommError.ERROR_DEVICE_BOND;
+                    m_eCommError = BTDiagnostic.BTCommError.DeviceIsNotBonded;
                     FillUpReturns();
                     return;
                 }
@@ -345,12 +345,12 @@ namespace TeltaNor.Droid.Model
                         m_bReading = false;
                     }
                     else {
-                        m_eCommError = BTDiagnostic.BTCommError.ERROR_BT_CONNECT;
+                        m_eCommError = BTDiagnostic.BTCommError.BTSocketNoConnection;
                         FillUpReturns();
                     }
                 }
                 else {
-                    m_eCommError = BTDiagnostic.BTCommError.ERROR_SOCKET_CREATE;
+                    m_eCommError = BTDiagnostic.BTCommError.SocketNotCreated;
                     FillUpReturns();
                 }
             }
@@ -359,7 +359,7 @@ namespace TeltaNor.Droid.Model
                 // Failures reuse the last data object, or create a zero-valued one, so listeners
                 // always get a result.
                 if (m_oData == null) m_oData = new TemperatureData(0, "");
-                m_oData.ResultCode = DataAcquered.EnumResult.KMIR_FAIL;
+                m_oData.ResultCode = DataAcquered.EnumResult.Failure;
                 m_oData.Diagnostic = m_strDiagnostic + " : " + ex.Message;
                 NotifyTemperatureReading();
                 App.Logger.LogException(ex);
@@ -403,7 +403,7 @@ namespace TeltaNor.Droid.Model
         }
         private void NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState enState)
         {
-            Device.BeginInvokeOnMainThread(delegate () {
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(delegate () {
                 App oApp = (App)App.Current;
                 oApp.OnMessagingCenterNotify(new MCNotifierInfoDeviceConnected(enState));
             });
@@ -411,7 +411,7 @@ namespace TeltaNor.Droid.Model
 
         private void NotifyTemperatureReading()
         {
-            Device.BeginInvokeOnMainThread(delegate ()
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(delegate ()
             {
                 App oApp = (App)App.Current;
                 oApp.OnMessagingCenterNotify(
@@ -434,7 +434,7 @@ namespace TeltaNor.Droid.Model
                             System.Globalization.CultureInfo.InvariantCulture);
 
                 m_oData = new TemperatureData(value, unit);
-                m_oData.ResultCode = DataAcquered.EnumResult.KMIR_OK;
+                m_oData.ResultCode = DataAcquered.EnumResult.Success;
                 NotifyTemperatureReading();
             }
             return true;
@@ -453,7 +453,7 @@ namespace TeltaNor.Droid.Model
         private void OnTimerEvent(object src, ElapsedEventArgs eArg)
         {
             if (m_oData == null) m_oData = new TemperatureData(0, "");
-            m_oData.ResultCode = DataAcquered.EnumResult.KMIR_FAIL;
+            m_oData.ResultCode = DataAcquered.EnumResult.Failure;
             m_oData.Diagnostic = "Time for temperature reading has been elapsed";
             Cancel();
         }
@@ -464,7 +464,7 @@ namespace TeltaNor.Droid.Model
         private void FillUpReturns()
         {
             if (m_oData == null) m_oData = new TemperatureData(0, "");
-            m_oData.ResultCode = DataAcquered.EnumResult.KMIR_FAIL;
+            m_oData.ResultCode = DataAcquered.EnumResult.Failure;
             m_oData.ErrorCode = (int)m_eCommError;
             m_oData.Diagnostic = m_strDiagnostic;
             NotifyTemperatureReading();

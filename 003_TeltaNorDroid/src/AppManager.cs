@@ -2,6 +2,7 @@ using Android.Content.PM;
 using Android.OS;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.AppManager))]
 namespace TeltaNor.Droid
 {
     /// <summary>

@@ -3,6 +3,7 @@ using Android.Views.InputMethods;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(TeltaNor.CustomRenderer.HideKeyboardEntry), typeof(TeltaNor.Droid.HideKeyboardEntryRenderer))]
 namespace TeltaNor.Droid
 {
 	/// <summary>

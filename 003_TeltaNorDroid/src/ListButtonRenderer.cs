@@ -2,6 +2,7 @@ using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(TeltaNor.CustomRenderer.ListButton), typeof(TeltaNor.Droid.ListButtonRenderer))]
 namespace TeltaNor.Droid
 {
     /// <summary>

@@ -5,6 +5,7 @@ using System.IO;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.Logger))]
 namespace TeltaNor.Droid
 {
     /// <summary>

@@ -9,6 +9,7 @@ using Android.OS;
 
 #endif
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.StorageSettings))]
 namespace TeltaNor.Droid
 {
 	/// <summary>

@@ -49,6 +49,7 @@ namespace Android.App
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Content.PM.Permission[] grantResults) { }
         public void StartActivity(Content.Intent intent) => HostProfile.OnActivityStarted(intent);
         public Content.Res.Resources Resources { get; } = new Content.Res.Resources();
+        public Views.View CurrentFocus { get; set; }
 
         // The host's entry points: Android calls these protected callbacks.
         public void HostCreate(Bundle oBundle) => OnCreate(oBundle);

@@ -209,11 +209,13 @@ namespace Android.Views
 namespace Android.Views.InputMethods
 {
     [Flags] public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1 }
+    [Flags] public enum ShowFlags { Implicit = 1, Forced = 2 }
 
-    /// <summary>The console has no soft keyboard: nothing to hide.</summary>
+    /// <summary>The console has no soft keyboard: requests are granted and nothing is drawn.</summary>
     public class InputMethodManager : Java.Lang.Object
     {
         public bool HideSoftInputFromWindow(object oWindowToken, HideSoftInputFlags eFlags) => true;
+        public bool ShowSoftInput(View oView, ShowFlags eFlags) => true;
     }
 }
 

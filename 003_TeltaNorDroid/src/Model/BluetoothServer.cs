@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using TeltaNor.Model;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.Model.BluetoothServer))]
 namespace TeltaNor.Droid.Model {
     /// <summary>
     /// Maps a device type to its manager; unknown values return null.

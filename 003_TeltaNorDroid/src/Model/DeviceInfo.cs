@@ -3,6 +3,7 @@ using Android.App;
 using Android.Content;
 using Android.Provider;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.Model.DeviceInfo))]
 namespace TeltaNor.Droid.Model {
 
     public class DeviceInfo : IDeviceInfo {

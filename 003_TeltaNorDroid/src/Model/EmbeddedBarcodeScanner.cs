@@ -13,6 +13,7 @@ using Xamarin.Forms;
 /* Bravitor barcode SDK: https://github.com/BravitorPublic/BravitorScanApp/blob/master/ScanApp/src/com/device/sdk/ScanManager.java 
  * Honeywell barcode SDK: https://www.honeywellaidc.com/-/media/en/files-public/techpubs/software/techpubs-compiled-CrossPlatformAPI.pdf
  */
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.Model.EmbeddedBarcodeScanner))]
 namespace TeltaNor.Droid.Model {
     /// <summary>
     /// Honeywell is chosen by model list and checked first, so a listed model wins even if the

@@ -7,7 +7,7 @@ using Symbol.XamarinEMDK.Barcode;
 
 namespace TeltaNor.Droid.Model
 {
-    [Service(Name = "com.lorbelio.InspectMT.ZebraService")]
+    [Android.App.Service(Name = "com.lorbelio.InspectMT.ZebraService")]
     public class ZebraService : IntentService, EMDKManager.IEMDKListener
     {
         private BarcodeManager m_oBarcodeManager = null;

@@ -14,6 +14,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.Utility.FileAccess.DataAccess))]
 namespace TeltaNor.Droid.Utility.FileAccess
 {
     public class DataAccess : IDataAccess

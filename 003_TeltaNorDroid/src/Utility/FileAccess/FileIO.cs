@@ -9,6 +9,7 @@ using Android.Provider;
 using Android.Net;
 using TeltaNor.Utility.FileAccess;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.Utility.FileAccess.FileIO))]
 namespace TeltaNor.Droid.Utility.FileAccess {
     /// <summary>
     /// Implements IFileIO interface

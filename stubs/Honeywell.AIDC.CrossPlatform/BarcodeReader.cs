@@ -60,12 +60,13 @@ namespace Honeywell.AIDC.CrossPlatform
 
         public void Dispose() => CloseAsync();
 
-        /// <summary>A scan from the host: each open reader raises BarcodeDataReady with it.</summary>
-        public static void HostScan(string strData)
+        /// <summary>A scan from the host: each open reader raises BarcodeDataReady with it; false when none is open.</summary>
+        public static bool HostScan(string strData)
         {
             BarcodeReader[] arrOpen;
             lock (s_lstOpen) arrOpen = s_lstOpen.ToArray();
             foreach (var oReader in arrOpen) oReader.BarcodeDataReady?.Invoke(oReader, new BarcodeDataArgs(strData));
+            return arrOpen.Length > 0;
         }
 
         public class KeyNames

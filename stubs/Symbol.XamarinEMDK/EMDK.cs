@@ -3,6 +3,7 @@
 // event while a read is pending.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Symbol.XamarinEMDK
 {
@@ -101,17 +102,17 @@ namespace Symbol.XamarinEMDK.Barcode
         public ScannerConfig GetConfig() => m_oConfig;
         public void SetConfig(ScannerConfig oConfig) => m_oConfig = oConfig;
 
-        /// <summary>A trigger pull from the host: each enabled scanner with a read pending gets the data.</summary>
-        public static void HostScan(string strData)
+        /// <summary>A trigger pull from the host: each enabled scanner with a read pending gets the data; false when none had one.</summary>
+        public static bool HostScan(string strData)
         {
             Scanner[] arrEnabled;
-            lock (s_lstEnabled) arrEnabled = s_lstEnabled.ToArray();
+            lock (s_lstEnabled) arrEnabled = s_lstEnabled.Where(o => o.IsReadPending).ToArray();
             foreach (var oScanner in arrEnabled)
             {
-                if (!oScanner.IsReadPending) continue;
                 oScanner.IsReadPending = false;
                 oScanner.Data?.Invoke(oScanner, new DataEventArgs(new ScanDataCollection(strData)));
             }
+            return arrEnabled.Length > 0;
         }
     }
 }

@@ -1,4 +1,3 @@
-using TeltaNor.Authentication;
 using TeltaNor.Utility.FileAccess;
 using System;
 using System.Collections;
@@ -6,6 +5,7 @@ using System.IO;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.Logger))]
 namespace TeltaNor.Droid
 {
     /// <summary>

@@ -85,8 +85,43 @@ namespace AndroidHost
             Settle();
         }
 
-        /// <summary>Lets the main thread run what the app has posted until it is quiet.</summary>
-        public void Settle(int iQuietMs = 200) => MainLoop.RunPending(iQuietMs);
+        /// <summary>Lets the main thread run what the app has posted until it is quiet, showing the pages it navigates to.</summary>
+        public void Settle(int iQuietMs = 200)
+        {
+            do MainLoop.RunPending(iQuietMs);
+            while (UpdateShownPages());
+        }
+
+        private readonly HashSet<Xamarin.Forms.Page> m_setShown = new HashSet<Xamarin.Forms.Page>();
+
+        /// <summary>Pages that come on the screen appear, pages that leave it disappear, as the platform tells them; true when any did.</summary>
+        private bool UpdateShownPages()
+        {
+            var setNow = new HashSet<Xamarin.Forms.Page>();
+            Xamarin.Forms.Page oMain = Xamarin.Forms.Application.Current?.MainPage;
+            if (oMain != null)
+            {
+                var lstModal = oMain.Navigation.ModalStack;
+                AddShown(lstModal.Count > 0 ? lstModal[lstModal.Count - 1] : oMain, setNow);
+            }
+            var lstGone = m_setShown.Where(p => !setNow.Contains(p)).ToList();
+            var lstCome = setNow.Where(p => !m_setShown.Contains(p)).ToList();
+            foreach (var oPage in lstGone) { m_setShown.Remove(oPage); oPage.SendDisappearing(); }
+            foreach (var oPage in lstCome) { m_setShown.Add(oPage); oPage.SendAppearing(); }
+            return lstGone.Count + lstCome.Count > 0;
+        }
+
+        private static void AddShown(Xamarin.Forms.Page oPage, HashSet<Xamarin.Forms.Page> setNow)
+        {
+            if (oPage == null) return;
+            setNow.Add(oPage);
+            switch (oPage)
+            {
+                case Xamarin.Forms.FlyoutPage oFlyout: AddShown(oFlyout.Detail, setNow); if (oFlyout.IsPresented) AddShown(oFlyout.Flyout, setNow); break;
+                case Xamarin.Forms.NavigationPage oNav: AddShown(oNav.CurrentPage, setNow); break;
+                case Xamarin.Forms.TabbedPage oTabs: AddShown(oTabs.CurrentPage, setNow); break;
+            }
+        }
 
         public void Back() { Activity.HostBackPressed(); Settle(); }
         public void Pause() { Activity.HostPause(); Settle(); }
@@ -105,6 +140,16 @@ namespace AndroidHost
                 oIntent.PutExtra(global::Android.Nfc.NfcAdapter.ExtraNdefMessages, new global::Android.OS.IParcelable[] { new global::Android.Nfc.NdefMessage(oRecord) });
             }
             Activity.HostNewIntent(oIntent);
+            Settle();
+        }
+
+        /// <summary>The scan key is pressed over a barcode: the device's own scanner (its make as the profile says) reads it.</summary>
+        public void Scan(string strBarcode)
+        {
+            bool bRead = Honeywell.AIDC.CrossPlatform.BarcodeReader.HostScan(strBarcode)
+                || Symbol.XamarinEMDK.Barcode.Scanner.HostScan(strBarcode)
+                || global::Android.ScannerDevice.Scan(strBarcode);
+            if (!bRead) Events.Add("no scanner is open: the scan went nowhere");
             Settle();
         }
 

@@ -1,5 +1,6 @@
 // The Android host stand-in's console: the device's screen and touch as text.
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -19,24 +20,43 @@ namespace AndroidHost
             var oHost = new Host(DeviceProfile.Load(strProfile), strData);
             oHost.Start();
             Console.WriteLine(Help);
-            string strLine = "show";
-            do
+            // Input comes on its own thread; the main thread keeps running the app meanwhile and
+            // shows the screen again whenever it changes.
+            var oLines = new BlockingCollection<string>();
+            new Thread(() => { string s; while ((s = Console.ReadLine()) != null) oLines.Add(s); oLines.CompleteAdding(); }) { IsBackground = true }.Start();
+            string strShown = null;
+            DateTime dtQuietSince = DateTime.UtcNow;
+            while (true)
             {
-                try
-                {
-                    if (!Run(oHost, strLine.Trim())) break;
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine("! " + (ex.InnerException ?? ex).Message);
-                }
-                oHost.Settle();
+                if (MainLoop.RunPending(50)) dtQuietSince = DateTime.UtcNow;
+                oHost.Settle(50);
                 foreach (string strEvent in oHost.Events) Console.WriteLine("[device] " + strEvent);
                 oHost.Events.Clear();
                 if (oHost.Finished) break;
-                Console.Write(oHost.Screen.Render());
-                Console.Write("> ");
-            } while ((strLine = Console.ReadLine()) != null);
+                string strScreen = oHost.Screen.Render();
+                if (strScreen != strShown)
+                {
+                    Console.Write(strScreen);
+                    Console.Write("> ");
+                    strShown = strScreen;
+                    dtQuietSince = DateTime.UtcNow;
+                }
+                string strLine = null;
+                if (oLines.TryTake(out strLine, 100))
+                {
+                    try
+                    {
+                        if (!Run(oHost, strLine.Trim())) break;
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("! " + (ex.InnerException ?? ex).Message);
+                    }
+                    strShown = null;
+                }
+                // At the end of the input the app is given time to finish what it does.
+                if (oLines.IsCompleted && DateTime.UtcNow - dtQuietSince > TimeSpan.FromSeconds(3)) break;
+            }
             return 0;
         }
 

@@ -100,7 +100,7 @@ namespace AndroidHost
             if (oDialog is AlertArguments oAlert)
             {
                 oText.AppendLine("-- alert: " + oAlert.Title + " / " + oAlert.Message);
-                oText.AppendLine("   answer: " + oAlert.Accept + (oAlert.Cancel != null ? " | " + oAlert.Cancel : ""));
+                oText.AppendLine("   answer: " + string.Join(" | ", new[] { oAlert.Accept, oAlert.Cancel }.Where(s => s != null)));
             }
             else if (oDialog is ActionSheetArguments oSheet)
                 oText.AppendLine("-- choose: " + oSheet.Title + ": " + string.Join(" | ", new[] { oSheet.Cancel, oSheet.Destruction }.Concat(oSheet.Buttons ?? new string[0]).Where(s => s != null)));
@@ -246,7 +246,6 @@ namespace AndroidHost
                 case ContentPage oPage: return oPage.Content != null ? new Element[] { oPage.Content } : new Element[0];
                 case ContentView oView: return oView.Content != null ? new Element[] { oView.Content } : new Element[0];
                 case ScrollView oScroll: return oScroll.Content != null ? new Element[] { oScroll.Content } : new Element[0];
-                case Frame oFrame: return oFrame.Content != null ? new Element[] { oFrame.Content } : new Element[0];
                 case Layout<View> oLayout: return oLayout.Children;
                 default: return new Element[0];
             }

@@ -160,6 +160,12 @@ namespace Android.Runtime
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
     public sealed class GeneratedEnumAttribute : Attribute { }
+
+    /// <summary>Library resource ids need no renumbering here: the app's ids are final.</summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
+    }
 }
 
 namespace Android.Views
@@ -205,11 +211,13 @@ namespace Android.Views
 namespace Android.Views.InputMethods
 {
     [Flags] public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1 }
+    [Flags] public enum ShowFlags { Implicit = 1, Forced = 2 }
 
-    /// <summary>The console has no soft keyboard: nothing to hide.</summary>
+    /// <summary>The console has no soft keyboard: requests are granted and nothing is drawn.</summary>
     public class InputMethodManager : Java.Lang.Object
     {
         public bool HideSoftInputFromWindow(object oWindowToken, HideSoftInputFlags eFlags) => true;
+        public bool ShowSoftInput(View oView, ShowFlags eFlags) => true;
     }
 }
 

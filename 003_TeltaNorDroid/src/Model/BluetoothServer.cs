@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using TeltaNor.Model;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TeltaNor.Droid.Model.BluetoothServer))]
 namespace TeltaNor.Droid.Model {
     /// <summary>
     /// Maps a device type to its manager; unknown values return null.
@@ -10,13 +11,13 @@ namespace TeltaNor.Droid.Model {
         public static IBluetoothManager GetBluetoothManager(EnumBluetoothDevices eDev) {
             IBluetoothManager oBluetoothManager = null;
             switch (eDev) {
-                case EnumBluetoothDevices.TPI377:
+                case EnumBluetoothDevices.e_TPI377BT:
                     oBluetoothManager = new TPI377BTManager();
                     break;
-                case EnumBluetoothDevices.Raytek:
+                case EnumBluetoothDevices.e_RaytekMX4BT:
                     oBluetoothManager = new RaytekMX4BTManager();
                     break;
-                case EnumBluetoothDevices.Liberator:
+                case EnumBluetoothDevices.e_Liberator:
                     oBluetoothManager = new LiberatorBTManager();
                     break;
                 default:

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using AndroidHost;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace TeltaNor.Tests
+{
+    /// <summary>The app started once by the Android host stand-in, in a data folder of the tests' own.</summary>
+    public static class TestApp
+    {
+        private static Host s_oHost;
+
+        public static string DataFolder { get; } = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+
+        public static Host Host
+        {
+            get
+            {
+                if (s_oHost == null)
+                {
+                    if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
+                    Directory.CreateDirectory(Path.Combine(DataFolder, "files"));
+                    s_oHost = new Host(DeviceProfile.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.json")), DataFolder);
+                    MainLoop.Attach();
+                    s_oHost.Start();
+                }
+                MainLoop.Attach();
+                return s_oHost;
+            }
+        }
+
+        public static App App => (App)Application.Current;
+        public static Screen Screen => Host.Screen;
+
+        /// <summary>Waits for the app's task while the main thread goes on running the app.</summary>
+        public static T Await<T>(System.Threading.Tasks.Task<T> oTask)
+        {
+            Assert(MainLoop.RunUntil(() => oTask.IsCompleted, 30000), "the app's task did not finish");
+            return oTask.GetAwaiter().GetResult();
+        }
+
+        public static void Await(System.Threading.Tasks.Task oTask)
+        {
+            Assert(MainLoop.RunUntil(() => oTask.IsCompleted, 30000), "the app's task did not finish");
+            oTask.GetAwaiter().GetResult();
+        }
+
+        private static void Assert(bool bCondition, string strMessage)
+        {
+            if (!bCondition) throw new TimeoutException(strMessage);
+        }
+
+        /// <summary>Shows the screen after the app has settled.</summary>
+        public static string Show()
+        {
+            Host.Settle();
+            return Screen.Render();
+        }
+    }
+}

@@ -51,6 +51,46 @@ namespace TeltaNor.Tests
             if (!bCondition) throw new TimeoutException(strMessage);
         }
 
+        /// <summary>
+        /// Shows a page as the app's detail page, as the menu does, behind the licence check: the
+        /// start's product key prompt is taken off the screen (the check stays waiting on it) and
+        /// what earlier tests left open is closed.
+        /// </summary>
+        public static T Open<T>(T oPage) where T : Page
+        {
+            CloseOpened();
+            App.GetAppMainPage().Detail = new NavigationPage(oPage);
+            Host.Settle();
+            return oPage;
+        }
+
+        /// <summary>Closes modal pages, popups and dialogs.</summary>
+        public static void CloseOpened()
+        {
+            var oNavigation = Host.Screen.CurrentPage.Navigation;
+            while (App.MainPage.Navigation.ModalStack.Count > 0)
+                Await(App.MainPage.Navigation.PopModalAsync(false));
+            while (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Count > 0)
+                Await(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync());
+            while (Screen.Dialog != null) Screen.Answer(null);
+            Host.Settle();
+        }
+
+        /// <summary>The demo route, made as the startup checks make it when there is no route, and selected.</summary>
+        public static string DemoRoute()
+        {
+            var oDataAccess = new TeltaNor.Utility.FileAccess.DataAccess();
+            var lstRoutes = oDataAccess.GetRouteFolderList(oDataAccess.AppDataPath);
+            if (lstRoutes.Count == 0)
+            {
+                AppReg.IsDemoRouteNeeded = true;
+                TeltaNor.Model.DbDemo.CreateRouteIfAppropriate();
+                lstRoutes = oDataAccess.GetRouteFolderList(oDataAccess.AppDataPath);
+            }
+            TeltaNor.App.SetAppRouteFolder(lstRoutes[0]);
+            return lstRoutes[0];
+        }
+
         /// <summary>Shows the screen after the app has settled.</summary>
         public static string Show()
         {

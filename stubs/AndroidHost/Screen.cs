@@ -85,7 +85,7 @@ namespace AndroidHost
                     Add(oText, "tab: " + oTab.Title + (oTab == oTabs.CurrentPage ? " (current)" : ""), oTab, () => oTabs.CurrentPage = oThis);
                 }
             foreach (ToolbarItem oTool in ToolbarItemsOf(oPage))
-                Add(oText, "toolbar: " + (oTool.Text ?? oTool.IconImageSource?.ToString()), oTool, () => ((IMenuItemController)oTool).Activate());
+                Add(oText, "toolbar: " + (string.IsNullOrEmpty(oTool.Text) ? "(icon " + oTool.IconImageSource + ")" : oTool.Text), oTool, () => ((IMenuItemController)oTool).Activate());
             View oTitleView = NavigationPage.GetTitleView(oPage);
             if (oTitleView != null) Walk(oText, oTitleView, 1);
             Walk(oText, oPage, 0);

@@ -173,7 +173,9 @@ namespace Xamarin.Forms.Platform.Android
             SendLifecycle("SendStart");
         }
 
-        protected override void OnResume() { if (Application.Current != null) SendLifecycle("SendResume"); }
+        private bool m_bPaused;
+        /// <summary>The first resume follows the start; only a resume after a pause resumes the app.</summary>
+        protected override void OnResume() { if (Application.Current != null && m_bPaused) SendLifecycle("SendResume"); m_bPaused = false; }
 
         /// <summary>Back goes to the top modal page, else to the main page; what no page takes closes the activity.</summary>
         public override void OnBackPressed()
@@ -188,7 +190,7 @@ namespace Xamarin.Forms.Platform.Android
             }
             if (!oMain.SendBackButtonPressed()) base.OnBackPressed();
         }
-        protected override void OnPause() { if (Application.Current != null) SendLifecycle("SendSleep"); }
+        protected override void OnPause() { if (Application.Current != null) SendLifecycle("SendSleep"); m_bPaused = true; }
 
         private static void SendLifecycle(string strMethod) =>
             typeof(Application).GetMethod(strMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, Type.EmptyTypes, null)?.Invoke(Application.Current, null);

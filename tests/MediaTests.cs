@@ -50,6 +50,46 @@ namespace TeltaNor.Tests
             }
         }
 
+        [Fact]
+        public void ThermalImageIsPickedFromTheWifiCard()
+        {
+            Image("/tmp/m11/card/DCIM/100__TSB/FLIR0001.jpg", SkiaSharp.SKEncodedImageFormat.Jpeg);
+            using (var oCard = new FlashAir.Card("/tmp/m11/card"))
+            {
+                TestApp.Host.Settle();
+                AppReg.WifiCameraUrl = oCard.Url;
+                var oScreen = TestApp.Screen;
+                string strFolder = OpenPoint("TEMP Motor");
+                oScreen.Tap(oScreen.Find("toolbar: Thermo Image"));
+                TestApp.Show();
+                var oVm = (ThermImageVm)oScreen.CurrentPage.BindingContext;
+                AppReg.ThermImageLocation = Constant.ThermImageLocation.Gallery;
+                TestApp.Host.Photo(Image("/tmp/m11/gallery.jpg", SkiaSharp.SKEncodedImageFormat.Jpeg));
+                oScreen.Tap(oScreen.Find("ic_outline_add_white"));
+                MainLoop.RunUntil(() => oVm.Filename != null, 5000);
+                File.WriteAllText("/tmp/m11/t1.txt", TestApp.Show());
+                Assert.Equal("gallery.jpg", oVm.Filename);
+                Assert.Equal(File.ReadAllBytes("/tmp/m11/gallery.jpg"), oVm.Bytes);
+
+                AppReg.ThermImageLocation = Constant.ThermImageLocation.WifiCard;
+                TestApp.Show();
+                oScreen.Tap(oScreen.Find("ic_outline_add_white"));
+                File.WriteAllText("/tmp/m11/t2.txt", TestApp.Show());
+                oScreen.Tap(oScreen.Find("row: FLIR0001.jpg"));
+                File.WriteAllText("/tmp/m11/t3.txt", TestApp.Show());
+                oScreen.Tap(oScreen.Find("ic_done_black"));
+                File.WriteAllText("/tmp/m11/t4.txt", TestApp.Show());
+                oScreen.Tap(oScreen.Find("ic_done_white"));
+                File.WriteAllText("/tmp/m11/t5.txt", TestApp.Show());
+                using (var oDb = new DBConnection(strFolder))
+                {
+                    var oFile = new RecReadingFile(oDb).GetItems("WHERE nType = $0", ObjDefUtility.ExtFileType_ThermoImage_Flir).Single();
+                    Assert.Equal("FLIR0001.jpg", oFile.szFileName);
+                    Assert.Equal(File.ReadAllBytes("/tmp/m11/card/DCIM/100__TSB/FLIR0001.jpg"), oFile.byData);
+                }
+            }
+        }
+
         /// <summary>Taps an icon of the Image tab: camera, gallery, edit, clear.</summary>
         static void Icon(int i)
         {

@@ -81,6 +81,12 @@ namespace TeltaNor
 			set { Store(RegKey.ThermImageLocation, value); }
 		}
 
+		public static string WifiCameraUrl
+		{
+			get { return Load(RegKey.WifiCameraUrl, Default.WifiCameraUrl); }
+			set { Store(RegKey.WifiCameraUrl, value); }
+		}
+
 		public static bool AutofillUserDefinedForms
 		{
 			get { return Load(RegKey.AutofillUserDefinedForms, Default.AutofillUserDefinedForms); }

@@ -71,6 +71,11 @@ namespace TeltaNor
 		public static readonly Guid ThermImageLocation = Constant.ThermImageLocation.Gallery;
 
 		/// <summary>
+		/// Address of the FlashAir Wi-Fi SD card the thermal images are read from.
+		/// </summary>
+		public static readonly String WifiCameraUrl = "http://192.168.0.1/";
+
+		/// <summary>
 		/// true to import all user-defined forms that can be programmatically
 		/// filled in for <b>all</b> rows of the selected route.  Any forms needing
 		/// additional attention can be done on the fly, but not automatically.

@@ -251,7 +251,7 @@ namespace TeltaNor
     DownloadRoute_Responsibility, DownloadRoute_RouteGroup, GenPeriodFixed, GenerateWork, ReadingUserIDPrefix, ReadingUserIDSuffix, RouteFolder, RouteHierPageFilterOption, RouteHierPageSearch, RouteHierPageSearchTarget,
     RouteListPageSearch, RouteListPageSortOption, UpdateDueStatuses, PhotoCompression,
     MobileUsers, MobileUsersEx, SyncMobileUserEx, MobileUsersInitialized, HasDefaultMobileUser, SignedInUser,
-    ExtDocMruNo, IsDemoRouteNeeded, InstallationUUID, Company, City, StateProv, SerialNumber, FirstLaunch
+    ExtDocMruNo, IsDemoRouteNeeded, InstallationUUID, Company, City, StateProv, SerialNumber, FirstLaunch, WifiCameraUrl
   }
   #endregion
 

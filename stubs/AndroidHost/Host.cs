@@ -153,7 +153,11 @@ namespace AndroidHost
             Settle();
         }
 
-        /// <summary>The next photo the camera or gallery gives.</summary>
-        public void Photo(string strPath) => Plugin.Media.CrossMedia.SetNextPhoto(strPath);
+        /// <summary>The next photo the camera or gallery gives; its folder is the gallery the media store shows.</summary>
+        public void Photo(string strPath)
+        {
+            Plugin.Media.CrossMedia.SetNextPhoto(strPath);
+            if (!string.IsNullOrEmpty(strPath)) global::Android.Content.ContentResolver.HostGallery = Path.GetDirectoryName(Path.GetFullPath(strPath));
+        }
     }
 }

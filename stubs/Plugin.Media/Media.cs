@@ -33,7 +33,8 @@ namespace Plugin.Media.Abstractions
 
         public string Path { get; }
 
-        public string AlbumPath => Path;
+        // The image's media store entry (the gallery is the host's folder of images).
+        public string AlbumPath => "content://media/external/images/media/" + Uri.EscapeDataString(System.IO.Path.GetFileName(Path));
 
         public Stream GetStream() => File.OpenRead(Path);
 

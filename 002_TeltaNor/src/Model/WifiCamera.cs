@@ -90,7 +90,7 @@ namespace TeltaNor.Model
         }
 
         /// <summary>
-        /// Fetches the URI, relative to the card's fixed address, and returns the body sized by the
+        /// Fetches the URI, relative to the card's address (AppReg.WifiCameraUrl), and returns the body sized by the
         /// Content-Length header.
         /// </summary>
         byte[] DownloadToMemory(string sorcRelativeUri)
@@ -144,7 +144,7 @@ namespace TeltaNor.Model
         /// Attribute bit that marks an entry as a subdirectory.
         /// </summary>
         readonly UInt16 m_nDirAttrib = 0x10;
-        readonly Uri m_baseUri = new Uri("http://192.168.0.1/");
+        readonly Uri m_baseUri = new Uri(AppReg.WifiCameraUrl);
 
         /// <summary>
         /// Returns the trimmed list text for strPath. It throws WrongWebResponseException when the

@@ -90,8 +90,8 @@ namespace TeltaNor.Model
         }
 
         /// <summary>
-        /// Fetches the URI, relative to the card's address (AppReg.WifiCameraUrl), and returns the body sized by the
-        /// Content-Length header.
+        /// Fetches the URI, relative to the card's address (AppReg.WifiCameraUrl), and returns the
+        /// body sized by the Content-Length header.
         /// </summary>
         byte[] DownloadToMemory(string sorcRelativeUri)
         {

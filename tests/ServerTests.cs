@@ -37,6 +37,56 @@ namespace TeltaNor.Tests
         private readonly DataServer m_oServer;
         public ServerTests(DataServer oServer) { m_oServer = oServer; _ = TestApp.Host; }
 
+        private void Setup()
+        {
+            AppReg.WebServiceUrl = m_oServer.Url;
+            TestApp.Await(SecureAppStgs.SetWebServiceLogin("inspector"));
+            TestApp.Await(SecureAppStgs.SetWebServicePassword("secret"));
+        }
+
+        private static string Until(Func<bool> fnDone)
+        {
+            for (var oWatch = Stopwatch.StartNew(); !fnDone() && oWatch.ElapsedMilliseconds < 30000;) TestApp.Host.Settle(50);
+            return TestApp.Show();
+        }
+
+        [Fact]
+        public void Explore3()
+        {
+            Setup(); AppReg.Trace = true;
+            TestApp.Open(new RouteListPage());
+            var oScreen = TestApp.Screen;
+            TestApp.Show();
+            oScreen.Tap("Download");
+            File.WriteAllText("/tmp/s9/11.txt", Until(() => oScreen.CurrentPage is RouteCriteriaPage && oScreen.Popup == null));
+            oScreen.Pick(4, "UTILITIES");
+            oScreen.Pick(6, "MECH");
+            File.WriteAllText("/tmp/s9/12.txt", Until(() => oScreen.Popup == null));
+            oScreen.Tap("ic_done_black");
+            File.WriteAllText("/tmp/s9/13.txt", Until(() => oScreen.CurrentPage is RouteDownloadPage && oScreen.Popup == null) + AppReg.DatabaseName + " " + AppReg.DownloadRoute_RouteGroup + " " + AppReg.DownloadRoute_Responsibility);
+            File.WriteAllText("/tmp/s9/14.txt", TestApp.Await(new TeltaNor.Logger.LoggerHelper().ReadLog()));
+        }
+
+        [Fact]
+        public void Explore2()
+        {
+            Setup(); AppReg.Trace = true;
+            TestApp.Open(new MainSettingsPage());
+            var oScreen = TestApp.Screen;
+            TestApp.Show();
+            oScreen.Tap(oScreen.Find("Mobile Users"));
+            File.WriteAllText("/tmp/s9/5.txt", TestApp.Show());
+            oScreen.Tap(oScreen.Find("toolbar"));
+            MainLoop.RunUntil(() => oScreen.Dialog != null || oScreen.CurrentPage is SyncMobileUserPage, 20000);
+            File.WriteAllText("/tmp/s9/6.txt", TestApp.Show());
+            oScreen.Tap("Select All");
+            oScreen.Tap("ic_done_black");
+            File.WriteAllText("/tmp/s9/7.txt", TestApp.Show());
+            oScreen.Tap("Select All");
+            oScreen.Tap("ic_done_black");
+            File.WriteAllText("/tmp/s9/8.txt", TestApp.Show() + TestApp.Await(SecureAppStgs.GetMobileUsersEx())+ TestApp.Await(new TeltaNor.Logger.LoggerHelper().ReadLog()));
+        }
+
         [Fact]
         public void Explore()
         {

@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using Xamarin.Forms.Platform.Android;
+using Microsoft.Data.Sqlite;
+using Newtonsoft.Json;
+using TeltaNor.Model;
 using Xunit;
 
 namespace TeltaNor.Tests
 {
-    /// <summary>The replacement data server, started on a free loopback port in a data folder of its own.</summary>
+    /// <summary>The replacement data server (stubs/BRALEFENDataService), started on a free loopback port with a data folder of its own.</summary>
     public sealed class DataServer : IDisposable
     {
         private readonly Process m_oProcess;
@@ -32,82 +35,206 @@ namespace TeltaNor.Tests
         }
     }
 
+    /// <summary>The jobs done with the data server: web service sign-in, mobile users, route criteria, download and upload.</summary>
     public class ServerTests : IClassFixture<DataServer>
     {
         private readonly DataServer m_oServer;
-        public ServerTests(DataServer oServer) { m_oServer = oServer; _ = TestApp.Host; }
+        private static AndroidHost.Screen Screen => TestApp.Screen;
+        private static string[] Routes()
+        {
+            string strFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "InspectMTData");
+            return Directory.Exists(strFolder) ? Directory.GetDirectories(strFolder) : new string[0];
+        }
 
-        private void Setup()
+        public ServerTests(DataServer oServer)
+        {
+            m_oServer = oServer;
+            _ = TestApp.Host;
+        }
+
+        /// <summary>The web service as the sign-in page leaves it.</summary>
+        private void SignedIn()
         {
             AppReg.WebServiceUrl = m_oServer.Url;
             TestApp.Await(SecureAppStgs.SetWebServiceLogin("inspector"));
             TestApp.Await(SecureAppStgs.SetWebServicePassword("secret"));
         }
 
+        /// <summary>Lets the app run, showing what it navigates to, until the condition holds; then shows the screen.</summary>
         private static string Until(Func<bool> fnDone)
         {
             for (var oWatch = Stopwatch.StartNew(); !fnDone() && oWatch.ElapsedMilliseconds < 30000;) TestApp.Host.Settle(50);
             return TestApp.Show();
         }
 
-        [Fact]
-        public void Explore3()
+        private static string OpenRouteDownload()
         {
-            Setup(); AppReg.Trace = true;
             TestApp.Open(new RouteListPage());
-            var oScreen = TestApp.Screen;
             TestApp.Show();
-            oScreen.Tap("Download");
-            File.WriteAllText("/tmp/s9/11.txt", Until(() => oScreen.CurrentPage is RouteCriteriaPage && oScreen.Popup == null));
-            oScreen.Pick(4, "UTILITIES");
-            oScreen.Pick(6, "MECH");
-            File.WriteAllText("/tmp/s9/12.txt", Until(() => oScreen.Popup == null));
-            oScreen.Tap("ic_done_black");
-            File.WriteAllText("/tmp/s9/13.txt", Until(() => oScreen.CurrentPage is RouteDownloadPage && oScreen.Popup == null) + AppReg.DatabaseName + " " + AppReg.DownloadRoute_RouteGroup + " " + AppReg.DownloadRoute_Responsibility);
-            File.WriteAllText("/tmp/s9/14.txt", TestApp.Await(new TeltaNor.Logger.LoggerHelper().ReadLog()));
+            Screen.Tap("toolbar: Download");
+            return Until(() => Screen.Popup == null && Screen.Render().Contains("row: YARD"));
+        }
+
+        private static string Download(string strRoute)
+        {
+            if (strRoute != null) Screen.Tap(Screen.Find("Label \"" + strRoute + "\"") - 1);
+            Screen.Tap("ic_download");
+            string strScreen = Until(() => Screen.Popup is TransferStatisticsPage);
+            Screen.Tap("ic_done_black");
+            TestApp.Show();
+            return strScreen;
         }
 
         [Fact]
-        public void Explore2()
+        public void WebServiceSignInConnectsOrTellsTheUrlIsWrong()
         {
-            Setup(); AppReg.Trace = true;
             TestApp.Open(new MainSettingsPage());
-            var oScreen = TestApp.Screen;
             TestApp.Show();
-            oScreen.Tap(oScreen.Find("Mobile Users"));
-            File.WriteAllText("/tmp/s9/5.txt", TestApp.Show());
-            oScreen.Tap(oScreen.Find("toolbar"));
-            MainLoop.RunUntil(() => oScreen.Dialog != null || oScreen.CurrentPage is SyncMobileUserPage, 20000);
-            File.WriteAllText("/tmp/s9/6.txt", TestApp.Show());
-            oScreen.Tap("Select All");
-            oScreen.Tap("ic_done_black");
-            File.WriteAllText("/tmp/s9/7.txt", TestApp.Show());
-            oScreen.Tap("Select All");
-            oScreen.Tap("ic_done_black");
-            File.WriteAllText("/tmp/s9/8.txt", TestApp.Show() + TestApp.Await(SecureAppStgs.GetMobileUsersEx())+ TestApp.Await(new TeltaNor.Logger.LoggerHelper().ReadLog()));
+            Screen.Tap("Web Service");
+            TestApp.Show();
+            Screen.Type(Screen.Find("editor:"), "http://127.0.0.1:1/BRALEFENDataService/BRALEFENDataService.asmx");
+            Screen.Type(Screen.Find("Web Service Login") + 2, "inspector");
+            Screen.Type(Screen.Find("Web Service Password") + 2, "secret");
+            Screen.Type(Screen.Find("Web Service Domain") + 2, "PLANT");
+            Screen.Tap("ic_done_black");
+            Assert.Contains("alert: Web Service Login / The web service could not be initialized.", Until(() => Screen.Dialog != null));
+            Screen.Answer("OK");
+            Assert.Contains("[DomainSigninPage]", TestApp.Show());
+
+            Screen.Type(Screen.Find("editor:"), m_oServer.Url);
+            Screen.Tap("ic_done_black");
+            Assert.Contains("Web Service Tap to change", Until(() => Screen.CurrentPage is MainSettingsPage));
+            Assert.Equal(m_oServer.Url, AppReg.WebServiceUrl);
+            Assert.Equal("PLANT", TestApp.Await(SecureAppStgs.GetWebServiceDomain()));
+            Assert.Equal("secret", TestApp.Await(SecureAppStgs.GetWebServicePassword()));
         }
 
         [Fact]
-        public void Explore()
+        public void MobileUsersAreTakenFromTheServer()
         {
+            SignedIn();
             TestApp.Open(new MainSettingsPage());
-            string s = TestApp.Show();
-            File.WriteAllText("/tmp/s9/1.txt", m_oServer.Url + "\n" + s);
-            var oScreen = TestApp.Screen;
-            oScreen.Tap(oScreen.Find("Web service"));
-            File.WriteAllText("/tmp/s9/2.txt", TestApp.Show());
-            oScreen.Type(oScreen.Find("editor:"), "http://127.0.0.1:1/BRALEFENDataService/BRALEFENDataService.asmx");
-            oScreen.Type(oScreen.Find("Web Service Login") + 2, "inspector");
-            oScreen.Type(oScreen.Find("Web Service Password") + 2, "secret");
-            oScreen.Type(oScreen.Find("Web Service Domain") + 2, "PLANT");
-            oScreen.Tap(oScreen.Find("ic_done_black"));
-            MainLoop.RunUntil(() => oScreen.Dialog != null, 20000);
-            File.WriteAllText("/tmp/s9/3.txt", TestApp.Show());
-            oScreen.Answer("OK"); TestApp.Host.Settle();
-            oScreen.Type(oScreen.Find("editor:"), m_oServer.Url);
-            oScreen.Tap(oScreen.Find("ic_done_black"));
-            bool b = MainLoop.RunUntil(() => oScreen.Dialog != null || !(oScreen.CurrentPage is DomainSigninPage), 20000);
-            File.WriteAllText("/tmp/s9/4.txt", TestApp.Show() + AppReg.WebServiceUrl + " " + AppReg.WebService+" "+TestApp.Await(SecureAppStgs.GetWebServiceLogin()) + b + "\n" + TestApp.Await(new TeltaNor.Logger.LoggerHelper().ReadLog()));
+            TestApp.Show();
+            Screen.Tap("Mobile Users");
+            TestApp.Show();
+            Screen.Tap("Synchronize Users");
+            string strScreen = Until(() => Screen.CurrentPage is SyncMobileUserPage);
+            Assert.Contains("row: inspector", strScreen);
+            Assert.Contains("row: supervisor", strScreen);
+            Screen.Tap("Select All");
+            Screen.Tap("ic_done_black");
+            Assert.Contains("[MobileUserListPage]", TestApp.Show());
+            Screen.Tap("Select All");
+            Screen.Tap("ic_done_black");
+            Until(() => Screen.CurrentPage is MainSettingsPage);
+
+            var lstUsers = JsonConvert.DeserializeObject<List<MobileUserJsonBridge>>(TestApp.Await(SecureAppStgs.GetMobileUsersEx()));
+            TestApp.Await(SecureAppStgs.SetMobileUsersEx(""));
+            Assert.Equal(new[] { "inspector", "supervisor" }, lstUsers.Select(o => o.UserName));
+            Assert.Equal(new[] { false, true }, lstUsers.Select(o => o.MobileAdmin));
+        }
+
+        [Fact]
+        public void RouteCriteriaComeFromTheServer()
+        {
+            SignedIn();
+            AppReg.DatabaseName = "";
+            TestApp.Open(new RouteListPage());
+            TestApp.Show();
+            Screen.Tap("toolbar: Download");
+            string strScreen = Until(() => Screen.Popup == null && Screen.Render().Contains("{All | MECH}"));
+            Assert.Contains("picker:  = DEMO {DEMO}", strScreen);
+            Assert.Contains("picker:  = All {All | UTILITIES}", strScreen);
+            Assert.Contains("picker:  = All {All | MECH}", strScreen);
+            Screen.Pick(4, "UTILITIES");
+            Screen.Pick(6, "MECH");
+            Screen.Tap("ic_done_black");
+            strScreen = Until(() => Screen.Popup == null && Screen.Render().Contains("row: TANK"));
+            Assert.Contains("row: PUMP | Cooling water pump route", strScreen);
+            Assert.Contains("row: TANK | Dosing tank route", strScreen);
+            Assert.Equal("DEMO", AppReg.DatabaseName);
+            Assert.Equal(new Guid("5E0000A1-0000-4000-8000-000000000001"), AppReg.DownloadRoute_RouteGroup);
+            Assert.Equal(new Guid("5E0000A2-0000-4000-8000-000000000001"), AppReg.DownloadRoute_Responsibility);
+        }
+
+        [Fact]
+        public void RouteDownloadMakesANewRouteThatOpens()
+        {
+            SignedIn();
+            AppReg.DatabaseName = "DEMO";
+            var lstBefore = Routes();
+            OpenRouteDownload();
+            Assert.Contains("label: Database: DEMO\nPUMP\nDownloaded", Download("PUMP"));
+            string strFolder = Routes().Except(lstBefore).Single();
+            Assert.StartsWith("R$", Path.GetFileName(strFolder));
+            Assert.True(File.Exists(Path.Combine(strFolder, Constant.ImtDbFilename)));
+
+            TestApp.Host.Back();
+            Assert.Contains("row: Cooling water pump route | DEMO", Until(() => Screen.CurrentPage is RouteListPage));
+            Screen.Tap("Label \"Cooling water pump route\"");
+            Assert.Contains("[RouteHierPage]", TestApp.Show());
+            Assert.Equal(strFolder, AppReg.RouteFolder);
+            TestApp.CloseOpened();
+            Directory.Delete(strFolder, true);
+        }
+
+        [Fact]
+        public void EmptyRouteComesOnlyWhenAsked()
+        {
+            SignedIn();
+            AppReg.DatabaseName = "DEMO";
+            AppReg.DownloadEmptyRoute = false;
+            var lstBefore = Routes();
+            OpenRouteDownload();
+            Assert.Contains("YARD\nNo Points", Download("YARD"));
+            Assert.Equal(lstBefore, Routes());
+
+            // Still ticked, now with empty routes asked for.
+            Screen.Tap(Screen.Find("Download Empty Routes") + 1);
+            Assert.Contains("YARD\nDownloaded", Download(null));
+            Assert.True(AppReg.DownloadEmptyRoute);
+            string strFolder = Routes().Except(lstBefore).Single();
+            Directory.Delete(strFolder, true);
+        }
+
+        [Fact]
+        public void RouteUploadShowsTheImportAndStampsTheWorkRequests()
+        {
+            SignedIn();
+            string strFolder = TestApp.DemoRoute();
+            using (var oCon = new SqliteConnection("Data Source=" + Path.Combine(strFolder, Constant.ImtDbFilename)))
+            {
+                oCon.Open();
+                var oCmd = oCon.CreateCommand();
+                oCmd.CommandText = "INSERT INTO WorkReq (gPK, szWorkID, szWorkDesc) VALUES ('5E0000F0-0000-4000-8000-000000000001', 'WR1', 'Leak at the pump seal')";
+                oCmd.ExecuteNonQuery();
+            }
+            TestApp.Open(new RouteListPage());
+            TestApp.Show();
+            Screen.Tap(Screen.Find("Label \"Demo route\"") - 1);
+            Screen.Tap("toolbar: Upload");
+            Until(() => Screen.CurrentPage is RouteUploadPage);
+            // Upload is taken once the page has connected: tapped again while it does nothing.
+            string strScreen = Until(() => { if (Screen.Popup == null) Screen.Tap("ic_upload"); return Screen.Popup is TransferStatisticsPage; });
+            Screen.Tap("ic_done_black");
+            Assert.Contains("Demo route\nUploaded", strScreen);
+            Assert.Contains("Points Missed: 14", strScreen);
+            Assert.Contains("New Work Requests: 3", strScreen);
+
+            using (var oCon = new SqliteConnection("Data Source=" + Path.Combine(strFolder, Constant.ImtDbFilename)))
+            {
+                oCon.Open();
+                var oCmd = oCon.CreateCommand();
+                oCmd.CommandText = "SELECT count(*) FROM WorkReq WHERE dtUploaded IS NULL";
+                Assert.Equal(0L, oCmd.ExecuteScalar());
+            }
+            using (var oCon = new SqliteConnection("Data Source=" + Path.Combine(m_oServer.Data, "Databases", "DEMO.db3")))
+            {
+                oCon.Open();
+                var oCmd = oCon.CreateCommand();
+                oCmd.CommandText = "SELECT szWorkDesc FROM WorkReq WHERE gPK = '5E0000F0-0000-4000-8000-000000000001'";
+                Assert.Equal("Leak at the pump seal", oCmd.ExecuteScalar());
+            }
         }
     }
 }

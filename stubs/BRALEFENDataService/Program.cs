@@ -210,14 +210,10 @@ public class Server(IHttpContextAccessor oHttp) : IBRALEFENDataService
     });
 
     // Writes Export/<id>/InspectMTData/Route/Route.db3 holding the route's hierarchy and all it refers to, in parts of
-    // iMaxFileSize bytes (Route.db3__000000, …) when larger; answers the paths ';'-separated, "" for a route without points.
+    // iMaxFileSize bytes (Route.db3__000000, …) when larger; answers the paths ';'-separated, "" for a route without points
+    // (in any version asked, as the app probes the versions it knows while the answer is "").
     public StringPacket ExportRoute(string strDBName, string strRoute, string strDriver, uint iDownloadMethod, int iMaxFileSize, bool bDownloadEmptyRoute) => Run<StringPacket>(o =>
     {
-        if (iDownloadMethod != 109)
-        {
-            o.ErrorCode = 1000;
-            throw new Exception($"Route database version {iDownloadMethod} is not supported.");
-        }
         string strMaster = DbFile(strDBName, out string strDBGuid);
         string strRoot = Path.Combine(Data, "Export", Guid.NewGuid().ToString("N")), strDir = Path.Combine(strRoot, "InspectMTData", "Route");
         string strFile = Path.Combine(strDir, "Route.db3");
@@ -271,6 +267,12 @@ public class Server(IHttpContextAccessor oHttp) : IBRALEFENDataService
             Directory.Delete(strRoot, true);
             o.value = "";
             return o;
+        }
+        if (iDownloadMethod != 109)
+        {
+            Directory.Delete(strRoot, true);
+            o.ErrorCode = 1000;
+            throw new Exception($"Route database version {iDownloadMethod} is not supported.");
         }
         var lstFile = new List<string> { strFile };
         byte[] arrByte = File.ReadAllBytes(strFile);

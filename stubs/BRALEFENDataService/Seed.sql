@@ -1,11 +1,12 @@
 -- Replacement BRALEFEN data server (stubs/BRALEFENDataService): its seeded database DEMO, run after Route.sql and Demo.sql (002_TeltaNor/src/Resources/Db):
--- the demo hierarchy split into two routes, the route groups and responsibilities, and the MaintApp views the app queries.
+-- the demo hierarchy split into two routes and an empty one, the route groups and responsibilities, and the MaintApp views the app queries.
 -- GUID columns of the views compare with the collation GUID (braces and case ignored), as the app's SQL quotes them braced.
 DELETE FROM Context;
 DELETE FROM WorkReq;
 DELETE FROM ReadingNote;
 INSERT INTO Route (gPK, gObj, szHier, nDepth, gObjType, szID, szDescription, szBarcode) VALUES
-  ('DE000001-0000-4000-8000-000000000100', '5E000000-0000-4000-8000-000000000002', '002', 3, '833D60D1-428A-40B3-0000-00000000047E', 'TANK', 'Dosing tank route', 'TANK');
+  ('DE000001-0000-4000-8000-000000000100', '5E000000-0000-4000-8000-000000000002', '002', 3, '833D60D1-428A-40B3-0000-00000000047E', 'TANK', 'Dosing tank route', 'TANK'),
+  ('DE000001-0000-4000-8000-000000000101', '5E000000-0000-4000-8000-000000000003', '003', 3, '833D60D1-428A-40B3-0000-00000000047E', 'YARD', 'Yard route (no points yet)', 'YARD');
 UPDATE Route SET szHier = '002' || substr(szHier, 4) WHERE szHier = '001.002' OR szHier LIKE '001.002.%';
 UPDATE Route SET szID = 'PUMP', szDescription = 'Cooling water pump route', szBarcode = 'PUMP', gObj = '5E000000-0000-4000-8000-000000000001' WHERE szHier = '001';
 

@@ -69,6 +69,9 @@ namespace TeltaNor.Tests
 
         private static string OpenRouteDownload()
         {
+            AppReg.DatabaseName = "DEMO";
+            AppReg.DownloadRoute_RouteGroup = RouteCriteriaModel.PickerOption_RouteGroup_All;
+            AppReg.DownloadRoute_Responsibility = RouteCriteriaModel.PickerOption_RouteResponsibility_All;
             TestApp.Open(new RouteListPage());
             TestApp.Show();
             Screen.Tap("toolbar: Download");
@@ -144,7 +147,7 @@ namespace TeltaNor.Tests
             Screen.Tap("toolbar: Download");
             string strScreen = Until(() => Screen.Popup == null && Screen.Render().Contains("{All | MECH}"));
             Assert.Contains("picker:  = DEMO {DEMO}", strScreen);
-            Assert.Contains("picker:  = All {All | UTILITIES}", strScreen);
+            Assert.Contains("picker:  = All {All | UTILITIES | YARDS}", strScreen);
             Assert.Contains("picker:  = All {All | MECH}", strScreen);
             Screen.Pick(4, "UTILITIES");
             Screen.Pick(6, "MECH");
@@ -152,6 +155,7 @@ namespace TeltaNor.Tests
             strScreen = Until(() => Screen.Popup == null && Screen.Render().Contains("row: TANK"));
             Assert.Contains("row: PUMP | Cooling water pump route", strScreen);
             Assert.Contains("row: TANK | Dosing tank route", strScreen);
+            Assert.DoesNotContain("row: YARD", strScreen);
             Assert.Equal("DEMO", AppReg.DatabaseName);
             Assert.Equal(new Guid("5E0000A1-0000-4000-8000-000000000001"), AppReg.DownloadRoute_RouteGroup);
             Assert.Equal(new Guid("5E0000A2-0000-4000-8000-000000000001"), AppReg.DownloadRoute_Responsibility);
@@ -161,7 +165,6 @@ namespace TeltaNor.Tests
         public void RouteDownloadMakesANewRouteThatOpens()
         {
             SignedIn();
-            AppReg.DatabaseName = "DEMO";
             var lstBefore = Routes();
             OpenRouteDownload();
             Assert.Contains("label: Database: DEMO\nPUMP\nDownloaded", Download("PUMP"));
@@ -182,7 +185,6 @@ namespace TeltaNor.Tests
         public void EmptyRouteComesOnlyWhenAsked()
         {
             SignedIn();
-            AppReg.DatabaseName = "DEMO";
             AppReg.DownloadEmptyRoute = false;
             var lstBefore = Routes();
             OpenRouteDownload();

@@ -66,7 +66,7 @@ namespace TeltaNor.WebClient
 
                     // else, AND them:
                     sql.AddWhere("gRouteGroup", "=", gRouteGroup, true, false);
-                    sql.AddWhere("gRouteResponsibility", "=", gRouteResponsibility, false, false);
+                    sql.AddWhere("gRouteResponsibility", "=", gRouteResponsibility, true, false);
                 }
                 else
                 {

@@ -25,6 +25,7 @@ namespace TeltaNor.Tests
                 .OrderByDescending(File.GetLastWriteTimeUtc).First();
             m_oProcess = Process.Start(new ProcessStartInfo("dotnet", $"\"{strDll}\" --port 0 --data \"{Data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
             Url = m_oProcess.StandardOutput.ReadLine();
+            m_oProcess.StandardOutput.ReadToEndAsync();
         }
 
         public void Dispose()

@@ -29,9 +29,10 @@ namespace TeltaNor.Tests
             string strPhoto = Image("photo.png", SkiaSharp.SKEncodedImageFormat.Png);
             TestApp.Host.Photo(strPhoto);
             Icon(0);
-            MainLoop.RunUntil(() => oVm.ReadingImage != null, 5000);
+            var oFrame = ((ContentPage)oScreen.CurrentPage).FindByName<Frame>("ReadingImageFrame");
+            MainLoop.RunUntil(() => oVm.ReadingImage != null && oFrame.Content is SfImageEditor, 5000);
             Assert.Equal("photo.png", oVm.ReadingImageName);
-            Assert.IsType<SfImageEditor>(((ContentPage)oScreen.CurrentPage).FindByName<Frame>("ReadingImageFrame").Content);
+            Assert.IsType<SfImageEditor>(oFrame.Content);
 
             Icon(2);                        // edit: draw, save
             TestApp.Show();

@@ -56,7 +56,7 @@ namespace TeltaNor.Tests
             try
             {
                 Log("old " + new string('x', 600));
-                Assert.True(File.Exists(LogFile(".0.log")));
+                Assert.True(MainLoop.RunUntil(() => File.Exists(LogFile(".0.log"))));
                 Log("new line");
                 string strLog = TestApp.Await(new Logger.LoggerHelper().ReadLog());
                 Assert.True(strLog.IndexOf("old x") < strLog.IndexOf("new line"));

@@ -77,19 +77,19 @@ namespace TeltaNor.Tests
             Host.Settle();
         }
 
-        /// <summary>The demo route, made as the startup checks make it when there is no route, and selected.</summary>
+        /// <summary>A fresh demo route, made as the startup checks make it when there is no route, and selected: routes earlier tests left are deleted.</summary>
         public static string DemoRoute()
         {
+            Host.Settle();
             var oDataAccess = new TeltaNor.Utility.FileAccess.DataAccess();
-            var lstRoutes = oDataAccess.GetRouteFolderList(oDataAccess.AppDataPath);
-            if (lstRoutes.Count == 0)
-            {
-                AppReg.IsDemoRouteNeeded = true;
-                TeltaNor.Model.DbDemo.CreateRouteIfAppropriate();
-                lstRoutes = oDataAccess.GetRouteFolderList(oDataAccess.AppDataPath);
-            }
-            TeltaNor.App.SetAppRouteFolder(lstRoutes[0]);
-            return lstRoutes[0];
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+            foreach (string strFolder in oDataAccess.GetRouteFolderList(oDataAccess.AppDataPath))
+                oDataAccess.DeleteFolder(strFolder, true);
+            AppReg.IsDemoRouteNeeded = true;
+            TeltaNor.Model.DbDemo.CreateRouteIfAppropriate();
+            string strRoute = oDataAccess.GetRouteFolderList(oDataAccess.AppDataPath)[0];
+            TeltaNor.App.SetAppRouteFolder(strRoute);
+            return strRoute;
         }
 
         /// <summary>Shows the screen after the app has settled.</summary>

@@ -79,6 +79,7 @@ namespace TeltaNor.Tests
         /// <summary>The demo route, made as the startup checks make it when there is no route, and selected.</summary>
         public static string DemoRoute()
         {
+            Host.Settle();
             var oDataAccess = new TeltaNor.Utility.FileAccess.DataAccess();
             var lstRoutes = oDataAccess.GetRouteFolderList(oDataAccess.AppDataPath);
             if (lstRoutes.Count == 0)

@@ -25,6 +25,7 @@ namespace TeltaNor
             // BindingContext must be set before LoadForm, because LoadForm reads it and the new
             // rows pick it up by inheritance.
             m_oViewModel = oViewModel;
+            m_oViewModel.Load();
             BindingContext = oViewModel;
 
             ExImpl = new ExPageImpl(this);

@@ -109,6 +109,9 @@ namespace AndroidHost
             return oText.ToString();
         }
 
+        /// <summary>A touch on a button: pressed, released, then clicked, as Android reports it.</summary>
+        private static void Press(IButtonController oButton) { oButton.SendPressed(); oButton.SendReleased(); oButton.SendClicked(); }
+
         private static IEnumerable<ToolbarItem> ToolbarItemsOf(Page oPage)
         {
             for (Element oElement = oPage; oElement is Page oAt; oElement = oElement.Parent)
@@ -170,10 +173,10 @@ namespace AndroidHost
                     Add(oText, strIndent + "search: " + oSearch.Text + " (" + oSearch.Placeholder + ")", oSearch, null, s => { oSearch.Text = s; ((ISearchBarController)oSearch).OnSearchButtonPressed(); });
                     return;
                 case Button oButton:
-                    Add(oText, strIndent + "button: " + oButton.Text + (oButton.IsEnabled ? "" : " [disabled]"), oButton, () => { if (oButton.IsEnabled) ((IButtonController)oButton).SendClicked(); });
+                    Add(oText, strIndent + "button: " + oButton.Text + (oButton.IsEnabled ? "" : " [disabled]"), oButton, () => { if (oButton.IsEnabled) Press(oButton); });
                     return;
                 case ImageButton oImageButton:
-                    Add(oText, strIndent + "button: (image " + oImageButton.Source + ")", oImageButton, () => ((IButtonController)oImageButton).SendClicked());
+                    Add(oText, strIndent + "button: (image " + oImageButton.Source + ")", oImageButton, () => Press(oImageButton));
                     return;
                 case Switch oSwitch:
                     Add(oText, strIndent + "switch: " + (oSwitch.IsToggled ? "on" : "off"), oSwitch, () => { if (oSwitch.IsEnabled) oSwitch.IsToggled = !oSwitch.IsToggled; });

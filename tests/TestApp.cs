@@ -73,6 +73,7 @@ namespace TeltaNor.Tests
             while (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Count > 0)
                 Await(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync());
             while (Screen.Dialog != null) Screen.Answer(null);
+            Await(App.MainPage.Navigation.PopToRootAsync(false));
             Host.Settle();
         }
 

@@ -83,6 +83,13 @@ namespace TeltaNor.Tests
             oScreen.Pick(oScreen.Find("Filter Points"), "Completed");
             strScreen = TestApp.Show();
             Assert.Equal(new[] { "DEMO", "PUMP-101", "MOTOR-101", "TEMP" }, Rows(strScreen));
+            // A point with no state yet counts as not done.
+            DemoDb.Scalar("UPDATE Route SET nCollectionState=NULL WHERE szID='LEAK'");
+            TestApp.Screen.Tap("toolbar: Refresh");
+            oScreen.Pick(oScreen.Find("Filter Points"), "Not Done");
+            strScreen = TestApp.Show();
+            Assert.Contains("row: LEAK", strScreen);
+            Assert.DoesNotContain("row: TEMP", strScreen);
             oScreen.Pick(oScreen.Find("Filter Points"), "All");
 
             // Search in every object (All), then in points only, then in assets (with their subtrees).
@@ -131,12 +138,21 @@ namespace TeltaNor.Tests
         }
 
         [Fact]
-        public void NewSessionOperatingStateAndScrollToTheLastPoint()
+        public void ResetNewSessionOperatingStateAndScrollToTheLastPoint()
         {
             DemoDb.Fresh();
-            DemoDb.Scalar("UPDATE Context SET gCurrentPoint='DE000001-0000-4000-8000-00000000000D'");
+            DemoDb.Scalar("UPDATE Route SET nCollectionState=2 WHERE szID IN ('TEMP','AREA')");
             DemoDb.OpenHier();
             var oScreen = TestApp.Screen;
+            oScreen.Tap("toolbar: Reset");
+            TestApp.Show();
+            oScreen.Answer("Cancel");
+            Assert.Equal("2", DemoDb.Scalar("SELECT count(*) FROM Route WHERE nCollectionState=2"));
+            oScreen.Tap("toolbar: Reset");
+            TestApp.Show();
+            oScreen.Answer("OK");
+            Assert.Equal("0", DemoDb.Until("SELECT count(*) FROM Route WHERE nCollectionState<>0", "0"));
+
             string strSession = DemoDb.Scalar("SELECT gSession FROM Context");
             oScreen.Tap("toolbar: New Session");
             TestApp.Show();
@@ -155,6 +171,7 @@ namespace TeltaNor.Tests
             string strStandby = "DE00000E-0000-4000-8000-000000000003";
             Assert.Equal(strStandby, DemoDb.Until("SELECT upper(gCurrentOpState) FROM Context", strStandby));
 
+            DemoDb.Scalar("UPDATE Context SET gCurrentPoint='DE000001-0000-4000-8000-00000000000D'");
             object oScrolledTo = null;
             ((ListView)((Element)oScreen.Items[oScreen.Find("row: DEMO") - 1].Target).Parent).ScrollToRequested += (o, a) => oScrolledTo = ((ITemplatedItemsListScrollToRequestedEventArgs)a).Item;
             oScreen.Tap("toolbar: Scroll To Last Point");

@@ -85,5 +85,27 @@ namespace TeltaNor.Tests
             Assert.False(Directory.Exists(strCopy));
             Assert.Null(TestApp.Screen.Popup);
         }
+
+        [Fact]
+        public void AnOlderRouteDoesNotOpenAndDeletingTheCurrentRouteUnselectsIt()
+        {
+            string strCopy = CopyRoute("Old route", "UPDATE Version SET iDBVersion=108");
+            string strDemo = AppReg.RouteFolder;
+            TestApp.Open(new RouteListPage());
+            var oScreen = TestApp.Screen;
+            DemoDb.WaitFor("row: Old route");
+            oScreen.Tap("Label \"Old route\"");
+            Assert.Contains("[RouteListPage]", TestApp.Show());
+            oScreen.Tap(oScreen.Find("Label \"Old route") + 1);
+            Assert.Contains("choose: : Cancel | Upload | Delete", TestApp.Show());
+            oScreen.Answer("Cancel");
+            Directory.Delete(strCopy, true);
+
+            DemoDb.More("Demo route", "Delete");
+            oScreen.Answer("OK");
+            TestApp.Show();
+            Assert.False(Directory.Exists(strDemo));
+            Assert.Equal(string.Empty, AppReg.RouteFolder);
+        }
     }
 }

@@ -35,5 +35,37 @@ namespace TeltaNor.Tests
             Assert.Equal("Gauge fogged\nMachine not running.", DemoDb.Scalar("SELECT szNote FROM ReadingNote WHERE gRoute='DE000001-0000-4000-8000-000000000006'"));
             AppReg.SkippedPointNoteRequired = false;
         }
+
+        [Fact]
+        public void ANoteTypedOnThePointIsKeptAndAnEmptyOneRemoved()
+        {
+            DemoDb.Fresh();
+            DemoDb.OpenHier();
+            EditPointNote("LEAK", "Drip at the gland");
+            Assert.Contains("label: Drip at the gland", TestApp.Show());
+            TestApp.Screen.Tap("ic_done_white");
+            Assert.Equal("Drip at the gland", DemoDb.Until("SELECT szNote FROM ReadingNote WHERE gRoute='DE000001-0000-4000-8000-000000000009'", "Drip at the gland"));
+            Assert.Equal("1/0", DemoDb.State("LEAK"));
+            Assert.Contains("[RouteHierPage]", DemoDb.WaitFor("[RouteHierPage]"));
+
+            EditPointNote("LEAK", "");
+            Assert.DoesNotContain("Drip at the gland", TestApp.Show());
+            TestApp.Screen.Tap("ic_done_white");
+            Assert.Equal("0", DemoDb.Until("SELECT count(*) FROM ReadingNote", "0"));
+        }
+
+        /// <summary>Opens the point, its Note tab and the note editor, and types the note.</summary>
+        private static void EditPointNote(string strPoint, string strNote)
+        {
+            var oScreen = TestApp.Screen;
+            oScreen.Tap("Label \"" + strPoint);
+            DemoDb.WaitFor("[PointDataPage]");
+            oScreen.Tap(2);
+            TestApp.Show();
+            oScreen.Tap(oScreen.Items.FindLastIndex(o => o.Text.Contains("SKCanvasView")) + 1);
+            DemoDb.WaitFor("[EditNotePage]");
+            oScreen.Type(oScreen.Find("editor:"), strNote);
+            oScreen.Tap("ic_done_black");
+        }
     }
 }

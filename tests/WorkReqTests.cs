@@ -54,6 +54,15 @@ namespace TeltaNor.Tests
             oScreen.Answer("Yes");
             Assert.DoesNotContain("Check the coupling", TestApp.Show());
             Assert.Equal("2", DemoDb.Scalar(Count));
+
+            // One request deleted from its own page.
+            oScreen.Tap("Replace the mechanical seal\"");
+            TestApp.Show();
+            oScreen.Tap("ic_outline_delete_white");
+            TestApp.Show();
+            oScreen.Answer("Yes");
+            Assert.DoesNotContain("Replace the mechanical seal", DemoDb.WaitFor("[WorkReqListPage]"));
+            Assert.Equal("1", DemoDb.Scalar(Count));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace TeltaNor.Tests
 {
     public class BluetoothTests
     {
-        /// <summary>Plays an instrument on a free loopback port: answers each line the manager writes.</summary>
+        /// <summary>Plays an instrument on a free loopback port: answers the connect (null) and each line the manager writes.</summary>
         private static int Play(string strAddress, Func<string, string> fnAnswer)
         {
             TestApp.CloseOpened();
@@ -25,13 +25,12 @@ namespace TeltaNor.Tests
                 using (var oStream = oClient.GetStream())
                 {
                     var oReader = new StreamReader(oStream, Encoding.ASCII);
-                    string strLine;
-                    while ((strLine = oReader.ReadLine()) != null)
+                    string strLine = null;
+                    do
                     {
-                        File.AppendAllText("/tmp/bt/log", strLine + "\n");
                         string strAnswer = fnAnswer(strLine);
                         if (strAnswer != null) { byte[] arr = Encoding.ASCII.GetBytes(strAnswer); oStream.Write(arr, 0, arr.Length); }
-                    }
+                    } while ((strLine = oReader.ReadLine()) != null);
                 }
                 oListener.Stop();
             });
@@ -63,7 +62,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void RaytekReadingIsFilledInAndSaved()
         {
-            Play("00:11:22:33:44:01", s => s == "?KC" ? "!KC 0200\r\n" : s == "?T" ? "!T 25.3\r\n" : null);
+            Play("00:11:22:33:44:01", s => s == null ? null : s == "?KC" ? "!KC 0200\r\n" : s == "?T" ? "!T 25.3\r\n" : null);
             AppReg.TemperatureDevice = Constant.TemperatureDevice.Raytek_MX_4BT;
             OpenPoint("TEMP");
             var oScreen = TestApp.Screen;
@@ -75,21 +74,15 @@ namespace TeltaNor.Tests
         }
 
         [Fact]
-        public void Explore()
+        public void Tpi377ReadingIsFilledInAndSaved()
         {
-            TestApp.CloseOpened();
-            string strRoute = TestApp.DemoRoute();
-            AppReg.TemperatureDevice = Constant.TemperatureDevice.Raytek_MX_4BT;
-            var oVm = TestApp.Await(new TeltaNor.ViewModel.RouteHierPageViewModel().SearchBarcode("TEMP", strRoute));
-            Android.HostProfile.PairedDevices["00:11:22:33:44:01"] = "IR Therm R2";
-            Play("00:11:22:33:44:01", s => s == "?KC" ? "!KC 0200\r\n" : s == "?T" ? "!T 25.3\r\n" : null);
-            TestApp.Open(new PointTabbedPage(oVm));
-            string s = TestApp.Show();
+            Play("00:11:22:33:44:02", s => s == null ? "TPI377BT IR 31.7C\r\n" : null);
+            AppReg.TemperatureDevice = Constant.TemperatureDevice.TPI_377BT;
+            OpenPoint("TEMP");
             TestApp.Screen.Tap("button: Collect");
-            Xamarin.Forms.Platform.Android.MainLoop.RunUntil(() => false, 3000);
-            s += TestApp.Show();
-            s += "\nBTS " + Xamarin.Forms.DependencyService.Get<TeltaNor.Model.IBluetoothServer>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance) + " " + AppReg.TemperatureDevice + " " + oVm.DataForm;
-            File.WriteAllText("/tmp/bt/s1.txt", s);
+            Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Temperature 31.7 °C"), 10000));
+            TestApp.Screen.Tap("ic_done_white");
+            Assert.True(MainLoop.RunUntil(() => SavedValue("TEMP") is double d && Math.Abs(d - 31.7) < 1e-3, 10000));
         }
     }
 }

@@ -28,8 +28,9 @@ namespace TeltaNor.Tests
                     string strLine = null;
                     do
                     {
+                        File.AppendAllText("/tmp/bt/log", strLine + "\n");
                         string strAnswer = fnAnswer(strLine);
-                        if (strAnswer != null) { byte[] arr = Encoding.ASCII.GetBytes(strAnswer); oStream.Write(arr, 0, arr.Length); }
+                        if (strAnswer != null) { byte[] arr = strAnswer.Select(c => (byte)c).ToArray(); oStream.Write(arr, 0, arr.Length); }
                     } while ((strLine = oReader.ReadLine()) != null);
                 }
                 oListener.Stop();
@@ -43,7 +44,8 @@ namespace TeltaNor.Tests
             TestApp.CloseOpened();
             var oPage = new PointTabbedPage(TestApp.Await(new TeltaNor.ViewModel.RouteHierPageViewModel().SearchBarcode(strBarcode, TestApp.DemoRoute())));
             TestApp.Open(oPage);
-            TestApp.Show();
+            if (TestApp.Show().Contains("[PointInstructionPage]")) TestApp.Screen.Tap("ic_done_black");
+            File.WriteAllText("/tmp/bt/v0.txt", TestApp.Show());
             return oPage;
         }
 
@@ -57,6 +59,41 @@ namespace TeltaNor.Tests
                 oCmd.Parameters.AddWithValue("$id", strPoint);
                 return oCmd.ExecuteScalar();
             }
+        }
+
+        /// <summary>The Liberator's answers: its ID, the actual sample rate, samples in buffer, scale factor and the samples (a sine of 40 cycles in 1024, 24 bits each, high byte first).</summary>
+        private static string Liberator(string strCommand)
+        {
+            if (strCommand == "*IDN?") return "Satellite 402\r\n";
+            if (strCommand != null && strCommand.StartsWith("VD")) return "2560.0\r\n";
+            if (strCommand == "~C") return "1024\r\n";
+            if (strCommand == "~VS0") return "0.001\r\n";
+            if (strCommand != null && strCommand.StartsWith("~VD0,"))
+            {
+                var oSamples = new StringBuilder();
+                for (int i = 0; i < int.Parse(strCommand.Substring(5)); i++)
+                {
+                    int iValue = (int)Math.Round(100000 * Math.Sin(2 * Math.PI * 40 * i / 1024.0)) & 0xFFFFFF;
+                    oSamples.Append((char)(iValue >> 16)).Append((char)((iValue >> 8) & 0xFF)).Append((char)(iValue & 0xFF));
+                }
+                return oSamples.ToString();
+            }
+            return null;
+        }
+
+        [Fact]
+        public void Explore()
+        {
+            Play("00:11:22:33:44:03", Liberator);
+            AppReg.VibrationDevice = Constant.VibrationDevice.Liberator;
+            AppReg.BluetoothAddress = "00:11:22:33:44:03";
+            AppReg.SensorSettlingTime = 0;
+            AppReg.SpectrumAverages = 1;
+            OpenPoint("VIB-DE");
+            string s = TestApp.Show();
+            TestApp.Screen.Tap("button: Collect");
+            for (int k = 0; k < 10; k++) { MainLoop.RunUntil(() => false, 1000); s += TestApp.Show(); }
+            File.WriteAllText("/tmp/bt/v1.txt", s);
         }
 
         [Fact]

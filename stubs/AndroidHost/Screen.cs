@@ -173,7 +173,7 @@ namespace AndroidHost
                     Add(oText, strIndent + "button: " + oButton.Text + (oButton.IsEnabled ? "" : " [disabled]"), oButton, () => { if (oButton.IsEnabled) ((IButtonController)oButton).SendClicked(); });
                     return;
                 case ImageButton oImageButton:
-                    Add(oText, strIndent + "button: (image " + oImageButton.Source + ")", oImageButton, () => ((IButtonController)oImageButton).SendClicked());
+                    Add(oText, strIndent + "button: (image " + oImageButton.Source + ")", oImageButton, () => { var oTouch = (IButtonController)oImageButton; oTouch.SendPressed(); oTouch.SendReleased(); oTouch.SendClicked(); });
                     return;
                 case Switch oSwitch:
                     Add(oText, strIndent + "switch: " + (oSwitch.IsToggled ? "on" : "off"), oSwitch, () => { if (oSwitch.IsEnabled) oSwitch.IsToggled = !oSwitch.IsToggled; });

@@ -44,8 +44,8 @@ namespace TeltaNor.Tests
             TestApp.CloseOpened();
             var oPage = new PointTabbedPage(TestApp.Await(new TeltaNor.ViewModel.RouteHierPageViewModel().SearchBarcode(strBarcode, TestApp.DemoRoute())));
             TestApp.Open(oPage);
-            if (TestApp.Show().Contains("[PointInstructionPage]")) TestApp.Screen.Tap("ic_done_black");
-            File.WriteAllText("/tmp/bt/v0.txt", TestApp.Show());
+            if (MainLoop.RunUntil(() => TestApp.Show().Contains("[PointInstructionPage]"), strBarcode == "VIB-DE" ? 5000 : 0)) TestApp.Screen.Tap("ic_done_black");
+            Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("button: Collect"), 5000));
             return oPage;
         }
 
@@ -54,6 +54,7 @@ namespace TeltaNor.Tests
         {
             using (var oDB = App.OpenRouteDB(AppReg.RouteFolder))
             {
+                if (oDB == null) return null;
                 var oCmd = oDB.CreateCommand();
                 oCmd.CommandText = "SELECT d." + strColumn + " FROM " + strTable + " d JOIN Reading r ON r.gPK = d.gReading JOIN Route p ON p.gPK = r.gRoute WHERE p.szID = $id AND r.bHistory = 0";
                 oCmd.Parameters.AddWithValue("$id", strPoint);
@@ -67,7 +68,7 @@ namespace TeltaNor.Tests
             if (strCommand == "*IDN?") return "Satellite 402\r\n";
             if (strCommand != null && strCommand.StartsWith("VD")) return "2560.0\r\n";
             if (strCommand == "~C") return "1024\r\n";
-            if (strCommand == "~VS0") return "0.001\r\n";
+            if (strCommand == "~VS0") return "0.00001\r\n";
             if (strCommand != null && strCommand.StartsWith("~VD0,"))
             {
                 var oSamples = new StringBuilder();
@@ -82,7 +83,7 @@ namespace TeltaNor.Tests
         }
 
         [Fact]
-        public void Explore()
+        public void LiberatorReadingIsSavedAndShownAsFftAndWaveform()
         {
             Play("00:11:22:33:44:03", Liberator);
             AppReg.VibrationDevice = Constant.VibrationDevice.Liberator;
@@ -90,10 +91,26 @@ namespace TeltaNor.Tests
             AppReg.SensorSettlingTime = 0;
             AppReg.SpectrumAverages = 1;
             OpenPoint("VIB-DE");
-            string s = TestApp.Show();
             TestApp.Screen.Tap("button: Collect");
-            for (int k = 0; k < 10; k++) { MainLoop.RunUntil(() => false, 1000); s += TestApp.Show(); }
-            File.WriteAllText("/tmp/bt/v1.txt", s);
+            Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Overall 2.72 mm/s"), 20000));
+
+            TestApp.Screen.Tap("Grid \"FFT\"");
+            TestApp.Show();
+            var lstFft = ((TeltaNor.ViewModel.FftChartVm)TestApp.Screen.CurrentPage.BindingContext).ObsColl;
+            Assert.Equal(400, lstFft.Count);
+            Assert.Equal(40, lstFft.IndexOf(lstFft.OrderByDescending(o => o.ValueY).First()));
+            TestApp.Host.Back();
+            TestApp.Show();
+            TestApp.Screen.Tap("Grid \"Time\"");
+            TestApp.Show();
+            var lstTwf = ((TeltaNor.ViewModel.TwfChartVm)TestApp.Screen.CurrentPage.BindingContext).ObsColl;
+            Assert.Equal(10.0, lstTwf.Max(o => o.ValueY), 2);
+            TestApp.Host.Back();
+            TestApp.Show();
+
+            TestApp.Screen.Tap("ic_done_white");
+            Assert.True(MainLoop.RunUntil(() => SavedValue("VIB-DE") is double d && Math.Abs(d - 2.72) < 5e-3, 10000));
+            Assert.Equal(400 * 4, ((byte[])SavedValue("VIB-DE", "ReadingDataVibe", "arrFFT")).Length);
         }
 
         [Fact]

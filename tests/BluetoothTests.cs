@@ -138,5 +138,49 @@ namespace TeltaNor.Tests
             TestApp.Screen.Tap("ic_done_white");
             Assert.True(MainLoop.RunUntil(() => SavedValue("TEMP") is double d && Math.Abs(d - 31.7) < 1e-3, 10000));
         }
+
+        /// <summary>Taps Collect on the open point page and returns the alert the reading ends in, answered.</summary>
+        private static string CollectAlert()
+        {
+            TestApp.Screen.Tap("button: Collect");
+            if (!MainLoop.RunUntil(() => TestApp.Screen.Dialog is Xamarin.Forms.Internals.AlertArguments, 20000)) File.WriteAllText("/tmp/bt/e.txt", TestApp.Show());
+            Assert.True(TestApp.Screen.Dialog is Xamarin.Forms.Internals.AlertArguments);
+            var oAlert = (Xamarin.Forms.Internals.AlertArguments)TestApp.Screen.Dialog;
+            TestApp.Screen.Answer("OK");
+            MainLoop.RunUntil(() => TestApp.Show().Contains("button: Collect\n"), 5000);
+            File.AppendAllText("/tmp/bt/alerts", oAlert.Title + ": " + oAlert.Message + "\n");
+            return oAlert.Title + ": " + oAlert.Message;
+        }
+
+        [Fact]
+        public void TemperatureErrorsEndInTheirMessages()
+        {
+            Play("00:11:22:33:44:01", s => s == null ? null : s == "?KC" ? "!KC 0200\r\n" : "!T ab.c\r\n");
+            AppReg.TemperatureDevice = Constant.TemperatureDevice.Raytek_MX_4BT;
+            OpenPoint("TEMP");
+            Assert.Equal("Searching for the temperature device...: Could not read the temperature data.", CollectAlert());
+            Android.HostProfile.PairedDevices.Remove("00:11:22:33:44:01");
+            Assert.EndsWith(": The Bluetooth device is not paired.", CollectAlert());
+            Android.HostProfile.HasBluetooth = false;
+            try { Assert.EndsWith(": No Bluetooth adapter was found.", CollectAlert()); }
+            finally { Android.HostProfile.HasBluetooth = true; Android.HostProfile.PairedDevices["00:11:22:33:44:01"] = "IR Therm R2"; }
+        }
+
+        [Fact]
+        public void VibrationErrorsEndInTheirMessages()
+        {
+            Play("00:11:22:33:44:03", s => s != null && s.StartsWith("VD") ? null : Liberator(s));
+            AppReg.VibrationDevice = Constant.VibrationDevice.Liberator;
+            AppReg.BluetoothAddress = "00:11:22:33:44:03";
+            AppReg.SensorSettlingTime = 0;
+            AppReg.SpectrumAverages = 1;
+            OpenPoint("VIB-DE");
+            Assert.Equal("Liberator: Could not read the sample rate.", CollectAlert());
+            Android.HostProfile.DevicePorts["00:11:22:33:44:03"] = 1;
+            Assert.Equal("Liberator: The Bluetooth socket is not connected.", CollectAlert());
+            Android.HostProfile.HasBluetooth = false;
+            try { Assert.Equal("Liberator: No Bluetooth adapter was found.", CollectAlert()); }
+            finally { Android.HostProfile.HasBluetooth = true; }
+        }
     }
 }

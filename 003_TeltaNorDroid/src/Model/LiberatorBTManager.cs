@@ -135,7 +135,7 @@ namespace TeltaNor.Droid.Model
             if (!bCreated)
             {
                 adapter = BluetoothAdapter.DefaultAdapter;
-                device = adapter.GetRemoteDevice(m_strLiberAddress);
+                device = adapter?.GetRemoteDevice(m_strLiberAddress);
             }
             // The state machine runs on a thread-pool task. This awaits the whole run and then
             // returns the shared result object.
@@ -349,7 +349,6 @@ namespace TeltaNor.Droid.Model
                                     if (bRes)
                                     {
                                         m_LiberState = LiberState.LIBER_GET_ACTUAL_SAMPLE_RATE;
-                                        nAttemptReading = 0;
                                     }
                                     else
                                     {

@@ -28,7 +28,6 @@ namespace TeltaNor.Tests
                     string strLine = null;
                     do
                     {
-                        File.AppendAllText("/tmp/bt/log", strLine + "\n");
                         string strAnswer = fnAnswer(strLine);
                         if (strAnswer != null) { byte[] arr = strAnswer.Select(c => (byte)c).ToArray(); oStream.Write(arr, 0, arr.Length); }
                     } while ((strLine = oReader.ReadLine()) != null);
@@ -139,16 +138,14 @@ namespace TeltaNor.Tests
             Assert.True(MainLoop.RunUntil(() => SavedValue("TEMP") is double d && Math.Abs(d - 31.7) < 1e-3, 10000));
         }
 
-        /// <summary>Taps Collect on the open point page and returns the alert the reading ends in, answered.</summary>
+        /// <summary>Taps Collect on the open point page and returns the alert the reading ends in, answered; Collect is enabled again.</summary>
         private static string CollectAlert()
         {
-            TestApp.Screen.Tap("button: Collect");
-            if (!MainLoop.RunUntil(() => TestApp.Screen.Dialog is Xamarin.Forms.Internals.AlertArguments, 20000)) File.WriteAllText("/tmp/bt/e.txt", TestApp.Show());
-            Assert.True(TestApp.Screen.Dialog is Xamarin.Forms.Internals.AlertArguments);
+            TestApp.Screen.Tap(TestApp.Screen.Find("PointDataViewParamCollect") + 1);
+            Assert.True(MainLoop.RunUntil(() => TestApp.Screen.Dialog is Xamarin.Forms.Internals.AlertArguments, 20000));
             var oAlert = (Xamarin.Forms.Internals.AlertArguments)TestApp.Screen.Dialog;
             TestApp.Screen.Answer("OK");
-            MainLoop.RunUntil(() => TestApp.Show().Contains("button: Collect\n"), 5000);
-            File.AppendAllText("/tmp/bt/alerts", oAlert.Title + ": " + oAlert.Message + "\n");
+            Assert.True(MainLoop.RunUntil(() => !TestApp.Show().Contains("[disabled]"), 5000));
             return oAlert.Title + ": " + oAlert.Message;
         }
 

@@ -202,8 +202,6 @@ namespace TeltaNor.Droid.Model
                         // other exit is by exception.
                         while (!_ct.IsCancellationRequested)
                         {
-                            // This is reset to false only when the loop ends by cancellation. An
-                            // exception leaves it true.
                             m_bReading = true;
                             RaytekState ReytekState = m_ReytekState;
                             switch (ReytekState)
@@ -464,6 +462,7 @@ namespace TeltaNor.Droid.Model
                 // closed when the method ends.
                 if (m_RaytekSocket != null)
                     m_RaytekSocket.Close();
+                m_bReading = false;
 
                 bluetoothDevice = null;
                 bluetoothAdapter = null;

@@ -234,6 +234,7 @@ namespace TeltaNor.Droid.Model
             {
                 // The socket is closed on every exit path, including the early returns above.
                 if (m_TPISocket != null) m_TPISocket.Close();
+                m_bReading = false;
 
                 device = null;
                 adapter = null;

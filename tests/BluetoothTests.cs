@@ -13,13 +13,13 @@ namespace TeltaNor.Tests
     public class BluetoothTests
     {
         /// <summary>Plays an instrument on a free loopback port: answers the connect (null) and each line the manager writes.</summary>
-        private static int Play(string strAddress, Func<string, string> fnAnswer)
+        private static Task Play(string strAddress, Func<string, string> fnAnswer)
         {
             TestApp.CloseOpened();
             var oListener = new TcpListener(IPAddress.Loopback, 0);
             oListener.Start();
             Android.HostProfile.DevicePorts[strAddress] = ((IPEndPoint)oListener.LocalEndpoint).Port;
-            Task.Run(() =>
+            return Task.Run(() =>
             {
                 using (var oClient = oListener.AcceptTcpClient())
                 using (var oStream = oClient.GetStream())
@@ -34,7 +34,6 @@ namespace TeltaNor.Tests
                 }
                 oListener.Stop();
             });
-            return ((IPEndPoint)oListener.LocalEndpoint).Port;
         }
 
         /// <summary>Opens the demo route's point of the barcode on the point page, with the instrument chosen in settings.</summary>
@@ -136,6 +135,22 @@ namespace TeltaNor.Tests
             Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Temperature 31.7 °C"), 10000));
             TestApp.Screen.Tap("ic_done_white");
             Assert.True(MainLoop.RunUntil(() => SavedValue("TEMP") is double d && Math.Abs(d - 31.7) < 1e-3, 10000));
+        }
+
+        [Fact]
+        public void ConnectionStateIsShownAndLeavingThePointEndsTheReading()
+        {
+            TestApp.CloseOpened();
+            Android.HostProfile.DevicePorts["00:11:22:33:44:01"] = 1;
+            AppReg.TemperatureDevice = Constant.TemperatureDevice.Raytek_MX_4BT;
+            OpenPoint("TEMP");
+            TestApp.Screen.Tap("button: Collect");
+            Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("button: Connecting... [disabled]"), 5000));
+            var oInstrument = Play("00:11:22:33:44:01", s => s == null ? null : s == "?KC" ? "!KC 0200\r\n" : s == "?T" ? "!T 21.0\r\n" : null);
+            Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Temperature 21.0 °C"), 10000));
+            Assert.Contains("button: Collecting... [disabled]", TestApp.Show());
+            TestApp.Screen.Tap("ic_done_white");
+            Assert.True(MainLoop.RunUntil(() => oInstrument.IsCompleted && !TestApp.Show().Contains("[disabled]"), 10000));
         }
 
         /// <summary>Taps Collect on the open point page and returns the alert the reading ends in, answered; Collect is enabled again.</summary>

@@ -123,7 +123,8 @@ namespace Android.Bluetooth
                 throw new Java.IO.IOException("read failed, socket might closed or timeout");
             var oClient = new TcpClient();
             try { oClient.Connect(System.Net.IPAddress.Loopback, iPort); }
-            catch (SocketException ex) { oClient.Dispose(); throw new Java.IO.IOException(ex.Message); }
+            // An RFCOMM connect to a device that does not answer fails only after its page timeout.
+            catch (SocketException ex) { oClient.Dispose(); System.Threading.Thread.Sleep(1000); throw new Java.IO.IOException(ex.Message); }
             m_oClient = oClient;
         }
 

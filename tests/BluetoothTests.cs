@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Xamarin.Forms.Platform.Android;
+using TeltaNor.Model;
 using Xunit;
 
 namespace TeltaNor.Tests
@@ -151,6 +152,62 @@ namespace TeltaNor.Tests
             Assert.Contains("button: Collecting... [disabled]", TestApp.Show());
             TestApp.Screen.Tap("ic_done_white");
             Assert.True(MainLoop.RunUntil(() => oInstrument.IsCompleted && !TestApp.Show().Contains("[disabled]"), 10000));
+        }
+
+        [Fact]
+        public void ManagersParseTheInstrumentsAnswers()
+        {
+            Func<object, string, object[], object> fnCall = (o, strMethod, arr) => o.GetType().GetMethod(strMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, arr);
+            var oRaytek = new TeltaNor.Droid.Model.RaytekMX4BTManager();
+            Assert.Equal("25.3", fnCall(oRaytek, "GetDataFromResult", new object[] { "!T 25.3\r\n" }));
+            Assert.Equal("-2.5", fnCall(oRaytek, "GetDataFromResult", new object[] { "!T -2.5\r\n" }));
+            Assert.Equal("", fnCall(oRaytek, "GetDataFromResult", new object[] { "!KC 0200\r\n" }));
+            Assert.Equal("", fnCall(oRaytek, "GetDataFromResult", new object[] { "!T 2\r\n" }));
+
+            var oTpi = new TeltaNor.Droid.Model.TPI377BTManager();
+            fnCall(oTpi, "ParseTPIData", new object[] { "TPI377BT IR 23.5C\r\n" });
+            Assert.Equal("23.5C", oTpi.GetType().GetField("m_strData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(oTpi));
+            fnCall(oTpi, "ParseTPIData", new object[] { "TPI377BT TC 23.5C\r\n" });
+            Assert.Equal("", oTpi.GetType().GetField("m_strData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(oTpi));
+
+            var oLiberator = new TeltaNor.Droid.Model.LiberatorBTManager();
+            var arrArgs = new object[] { "\r\n2560.0\r\n\0\0" };
+            Assert.True((bool)fnCall(oLiberator, "GetDataFromResult", arrArgs));
+            Assert.Equal("2560.0", arrArgs[0]);
+            Assert.False((bool)fnCall(oLiberator, "GetDataFromResult", new object[] { "2560.0" }));
+            Assert.False((bool)fnCall(oLiberator, "GetDataFromResult", new object[] { "\r\n\r\n" }));
+        }
+
+        /// <summary>Raw samples of a sine of 40 cycles in 1024 at 2560 Hz (100 Hz), peak iCounts, as the Liberator sends them.</summary>
+        private static VibrationData Sine(int iCounts, int iIteration)
+        {
+            var oArgs = new VibArgs { gLineResolution = ResG.VIBLRF_400, FMaxSel = ResG.VIBFREQUENCYRANGE_1kHz60kCPM, RawWaveformType = ResG.RAWWAVEFORMTYPE_Gs, nCollectionMethod = 1,
+                TWFFilter = ResG.VIBHIGHPASSFILTER_2Hz, DetectionType = ResG.VIBDT_Peak, SettingsFrequencyScaleType = ResG.VIBFREQUENCYTYPE_Hz, Window = ResG.VIBWT_Hanning, NoOfAverages = 2, Iteration = iIteration };
+            var oData = new VibrationData(oArgs) { ActualSampleRate = 2560, ScaleFactorForChannel = 1e-4 };
+            for (int i = 0; i < oData.SampleSize; i++)
+            {
+                int iValue = (int)Math.Round(iCounts * Math.Sin(2 * Math.PI * 40 * i / 1024.0)) & 0xFFFFFF;
+                oData.bRaw[i * 3] = (byte)(iValue >> 16); oData.bRaw[i * 3 + 1] = (byte)(iValue >> 8); oData.bRaw[i * 3 + 2] = (byte)iValue;
+            }
+            return oData;
+        }
+
+        [Fact]
+        public void SineGivesItsPeakAtItsBinAndOverallsAreAveraged()
+        {
+            TestApp.CloseOpened();
+            var oProc = new VibrationDataProcessing();
+            Assert.Equal(0, oProc.ProcessData(Sine(100000, 1)));
+            double[] arrTwf = null, arrFft = null;
+            oProc.GetTWF(ref arrTwf);
+            oProc.GetFFT(ref arrFft);
+            Assert.Equal(1024, arrTwf.Length);
+            Assert.Equal(10.0, arrTwf.Max(), 3);
+            Assert.Equal(40, Array.IndexOf(arrFft, arrFft.Max()));
+            double dFirst = oProc.m_dOverall;
+            Assert.Equal(0, oProc.ProcessData(Sine(300000, 2)));
+            Assert.Equal(3 * dFirst, oProc.m_dOverall, 3);
+            Assert.Equal(2 * dFirst, oProc.m_dOverallAvg, 3);
         }
 
         /// <summary>Taps Collect on the open point page and returns the alert the reading ends in, answered; Collect is enabled again.</summary>

@@ -11,6 +11,7 @@ using Xunit;
 
 namespace TeltaNor.Tests
 {
+    /// <summary>Temperature and vibration readings from Bluetooth instruments played by the tests on loopback ports.</summary>
     public class BluetoothTests
     {
         /// <summary>Plays an instrument on a free loopback port: answers the connect (null) and each line the manager writes.</summary>
@@ -38,14 +39,12 @@ namespace TeltaNor.Tests
         }
 
         /// <summary>Opens the demo route's point of the barcode on the point page, with the instrument chosen in settings.</summary>
-        private static PointTabbedPage OpenPoint(string strBarcode)
+        private static void OpenPoint(string strBarcode)
         {
             TestApp.CloseOpened();
-            var oPage = new PointTabbedPage(TestApp.Await(new TeltaNor.ViewModel.RouteHierPageViewModel().SearchBarcode(strBarcode, TestApp.DemoRoute())));
-            TestApp.Open(oPage);
+            TestApp.Open(new PointTabbedPage(TestApp.Await(new TeltaNor.ViewModel.RouteHierPageViewModel().SearchBarcode(strBarcode, TestApp.DemoRoute()))));
             if (MainLoop.RunUntil(() => TestApp.Show().Contains("[PointInstructionPage]"), strBarcode == "VIB-DE" ? 5000 : 0)) TestApp.Screen.Tap("ic_done_black");
             Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("button: Collect"), 5000));
-            return oPage;
         }
 
         /// <summary>The current (not history) value of the point's float reading in the route database.</summary>
@@ -88,7 +87,7 @@ namespace TeltaNor.Tests
             AppReg.VibrationDevice = Constant.VibrationDevice.Liberator;
             AppReg.BluetoothAddress = "00:11:22:33:44:03";
             AppReg.SensorSettlingTime = 0;
-            AppReg.SpectrumAverages = 1;
+            AppReg.SpectrumAverages = 2;
             OpenPoint("VIB-DE");
             TestApp.Screen.Tap("button: Collect");
             Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Overall 2.72 mm/s"), 20000));

@@ -93,13 +93,14 @@ namespace AndroidHost
         }
 
         private readonly HashSet<Xamarin.Forms.Page> m_setShown = new HashSet<Xamarin.Forms.Page>();
+        private bool m_bPaused;
 
         /// <summary>Pages that come on the screen appear, pages that leave it disappear, as the platform tells them; true when any did.</summary>
         private bool UpdateShownPages()
         {
             var setNow = new HashSet<Xamarin.Forms.Page>();
             Xamarin.Forms.Page oMain = Xamarin.Forms.Application.Current?.MainPage;
-            if (oMain != null)
+            if (oMain != null && !m_bPaused)
             {
                 var lstModal = oMain.Navigation.ModalStack;
                 AddShown(lstModal.Count > 0 ? lstModal[lstModal.Count - 1] : oMain, setNow);
@@ -124,10 +125,11 @@ namespace AndroidHost
         }
 
         public void Back() { Activity.HostBackPressed(); Settle(); }
-        public void Pause() { Activity.HostPause(); Settle(); }
-        public void Resume() { Activity.HostResume(); Settle(); }
+        /// <summary>The activity pauses and resumes; pages disappear and appear again, as with AppCompat's defaults.</summary>
+        public void Pause() { m_bPaused = true; UpdateShownPages(); Activity.HostPause(); Settle(); }
+        public void Resume() { m_bPaused = false; Activity.HostResume(); Settle(); }
 
-        /// <summary>An NFC tag comes near: with a text record (NDEF), or with only its id.</summary>
+        /// <summary>An NFC tag comes near: with a text record (NDEF), or with only its id; the activity is paused for the new intent, as Android does.</summary>
         public void NfcTag(string strText, byte[] arrId)
         {
             var oIntent = new global::Android.Content.Intent(strText != null ? global::Android.Nfc.NfcAdapter.ActionNdefDiscovered : global::Android.Nfc.NfcAdapter.ActionTagDiscovered);
@@ -139,8 +141,9 @@ namespace AndroidHost
                 var oRecord = new global::Android.Nfc.NdefRecord(global::Android.Nfc.NdefRecord.TnfWellKnown, new[] { (byte)'T' }, new byte[0], arrPayload);
                 oIntent.PutExtra(global::Android.Nfc.NfcAdapter.ExtraNdefMessages, new global::Android.OS.IParcelable[] { new global::Android.Nfc.NdefMessage(oRecord) });
             }
+            Pause();
             Activity.HostNewIntent(oIntent);
-            Settle();
+            Resume();
         }
 
         /// <summary>The scan key is pressed over a barcode: the device's own scanner (its make as the profile says) reads it.</summary>
@@ -151,6 +154,14 @@ namespace AndroidHost
                 || global::Android.ScannerDevice.Scan(strBarcode);
             if (!bRead) Events.Add("no scanner is open: the scan went nowhere");
             Settle();
+        }
+
+        /// <summary>A camera frame from an image file, for the barcode scanner page on the screen: true when it read a code.</summary>
+        public bool CameraFrame(string strPath)
+        {
+            bool bRead = (Screen.CurrentPage as ZXing.Net.Mobile.Forms.ZXingScannerPage)?.ScanImageFile(strPath) != null;
+            Settle();
+            return bRead;
         }
 
         /// <summary>The next photo the camera or gallery gives.</summary>

@@ -10,7 +10,7 @@ namespace AndroidHost
 {
     public static class Program
     {
-        private const string Help = "commands: tap N | hold N | type N TEXT | pick N CHOICE | answer TEXT | back | menu | scan CODE | nfc TEXT | nfcid HEX | photo FILE | pause | resume | show | help | quit";
+        private const string Help = "commands: tap N | hold N | type N TEXT | pick N CHOICE | answer TEXT | back | menu | scan CODE | nfc TEXT | nfcid HEX | photo FILE | camera FILE | pause | resume | show | help | quit";
 
         public static int Main(string[] args)
         {
@@ -81,6 +81,7 @@ namespace AndroidHost
                 case "nfc": oHost.NfcTag(strRest, new byte[] { 4, 0x5A, 0x11, 0x7C }); break;
                 case "nfcid": oHost.NfcTag(null, Enumerable.Range(0, strRest.Length / 2).Select(i => Convert.ToByte(strRest.Substring(i * 2, 2), 16)).ToArray()); break;
                 case "photo": oHost.Photo(strRest); break;
+                case "camera": if (!oHost.CameraFrame(strRest)) Console.WriteLine("no barcode read"); break;
                 case "pause": oHost.Pause(); break;
                 case "resume": oHost.Resume(); break;
                 default: Console.WriteLine(Help); break;

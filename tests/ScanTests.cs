@@ -43,7 +43,7 @@ namespace TeltaNor.Tests
         {
             try
             {
-                foreach (var arrMake in new[] { new[] { "Bravitor", "BT-7", "PUMP-101", "VIB-DE", "PRESS" }, new[] { "Honeywell", "CT60", "TANK-201", "AREA", "USAGE" }, new[] { "Zebra Technologies", "TC52", "METER", "METER", "TEMP" } })
+                foreach (var arrMake in new[] { new[] { "Bravitor", "BT-7", "PUMP-101", "VIB-DE", "PRESS" }, new[] { "Honeywell", "CT60", "METER", "METER", "PRESS" }, new[] { "Zebra Technologies", "TC52", "MOTOR-101", "VIB-DE", "TEMP" } })
                 {
                     OpenRouteHier();
                     SetMake(arrMake[0], arrMake[1]);
@@ -121,7 +121,68 @@ namespace TeltaNor.Tests
             {
                 TestApp.CloseOpened();
                 TestApp.Await(TestApp.App.MainPage.Navigation.PopToRootAsync(false));
-                Directory.Delete(strFolder, true);
+                if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
+            }
+        }
+
+        [Fact]
+        public void LookupTakesPointsUnderTheScannedObjectPlacedByTheSettings()
+        {
+            TestApp.CloseOpened();
+            string strFolder = Path.Combine(TestApp.DataFolder, "ScanRules"), strDb = Path.Combine(strFolder, Constant.ImtDbFilename);
+            Directory.CreateDirectory(strFolder);
+            File.Copy(Path.Combine(TestApp.DemoRoute(), Constant.ImtDbFilename), strDb, true);
+            using (var oConnection = new SqliteConnection("Data Source=" + strDb + ";Pooling=False"))
+            {
+                oConnection.Open();
+                var oCommand = oConnection.CreateCommand();
+                oCommand.CommandText = "UPDATE Route SET nCollectionState = $n WHERE szID = 'VIB-DE'";
+                oCommand.Parameters.AddWithValue("$n", Utility.ObjDefUtility.CollectionStateCompleted);
+                oCommand.ExecuteNonQuery();
+            }
+            System.Guid gVib = new System.Guid("DE000001-0000-4000-8000-000000000005"), gTemp = new System.Guid("DE000001-0000-4000-8000-000000000006");
+            using (var oDB = App.OpenRouteDB(strFolder))
+            {
+                try
+                {
+                    var oSearch = Model.RouteHierModel.GetPointsForBarcode(oDB, "MOTOR-101");
+                    Assert.Equal(new[] { gVib, gTemp }, oSearch.Points);
+                    Assert.Equal(gVib, oSearch.FirstAcceptablePoint);
+                    AppReg.PositionAfterScan = Constant.PositionAfterScan.FirstPointNotDone;
+                    Assert.Equal(gTemp, Model.RouteHierModel.GetPointsForBarcode(oDB, "MOTOR-101").FirstAcceptablePoint);
+                    Assert.Equal(gTemp, Model.RouteHierModel.GetPointsForBarcode(oDB, "TEMP").FirstAcceptablePoint);
+                    Assert.Equal(gVib, Model.RouteHierModel.GetPointsForBarcode(oDB, "VIB-DE").FirstAcceptablePoint);
+                    AppReg.NavigationAfterScan = Constant.NavigationAfterScan.AllPoints;
+                    oSearch = Model.RouteHierModel.GetPointsForBarcode(oDB, "MOTOR-101");
+                    Assert.Equal(14, oSearch.Points.Count);
+                    Assert.Equal(gTemp, oSearch.FirstAcceptablePoint);
+                    Assert.False(Model.RouteHierModel.GetPointsForBarcode(oDB, "NO-SUCH").IsValid);
+                    Assert.Null(ViewModel.BarcodeSearchViewModel.GetPointsForBarcode("", oDB));
+                }
+                finally
+                {
+                    AppReg.PositionAfterScan = Default.PositionAfterScan;
+                    AppReg.NavigationAfterScan = Default.NavigationAfterScan;
+                    oDB.SafeClose();
+                }
+            }
+        }
+
+        [Fact]
+        public void ScansOfASourceSwitchedOffAreIgnored()
+        {
+            OpenRouteHier();
+            try
+            {
+                AppReg.EnableDeviceScanButton = false;
+                TestApp.Host.Scan("PUMP-101");
+                AppReg.EnableNfcRfid = false;
+                TestApp.Host.NfcTag("PUMP-101", new byte[] { 1 });
+                Assert.Contains("[RouteHierPage]", TestApp.Show());
+            }
+            finally
+            {
+                AppReg.EnableDeviceScanButton = AppReg.EnableNfcRfid = true;
             }
         }
     }

@@ -185,5 +185,28 @@ namespace TeltaNor.Tests
                 AppReg.EnableDeviceScanButton = AppReg.EnableNfcRfid = true;
             }
         }
+
+        [Fact]
+        public void ScannedUserIsChosenOnSignIn()
+        {
+            TestApp.CloseOpened();
+            string strUsers = TestApp.Await(SecureAppStgs.GetMobileUsersEx());
+            try
+            {
+                AppReg.SigninMethod = Constant.SigninMethod.ScanOrSelection;
+                TestApp.Await(SecureAppStgs.SetMobileUsersEx(Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new Model.MobileUserEx { PK = System.Guid.NewGuid(), UserName = "FIELD\\ann", IsSelected = true }, new Model.MobileUserEx { PK = System.Guid.NewGuid(), UserName = "FIELD\\bob", Alias = "B7", IsSelected = true } })));
+                TestApp.Open(new SigninPage());
+                TestApp.Host.Scan("b7");
+                Assert.Contains("picker:  = bob (B7) {ann | bob (B7)}", TestApp.Show());
+                TestApp.Host.Scan("carl");
+                Assert.Contains("alert: Sign In / No mobile user has this barcode.", TestApp.Show());
+            }
+            finally
+            {
+                TestApp.CloseOpened();
+                AppReg.SigninMethod = Default.SigninMethod;
+                TestApp.Await(SecureAppStgs.SetMobileUsersEx(strUsers));
+            }
+        }
     }
 }

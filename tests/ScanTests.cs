@@ -8,11 +8,17 @@ namespace TeltaNor.Tests
     /// <summary>Barcode search from the route hierarchy and a point: the laser of each scanner make, NFC and the camera.</summary>
     public class ScanTests
     {
-        /// <summary>The demo route's hierarchy, opened from the route list.</summary>
-        private static void OpenRouteHier()
+        /// <summary>Closes what is open, with the pages pushed over the app's root page.</summary>
+        private static void CloseAll()
         {
             TestApp.CloseOpened();
             TestApp.Await(TestApp.App.MainPage.Navigation.PopToRootAsync(false));
+        }
+
+        /// <summary>The demo route's hierarchy, opened from the route list.</summary>
+        private static void OpenRouteHier()
+        {
+            CloseAll();
             TestApp.DemoRoute();
             TestApp.Open(new RouteListPage());
             TestApp.Show();
@@ -119,8 +125,7 @@ namespace TeltaNor.Tests
             }
             finally
             {
-                TestApp.CloseOpened();
-                TestApp.Await(TestApp.App.MainPage.Navigation.PopToRootAsync(false));
+                CloseAll();
                 if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
             }
         }
@@ -189,7 +194,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void ScannedUserIsChosenOnSignIn()
         {
-            TestApp.CloseOpened();
+            CloseAll();
             string strUsers = TestApp.Await(SecureAppStgs.GetMobileUsersEx());
             try
             {

@@ -8,17 +8,10 @@ namespace TeltaNor.Tests
     /// <summary>Barcode search from the route hierarchy and a point: the laser of each scanner make, NFC and the camera.</summary>
     public class ScanTests
     {
-        /// <summary>Closes what is open, with the pages pushed over the app's root page.</summary>
-        private static void CloseAll()
-        {
-            TestApp.CloseOpened();
-            TestApp.Await(TestApp.App.MainPage.Navigation.PopToRootAsync(false));
-        }
-
         /// <summary>The demo route's hierarchy, opened from the route list.</summary>
         private static void OpenRouteHier()
         {
-            CloseAll();
+            TestApp.CloseOpened();
             TestApp.DemoRoute();
             TestApp.Open(new RouteListPage());
             TestApp.Show();
@@ -35,10 +28,12 @@ namespace TeltaNor.Tests
             TestApp.Host.Resume();
         }
 
-        /// <summary>The point page shown after popups are closed.</summary>
+        /// <summary>The point page shown once its instruction page is closed.</summary>
         private static string PointShown()
         {
-            TestApp.CloseOpened();
+            var oNavigation = TestApp.App.MainPage.Navigation;
+            for (TestApp.Host.Settle(); oNavigation.ModalStack.Count > 0; TestApp.Host.Settle())
+                TestApp.Await(oNavigation.PopModalAsync(false));
             string strScreen = TestApp.Show();
             Assert.Contains("[PointDataPage]", strScreen);
             return strScreen;
@@ -125,7 +120,7 @@ namespace TeltaNor.Tests
             }
             finally
             {
-                CloseAll();
+                TestApp.CloseOpened();
                 if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
             }
         }
@@ -194,7 +189,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void ScannedUserIsChosenOnSignIn()
         {
-            CloseAll();
+            TestApp.CloseOpened();
             string strUsers = TestApp.Await(SecureAppStgs.GetMobileUsersEx());
             try
             {

@@ -64,7 +64,7 @@ namespace TeltaNor.Tests
             return oPage;
         }
 
-        /// <summary>Closes modal pages, popups and dialogs.</summary>
+        /// <summary>Closes modal pages, popups, dialogs and the pages pushed over the app's root page.</summary>
         public static void CloseOpened()
         {
             var oNavigation = Host.Screen.CurrentPage.Navigation;
@@ -73,6 +73,7 @@ namespace TeltaNor.Tests
             while (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Count > 0)
                 Await(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync());
             while (Screen.Dialog != null) Screen.Answer(null);
+            Await(App.MainPage.Navigation.PopToRootAsync(false));
             Host.Settle();
         }
 

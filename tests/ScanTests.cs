@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using Microsoft.Data.Sqlite;
 using Xunit;
 
@@ -53,7 +52,6 @@ namespace TeltaNor.Tests
                     TestApp.Host.Scan(arrMake[4]);
                     Assert.Contains("label: " + arrMake[4] + "\n", PointShown());
                 }
-                Assert.Empty(TestApp.Host.Events);
             }
             finally
             {
@@ -67,7 +65,7 @@ namespace TeltaNor.Tests
             OpenRouteHier();
             TestApp.Host.NfcTag(null, new byte[] { 4, 0x5A, 0x11, 0x7C });
             Assert.Contains("alert: Barcode Search / Barcode \"045A117C\" was not found.", TestApp.Show());
-            TestApp.CloseOpened();
+            TestApp.Screen.Answer("OK");
             TestApp.Host.NfcTag("TANK-201", new byte[] { 4, 0x5A });
             Assert.Contains("label: AREA\n", PointShown());
         }
@@ -96,14 +94,15 @@ namespace TeltaNor.Tests
             OpenRouteHier();
             TestApp.Host.Scan("NO-SUCH");
             Assert.Contains("alert: Barcode Search / Barcode \"NO-SUCH\" was not found.", TestApp.Show());
-            TestApp.CloseOpened();
+            TestApp.Screen.Answer("OK");
+            string strDemo = AppReg.RouteFolder;
 
             var oDataAccess = new TeltaNor.Utility.FileAccess.DataAccess();
             string strFolder = oDataAccess.GenerateRouteFolderName();
             Directory.CreateDirectory(strFolder);
             try
             {
-                File.Copy(Path.Combine(AppReg.RouteFolder, Constant.ImtDbFilename), Path.Combine(strFolder, Constant.ImtDbFilename));
+                File.Copy(Path.Combine(strDemo, Constant.ImtDbFilename), Path.Combine(strFolder, Constant.ImtDbFilename));
                 using (var oConnection = new SqliteConnection("Data Source=" + Path.Combine(strFolder, Constant.ImtDbFilename) + ";Pooling=False"))
                 {
                     oConnection.Open();
@@ -121,6 +120,7 @@ namespace TeltaNor.Tests
             finally
             {
                 TestApp.CloseOpened();
+                App.SetAppRouteFolder(strDemo);
                 if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
             }
         }

@@ -1,6 +1,6 @@
 // Stand-in for Android itself (the Android host): takes the device profile, starts the launcher
 // activity as Android does (OnCreate(null), then OnResume), and hands in what the device's hardware
-// would: a laser scan, an NFC tag, a photo, the back key.
+// would: a laser scan, an NFC tag, a photo, a camera frame, the back key.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -64,7 +64,7 @@ namespace TeltaNor.Tests
             return oPage;
         }
 
-        /// <summary>Closes modal pages, popups and dialogs.</summary>
+        /// <summary>Closes modal pages, popups, dialogs and the pages pushed over the app's root page.</summary>
         public static void CloseOpened()
         {
             var oNavigation = Host.Screen.CurrentPage.Navigation;

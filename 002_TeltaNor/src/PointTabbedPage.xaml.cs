@@ -775,7 +775,7 @@ namespace TeltaNor
                     await Navigation.PopAsync().ConfigureAwait(false);
                     break;
                 case Device.Android:
-                    await ExPopAsync();
+                    await ExPopAsync(true);
                     break;
                 default:
                     await Navigation.PopModalAsync().ConfigureAwait(false);

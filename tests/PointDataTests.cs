@@ -1,0 +1,70 @@
+using System.IO;
+using System.Linq;
+using Microsoft.Data.Sqlite;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace TeltaNor.Tests
+{
+    /// <summary>Point data entry on the demo route, opened from the route hierarchy as a user does.</summary>
+    public class PointDataTests
+    {
+        /// <summary>Opens the demo route's hierarchy (reset afresh) and taps the point, signed in as Tester.</summary>
+        public static AndroidHost.Screen OpenPoint(string strID)
+        {
+            TestApp.Host.Settle();
+            string strFolder = TestApp.DemoRoute();
+            using (var oStream = typeof(App).Assembly.GetManifestResourceStream("TeltaNor.Resources.Db.Demo.db3"))
+            using (var oFile = File.Create(Path.Combine(strFolder, Constant.ImtDbFilename)))
+                oStream.CopyTo(oFile);
+            AppReg.DisplayInstructions = false;
+            AppReg.DisplayImage = false;
+            TestApp.App.User = new Model.MobileUserEx { UserName = "Tester" };
+            TestApp.Open(new RouteListPage());
+            var oScreen = TestApp.Screen;
+            MainLoop.RunUntil(() => TestApp.Show().Contains("Label \"Demo route\""), 5000);
+            oScreen.Tap(oScreen.Find("Label \"Demo route\""));
+            MainLoop.RunUntil(() => TestApp.Show().Contains("Label \"" + strID + " "), 5000);
+            oScreen.Tap(oScreen.Find("Label \"" + strID + " "));
+            MainLoop.RunUntil(() => oScreen.CurrentPage is PointDataPage, 5000);
+            TestApp.Show();
+            return oScreen;
+        }
+
+        /// <summary>The first row the query gives from the current route database, columns joined by '|'.</summary>
+        public static string Sql(string strSql)
+        {
+            using (var oConn = new SqliteConnection("Data Source=" + Path.Combine(AppReg.RouteFolder, Constant.ImtDbFilename)))
+            {
+                oConn.Open();
+                var oCmd = oConn.CreateCommand();
+                oCmd.CommandText = strSql;
+                using (var oReader = oCmd.ExecuteReader())
+                    return oReader.Read() ? string.Join("|", Enumerable.Range(0, oReader.FieldCount).Select(i => oReader.GetValue(i))) : null;
+            }
+        }
+
+        static string Show(int iWait = 500)
+        {
+            MainLoop.RunUntil(() => false, iWait);
+            return TestApp.Show();
+        }
+
+        [Fact]
+        public void NumericReadingInCautionAsksBeforeLeavingAndIsSaved()
+        {
+            var oScreen = OpenPoint("PRESS");
+            oScreen.Type(oScreen.Find("entry: 5.0"), "9.0");
+            oScreen.Tap(oScreen.Find("ic_done_white"));
+            string strScreen = Show();
+            Assert.Contains("[PointAlertPage]", strScreen);
+            Assert.Contains("Discharge pressure out of range", strScreen);
+            oScreen.Tap(oScreen.Find("Leave this point"));
+            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+            // completed (1), caution (C8); the current reading carries the user and the value with its alarm
+            Assert.Equal("1|A7F317C9-6A99-4A0F-0000-0000000000C8", Sql("SELECT nCollectionState, gAlarmStatus FROM Route WHERE szID='PRESS'"));
+            Assert.Equal("Tester|9|A7F317C9-6A99-4A0F-0000-0000000000C8", Sql("SELECT r.szUser, f.fValue, f.gAlarmStatus FROM Reading r JOIN ReadingDataFloat f ON f.gReading=r.gPK WHERE r.bHistory=0"));
+            Assert.NotNull(Sql("SELECT dtCollected FROM Reading WHERE bHistory=0 AND dtCollected > datetime('now','-1 day')"));
+        }
+    }
+}

@@ -66,5 +66,51 @@ namespace TeltaNor.Tests
             Assert.Equal("Tester|9|A7F317C9-6A99-4A0F-0000-0000000000C8", Sql("SELECT r.szUser, f.fValue, f.gAlarmStatus FROM Reading r JOIN ReadingDataFloat f ON f.gReading=r.gPK WHERE r.bHistory=0"));
             Assert.NotNull(Sql("SELECT dtCollected FROM Reading WHERE bHistory=0 AND dtCollected > datetime('now','-1 day')"));
         }
+
+        static string Move(AndroidHost.Screen oScreen, string strWay)
+        {
+            oScreen.Tap(oScreen.Find("ic_outline_arrow_" + strWay));
+            return Show();
+        }
+
+        [Fact]
+        public void EachParameterKindIsSavedMovingNextAndPrevious()
+        {
+            var oScreen = OpenPoint("STARTS");
+            oScreen.Type(oScreen.Find("entry: 0"), "25");
+            Move(oScreen, "forward");
+            oScreen.Tap(oScreen.Find("PointDataViewParamBool \"Leakage seen"));
+            Move(oScreen, "forward");
+            oScreen.Pick(oScreen.Find("picker:  = Good"), "Poor");
+            Move(oScreen, "forward");
+            oScreen.Pick(oScreen.Find("picker:  = In place"), "Loose");
+            Move(oScreen, "forward");
+            oScreen.Tap(oScreen.Find("PointDataViewValueBool \"No oil leaks\""));
+            Move(oScreen, "forward");
+            oScreen.Tap(oScreen.Find("PointDataViewParamText") + 2);
+            Show();
+            oScreen.Type(oScreen.Find("editor:"), "Seal weeping");
+            oScreen.Tap(oScreen.Find("ic_done_black"));
+            Assert.Contains("label: Seal weeping", Show());
+            Move(oScreen, "forward");
+            oScreen.Type(oScreen.Find("date:"), "2026-12-10");
+            Move(oScreen, "forward");
+            // the date picker keeps to the parameter's range (up to 2027-12-31)
+            oScreen.Type(oScreen.Find("date:"), "2028-01-01");
+            string strScreen = Move(oScreen, "back");
+            Assert.Contains("label: LUBE", strScreen);
+            Assert.Contains("date: 2026-12-10", strScreen);
+            oScreen.Tap(oScreen.Find("ic_done_white"));
+            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+
+            Assert.Equal("STARTS:1:C8 LEAK:1:C8 COND:1:32 GUARD:1:C8 CHECKS:1:96 REMARK:1:32 LUBE:1:32 NEXT:1:32",
+                Sql("SELECT group_concat(szID || ':' || nCollectionState || ':' || substr(gAlarmStatus, 35), ' ') FROM Route WHERE nCollectionState=1"));
+            Assert.Equal("25.0:C8", Sql("SELECT fValue || ':' || substr(gAlarmStatus, 35) FROM ReadingDataFloat WHERE gReading NOT LIKE 'DE%'"));
+            Assert.Equal("1", Sql("SELECT group_concat(bValue) FROM ReadingDataBool"));
+            Assert.Equal("13 22 33", Sql("SELECT group_concat(substr(gSelectionOption, 35) || '', ' ') FROM ReadingDataSelectionOption WHERE bSelected=1"));
+            Assert.Equal("Seal weeping", Sql("SELECT group_concat(szValue) FROM ReadingDataText"));
+            Assert.Equal("2026-12-10 00:00:00 2027-12-31 00:00:00", Sql("SELECT group_concat(datValue, ' ') FROM ReadingDataDateTime"));
+            Assert.Equal("8|Tester", Sql("SELECT count(*), group_concat(DISTINCT szUser) FROM Reading WHERE bHistory=0"));
+        }
     }
 }

@@ -112,5 +112,23 @@ namespace TeltaNor.Tests
             Assert.Equal("2026-12-10 00:00:00 2027-12-31 00:00:00", Sql("SELECT group_concat(datValue, ' ') FROM ReadingDataDateTime"));
             Assert.Equal("8|Tester", Sql("SELECT count(*), group_concat(DISTINCT szUser) FROM Reading WHERE bHistory=0"));
         }
+
+        [Fact]
+        public void OutOfRangeValueStopsTheCompletion()
+        {
+            var oScreen = OpenPoint("PRESS");
+            oScreen.Type(oScreen.Find("entry: 5.0"), "20.0");
+            Assert.Contains("alert: Validation error / Pressure: the value is out of range.", Show());
+            oScreen.Answer("OK");
+            oScreen.Tap(oScreen.Find("ic_done_white"));
+            string strScreen = Show();
+            Assert.Contains("popup [PickerPage]", strScreen);
+            Assert.Equal("0|0", Sql("SELECT r.nCollectionState, (SELECT count(*) FROM Reading WHERE bHistory=0) FROM Route r WHERE szID='PRESS'"));
+            oScreen.Tap(oScreen.Find("PickerPageViewSelection \"Skip\""));
+            oScreen.Tap(oScreen.Find("ic_done_black"));
+            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+            // Skip saves without validation: the point is skipped (2), its entered value kept
+            Assert.Equal("2|1|20.0", Sql("SELECT r.nCollectionState, (SELECT count(*) FROM Reading WHERE bHistory=0), (SELECT group_concat(fValue) FROM ReadingDataFloat WHERE gReading NOT LIKE 'DE%') FROM Route r WHERE szID='PRESS'"));
+        }
     }
 }

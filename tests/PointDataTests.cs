@@ -130,5 +130,39 @@ namespace TeltaNor.Tests
             // Skip saves without validation: the point is skipped (2), its entered value kept
             Assert.Equal("2|1|20.0", Sql("SELECT r.nCollectionState, (SELECT count(*) FROM Reading WHERE bHistory=0), (SELECT group_concat(fValue) FROM ReadingDataFloat WHERE gReading NOT LIKE 'DE%') FROM Route r WHERE szID='PRESS'"));
         }
+
+        [Fact]
+        public void CalculatedValueFollowsItsFormulaAndFillRestoresDefaults()
+        {
+            var oScreen = OpenPoint("AREA");
+            Assert.Contains("PointDataViewParamFloat \"Area 1.80 m²\"", Show());
+            oScreen.Type(oScreen.Find("entry: 1.50"), "2.00");
+            Assert.Contains("PointDataViewParamFloat \"Area 2.40 m²\"", Show());
+            oScreen.Tap(oScreen.Find("toolbar: Reset"));
+            Assert.Contains("PointDataViewParamFloat \"Area m²\"", Show());
+            oScreen.Tap(oScreen.Find("toolbar: Fill"));
+            Assert.Contains("PointDataViewParamFloat \"Area 1.80 m²\"", Show());
+            oScreen.Tap(oScreen.Find("ic_done_white"));
+            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+            // length and width have no alarm (32), the area is normal (96)
+            Assert.Equal("1.5:32 1.20000004768372:32 1.80000007152557:96", Sql("SELECT group_concat(fValue || ':' || substr(gAlarmStatus, 35), ' ') FROM ReadingDataFloat WHERE gReading NOT LIKE 'DE%'"));
+        }
+
+        [Fact]
+        public void MeterAndUsageFormsComputeFromThePreviousReading()
+        {
+            var oScreen = OpenPoint("METER");
+            oScreen.Type(oScreen.Find("entry: 0.0"), "1345.0");
+            Assert.Contains("PointDataViewParamFloat \"Consumption 95.0 m³\"", Show());
+            Move(oScreen, "forward");
+            oScreen.Type(oScreen.Find("PointDataViewParamFloat \"Removed") + 4, "100");
+            oScreen.Type(oScreen.Find("PointDataViewParamFloat \"Added") + 4, "20");
+            Assert.Contains("PointDataViewParamFloat \"Out bin 80 L\"", Show());
+            oScreen.Tap(oScreen.Find("ic_done_white"));
+            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+            // consumption above its high critical limit 90 (FA), out bin above its low caution 50 (96)
+            Assert.Equal("1345.0:32 95.0:FA 160.0:32 100.0:32 20.0:32 80.0:96", Sql("SELECT group_concat(fValue || ':' || substr(gAlarmStatus, 35), ' ') FROM ReadingDataFloat WHERE gReading NOT LIKE 'DE%'"));
+            Assert.Equal("METER:FA USAGE:96", Sql("SELECT group_concat(szID || ':' || substr(gAlarmStatus, 35), ' ') FROM Route WHERE nCollectionState=1"));
+        }
     }
 }

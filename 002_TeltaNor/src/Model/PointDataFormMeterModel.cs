@@ -82,6 +82,8 @@ namespace TeltaNor.Model
             // Change = Current - Previous, worked in float: e.g. 1250.5 - 1200 = 50.5. A null
             // value counts as 0.
             this.Change.SetValue(Convert.ToSingle(Current.GetValue() ?? 0.0) - Convert.ToSingle(Previous.GetValue() ?? 0.0));
+            this.Change.UpdateAlarmStatus();
+            UpdateAlarmStatus();
         }
 
         /// <summary>

@@ -75,6 +75,8 @@ namespace TeltaNor.Model
             // OutBin = InBin - Removed + Added, in float: e.g. 100 - 30 + 10 = 80. A null value
             // counts as 0.
             this.OutBin.SetValue(Convert.ToSingle(InBin.GetValue() ?? 0.0) - Convert.ToSingle(Removed.GetValue() ?? 0.0) + Convert.ToSingle(Added.GetValue() ?? 0.0));
+            this.OutBin.UpdateAlarmStatus();
+            UpdateAlarmStatus();
         }
 
         /// <summary>

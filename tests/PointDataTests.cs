@@ -9,7 +9,7 @@ namespace TeltaNor.Tests
     /// <summary>Point data entry on the demo route, opened from the route hierarchy as a user does.</summary>
     public class PointDataTests
     {
-        /// <summary>Opens the demo route's hierarchy (reset afresh) and taps the point, signed in as Tester.</summary>
+        /// <summary>Opens the demo route's hierarchy (reset afresh) as the Route menu does and taps the point, signed in as Tester.</summary>
         public static AndroidHost.Screen OpenPoint(string strID)
         {
             TestApp.Host.Settle();
@@ -20,10 +20,8 @@ namespace TeltaNor.Tests
             AppReg.DisplayInstructions = false;
             AppReg.DisplayImage = false;
             TestApp.App.User = new Model.MobileUserEx { UserName = "Tester" };
-            TestApp.Open(new RouteListPage());
+            TestApp.Open(new RouteHierPage());
             var oScreen = TestApp.Screen;
-            MainLoop.RunUntil(() => TestApp.Show().Contains("Label \"Demo route\""), 5000);
-            oScreen.Tap(oScreen.Find("Label \"Demo route\""));
             MainLoop.RunUntil(() => TestApp.Show().Contains("Label \"" + strID + " "), 5000);
             oScreen.Tap(oScreen.Find("Label \"" + strID + " "));
             MainLoop.RunUntil(() => oScreen.CurrentPage is PointDataPage, 5000);

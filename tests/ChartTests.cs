@@ -59,5 +59,37 @@ namespace TeltaNor.Tests
             Assert.Contains("6. row: 2026-06-22 09:05:00 | 1.8", strScreen);
             BackToHierarchy();
         }
+
+        [Fact]
+        public void SpectrumAndWaveformOfTheVibrationHistoryReading()
+        {
+            var oScreen = PointDataTests.OpenPoint("VIB-DE");
+            // the current reading has no data until the instrument collects one
+            oScreen.Tap(oScreen.Find("Grid \"FFT\""));
+            Assert.Contains("alert: Point / No data", Show());
+            oScreen.Answer("OK");
+
+            // the history reading's spectrum and waveform, shown as the vibration view shows a reading's charts
+            var oParam = ((ViewModel.PointPageViewModel)oScreen.CurrentPage.BindingContext).DataForm.Model.Params.OfType<Model.PointDataParamVibeModel>().Single();
+            lock (App.LockDbConn)
+                using (var oDB = App.OpenRouteDB(AppReg.RouteFolder))
+                    Assert.True(oParam.LoadHistory(oDB));
+            var oData = oParam.Values.Cast<Model.PointDataParamReadingVibeModel>().Single(o => ((Model.tblReadingDataVibeModel)o.GetValue()).arrFFT != null).Values.Cast<Model.PointDataParamReadingDataVibeModel>().ToList();
+            var oFftVm = new ViewModel.FftChartVm();
+            Assert.True(oFftVm.m_model.Load(oData[oData.Count - 2]));
+            TestApp.App.OnMessagingCenterNotify(new MCNotifierInfoPointDataShowChart(oFftVm));
+            Assert.Contains("[FftChartPage]", Show());
+            // 401 lines up to 1 kHz in CPM, the peak at the running speed (29.5 Hz, the 30 Hz line)
+            var lstFft = oFftVm.m_model.ObsColl;
+            Assert.Equal(401, lstFft.Count);
+            Assert.Equal(60000, lstFft.Last().ValueX, 3);
+            Assert.Equal(1800, lstFft.OrderBy(o => -o.ValueY).First().ValueX, 3);
+            TestApp.Host.Back();
+            var oTwf = new Model.TwfChartModel();
+            Assert.True(oTwf.Load(oData[oData.Count - 1]));
+            Assert.Equal(1024, oTwf.ObsColl.Count);
+            Assert.Equal(0.4, oTwf.ObsColl.Last().ValueX, 3);
+            BackToHierarchy();
+        }
     }
 }

@@ -28,5 +28,17 @@ namespace TeltaNor.Tests
             // a high-only alarm ignores the low limits
             Assert.Equal(ObjDefUtility.StatusNormal, CalculateAlarmStatus(5, enAlarmType.eHigh, 10, 20, 80, 90));
         }
+
+        [Fact]
+        public void LowAlarmIgnoresHighLimitsAndSkipsMissingOnes()
+        {
+            // low only: critical 20, caution 50; the high limits are not looked at
+            Assert.Equal(ObjDefUtility.StatusCritical, CalculateAlarmStatus(20, enAlarmType.eLow, 20, 50, 60, 90));
+            Assert.Equal(ObjDefUtility.StatusCaution, CalculateAlarmStatus(21, enAlarmType.eLow, 20, 50, 60, 90));
+            Assert.Equal(ObjDefUtility.StatusNormal, CalculateAlarmStatus(95, enAlarmType.eLow, 20, 50, 60, 90));
+            // without a critical limit only the caution limit counts; without an alarm type there is no status
+            Assert.Equal(ObjDefUtility.StatusCaution, CalculateAlarmStatus(5, enAlarmType.eLow, null, 50, null, null));
+            Assert.Equal(ObjDefUtility.StatusNone, CalculateAlarmStatus(5, null, 20, 50, 60, 90));
+        }
     }
 }

@@ -162,5 +162,20 @@ namespace TeltaNor.Tests
             Assert.Equal("1345.0:32 95.0:FA 160.0:32 100.0:32 20.0:32 80.0:96", Sql("SELECT group_concat(fValue || ':' || substr(gAlarmStatus, 35), ' ') FROM ReadingDataFloat WHERE gReading NOT LIKE 'DE%'"));
             Assert.Equal("METER:FA USAGE:96", Sql("SELECT group_concat(szID || ':' || substr(gAlarmStatus, 35), ' ') FROM Route WHERE nCollectionState=1"));
         }
+
+        [Fact]
+        public void NumericEntryAndRangeRules()
+        {
+            var oScreen = OpenPoint("PRESS");
+            var oVm = ((ViewModel.PointPageViewModel)oScreen.CurrentPage.BindingContext).DataForm.Sections
+                .SelectMany(o => o.Items).OfType<ViewModel.PointDataParamFloatViewModel>().Single();
+            // typing keeps to a number of at most one decimal (Pressure has one); partial entries pass
+            Assert.True(oVm.Validate("9.5") && oVm.Validate("-") && oVm.Validate("12.") && oVm.Validate(""));
+            Assert.False(oVm.Validate("9.55") || oVm.Validate("abc") || oVm.Validate("1-2"));
+            // completing checks the range 0..16; no value is no error
+            Assert.True(oVm.ValidateModel("16") && oVm.ValidateModel("0") && oVm.ValidateModel(null));
+            Assert.False(oVm.ValidateModel("16.1") || oVm.ValidateModel("-0.1") || oVm.ValidateModel("x"));
+            TestApp.CloseOpened();
+        }
     }
 }

@@ -65,6 +65,12 @@ namespace TeltaNor.Tests
             Assert.NotNull(Sql("SELECT dtCollected FROM Reading WHERE bHistory=0 AND dtCollected > datetime('now','-1 day')"));
         }
 
+        static void Close(AndroidHost.Screen oScreen)
+        {
+            oScreen.Tap(oScreen.Find("ic_done_white"));
+            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+        }
+
         static string Move(AndroidHost.Screen oScreen, string strWay)
         {
             oScreen.Tap(oScreen.Find("ic_outline_arrow_" + strWay));
@@ -98,8 +104,7 @@ namespace TeltaNor.Tests
             string strScreen = Move(oScreen, "back");
             Assert.Contains("label: LUBE", strScreen);
             Assert.Contains("date: 2026-12-10", strScreen);
-            oScreen.Tap(oScreen.Find("ic_done_white"));
-            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+            Close(oScreen);
 
             Assert.Equal("STARTS:1:C8 LEAK:1:C8 COND:1:32 GUARD:1:C8 CHECKS:1:96 REMARK:1:32 LUBE:1:32 NEXT:1:32",
                 Sql("SELECT group_concat(szID || ':' || nCollectionState || ':' || substr(gAlarmStatus, 35), ' ') FROM Route WHERE nCollectionState=1"));
@@ -140,8 +145,7 @@ namespace TeltaNor.Tests
             Assert.Contains("PointDataViewParamFloat \"Area m²\"", Show());
             oScreen.Tap(oScreen.Find("toolbar: Fill"));
             Assert.Contains("PointDataViewParamFloat \"Area 1.80 m²\"", Show());
-            oScreen.Tap(oScreen.Find("ic_done_white"));
-            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+            Close(oScreen);
             // length and width have no alarm (32), the area is normal (96)
             Assert.Equal("1.5:32 1.20000004768372:32 1.80000007152557:96", Sql("SELECT group_concat(fValue || ':' || substr(gAlarmStatus, 35), ' ') FROM ReadingDataFloat WHERE gReading NOT LIKE 'DE%'"));
         }
@@ -156,8 +160,7 @@ namespace TeltaNor.Tests
             oScreen.Type(oScreen.Find("PointDataViewParamFloat \"Removed") + 4, "100");
             oScreen.Type(oScreen.Find("PointDataViewParamFloat \"Added") + 4, "20");
             Assert.Contains("PointDataViewParamFloat \"Out bin 80 L\"", Show());
-            oScreen.Tap(oScreen.Find("ic_done_white"));
-            Assert.True(MainLoop.RunUntil(() => oScreen.CurrentPage is RouteHierPage, 5000));
+            Close(oScreen);
             // consumption above its high critical limit 90 (FA), out bin above its low caution 50 (96)
             Assert.Equal("1345.0:32 95.0:FA 160.0:32 100.0:32 20.0:32 80.0:96", Sql("SELECT group_concat(fValue || ':' || substr(gAlarmStatus, 35), ' ') FROM ReadingDataFloat WHERE gReading NOT LIKE 'DE%'"));
             Assert.Equal("METER:FA USAGE:96", Sql("SELECT group_concat(szID || ':' || substr(gAlarmStatus, 35), ' ') FROM Route WHERE nCollectionState=1"));
@@ -175,7 +178,19 @@ namespace TeltaNor.Tests
             // completing checks the range 0..16; no value is no error
             Assert.True(oVm.ValidateModel("16") && oVm.ValidateModel("0") && oVm.ValidateModel(null));
             Assert.False(oVm.ValidateModel("16.1") || oVm.ValidateModel("-0.1") || oVm.ValidateModel("x"));
-            TestApp.CloseOpened();
+            Close(oScreen);
+        }
+
+        [Fact]
+        public void SkipAllSkipsTheWholeBranch()
+        {
+            var oScreen = OpenPoint("PRESS");
+            oScreen.Tap(oScreen.Find("toolbar: Skip All"));
+            Show();
+            // every point of the pump (the nearest equipment) is skipped by the user, the tank's are not
+            Assert.Equal("VIB-DE:2:Tester TEMP:2:Tester PRESS:2:Tester STARTS:2:Tester LEAK:2:Tester COND:2:Tester GUARD:2:Tester CHECKS:2:Tester REMARK:2:Tester LUBE:2:Tester NEXT:2:Tester AREA:0: METER:0: USAGE:0:",
+                Sql("SELECT group_concat(szID || ':' || nCollectionState || ':' || ifnull(szUser,''), ' ') FROM Route WHERE iFormID IS NOT NULL"));
+            Close(oScreen);
         }
     }
 }

@@ -55,7 +55,8 @@ namespace TeltaNor.Behavior
             }
             else isValid = true;
 
-            ((Entry)sender).Text = isValid ? args.NewTextValue : args.OldTextValue;
+            if (!isValid)
+                ((Entry)sender).Text = args.OldTextValue;
         }
 
         private void OnEntryCompleted(object sender, EventArgs args)

@@ -13,19 +13,17 @@ namespace TeltaNor.Tests
         public static AndroidHost.Screen OpenPoint(string strID)
         {
             TestApp.Host.Settle();
-            string strFolder = TestApp.DemoRoute();
-            using (var oStream = typeof(App).Assembly.GetManifestResourceStream("TeltaNor.Resources.Db.Demo.db3"))
-            using (var oFile = File.Create(Path.Combine(strFolder, Constant.ImtDbFilename)))
-                oStream.CopyTo(oFile);
+            TestApp.DemoRoute();
             AppReg.DisplayInstructions = false;
             AppReg.DisplayImage = false;
-            TestApp.App.User = new Model.MobileUserEx { UserName = "Tester" };
+            TestApp.App.User = new Model.MobileUserEx { UserName = "Tester", MobileAdmin = true };
             TestApp.Open(new RouteHierPage());
             var oScreen = TestApp.Screen;
             MainLoop.RunUntil(() => TestApp.Show().Contains("Label \"" + strID + " "), 5000);
             oScreen.Tap(oScreen.Find("Label \"" + strID + " "));
             MainLoop.RunUntil(() => oScreen.CurrentPage is PointDataPage, 5000);
             TestApp.Show();
+            AppReg.DisplayInstructions = AppReg.DisplayImage = true;
             return oScreen;
         }
 
@@ -120,7 +118,7 @@ namespace TeltaNor.Tests
         public void OutOfRangeValueStopsTheCompletion()
         {
             var oScreen = OpenPoint("PRESS");
-            oScreen.Type(oScreen.Find("entry: 5.0"), "20.0");
+            oScreen.Type(oScreen.Find("entry: 5.0"), "20");
             Assert.Contains("alert: Validation error / Pressure: the value is out of range.", Show());
             oScreen.Answer("OK");
             oScreen.Tap(oScreen.Find("ic_done_white"));

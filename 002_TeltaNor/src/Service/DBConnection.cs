@@ -93,6 +93,8 @@ namespace TeltaNor.Service
                 // Each route folder has its own database file, named by DataAccess.RouteFilename,
                 // inside it.
                 oCsb.DataSource = Path.Combine(strFolder, oDA.RouteFilename);
+                // No pooled connection may outlive a route folder that is deleted and made again.
+                oCsb.Pooling = false;
                 this.ConnectionString = oCsb.ConnectionString;
 
                 bResult = SafeOpen();

@@ -293,7 +293,7 @@ namespace TeltaNor.ViewModel
             for (int i = 0; i < m_listAll.Count; i++)
             {
                 RouteHierObjectViewModel oViewModel = m_listAll[i];
-                bool bHit = listMatchHier.Exists(s => oViewModel.IsDescendant(s)) || IsSearchMatch(oViewModel);
+                bool bHit = IsSearchMatch(oViewModel) || listMatchHier.Exists(s => oViewModel.IsDescendant(s));
                 if (bHit && !oViewModel.IsPoint)
                 {
                     listMatchHier.Add(oViewModel.HierId);

@@ -118,7 +118,7 @@ namespace TeltaNor.ViewModel
                 CurrentX            = ObsColl[index].ValueX;
                 CurrentY            = ObsColl[index].ValueY;
                 IndexCurr           = index;
-                // Time samples are 1e-5 s apart at the highest FMax, hence 5 decimals.
+                // Samples are 26 us apart at the highest sample rate (38400 Hz), hence 5 decimals.
                 SetCurrentCoordText(CurrentY.ToString("F4"), CurrentX.ToString("F5"));
             }
             else

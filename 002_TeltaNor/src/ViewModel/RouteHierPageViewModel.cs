@@ -201,7 +201,7 @@ namespace TeltaNor.ViewModel
         /// Runs oAction on a pool thread under App.LockDbConn with the route database open;
         /// default(T) when it cannot be opened.
         /// </summary>
-        private static async Task<T> RunOnRouteDB<T>(Func<DBConnection, T> oAction, string strRouteFolder = null)
+        internal static async Task<T> RunOnRouteDB<T>(Func<DBConnection, T> oAction, string strRouteFolder = null)
         {
             return await Task.Run(() =>
             {
@@ -455,7 +455,15 @@ namespace TeltaNor.ViewModel
         /// <summary>
         /// The route's operating states after a None entry (Guid.Empty), the current one selected.
         /// </summary>
-        public async Task<PickerPageViewModel> GetRouteOpStatePickerPageViewModel()
+        public Task<PickerPageViewModel> GetRouteOpStatePickerPageViewModel()
+        {
+            return GetRouteOpStatePickerPageViewModel(null, EnumPickerPageOption.OpState);
+        }
+
+        /// <summary>
+        /// The operating state picker of the route in strRouteFolder (null: the current route).
+        /// </summary>
+        internal static async Task<PickerPageViewModel> GetRouteOpStatePickerPageViewModel(string strRouteFolder, object oCallerID)
         {
             ObservableCollection<PickerPageItemViewModel> oListViewModel = await RunOnRouteDB(oDB =>
             {
@@ -469,17 +477,26 @@ namespace TeltaNor.ViewModel
                     oList.Add(new PickerPageItemViewModel(oOpState.gPK, oOpState.szOpStateName, oOpState.gPK == gCurrent));
                 }
                 return oList;
-            }) ?? new ObservableCollection<PickerPageItemViewModel>();
+            }, strRouteFolder) ?? new ObservableCollection<PickerPageItemViewModel>();
 
-            return new PickerPageViewModel(oListViewModel, TeltaNorRes.IDS_OpStatePage_Title, string.Empty, false, EnumPickerPageOption.OpState);
+            return new PickerPageViewModel(oListViewModel, TeltaNorRes.IDS_OpStatePage_Title, string.Empty, false, oCallerID);
         }
 
         /// <summary>
         /// Guid.Empty (None) clears the operating state.
         /// </summary>
-        public async Task SetRouteOpState(Guid gOpState)
+        public Task SetRouteOpState(Guid gOpState)
         {
-            await RunOnRouteDB(oDB => OpStateModel.SetCurrentOpState(oDB, Guid.Empty == gOpState ? (Guid?)null : gOpState));
+            return SetRouteOpState(null, gOpState);
+        }
+
+        /// <summary>
+        /// Sets the operating state of the route in strRouteFolder (null: the current route); false
+        /// when its database does not open.
+        /// </summary>
+        internal static Task<bool> SetRouteOpState(string strRouteFolder, Guid gOpState)
+        {
+            return RunOnRouteDB(oDB => OpStateModel.SetCurrentOpState(oDB, Guid.Empty == gOpState ? (Guid?)null : gOpState), strRouteFolder);
         }
 
         /// <summary>

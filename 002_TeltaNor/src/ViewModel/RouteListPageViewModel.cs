@@ -202,65 +202,36 @@ namespace TeltaNor.ViewModel
         }
 
         /// <summary>
-        /// The current operating state starts selected; "None" (Guid.Empty) clears it.
+        /// The current operating state starts selected; "None" (Guid.Empty) clears it. An error
+        /// is logged and gives an empty picker.
         /// </summary>
         public async Task<PickerPageViewModel> GetRouteOpStatePickerPageViewModel(string strFolder)
         {
-            ObservableCollection<PickerPageItemViewModel> oListViewModel = new ObservableCollection<PickerPageItemViewModel>();
-            await RunOnRouteDb(strFolder, oDb =>
-            {
-                Guid gCurrent = OpStateModel.GetCurrentOpState(oDb) ?? Guid.Empty;
-                oListViewModel.Add(new PickerPageItemViewModel(Guid.Empty, TeltaNorRes.IDS_OpState_None, gCurrent == Guid.Empty));
-                foreach (tblOpStateModel oOpState in OpStateModel.GetOpStateObjects(oDb))
-                {
-                    oListViewModel.Add(new PickerPageItemViewModel(oOpState.gPK, oOpState.szOpStateName, oOpState.gPK == gCurrent));
-                }
-                return true;
-            });
-            return new PickerPageViewModel(oListViewModel, TeltaNorRes.IDS_OpStatePage_Title, string.Empty, false);
-        }
-
-        public async Task<bool> SetRouteOpState(string strFolder, Guid gOpState)
-        {
-            return await RunOnRouteDb(strFolder, oDb => OpStateModel.SetCurrentOpState(oDb, gOpState == Guid.Empty ? (Guid?)null : gOpState));
-        }
-
-        /// <summary>
-        /// Runs fnWork on the route's database off the UI thread, holding App.LockDbConn. False when
-        /// the database does not open or the work throws.
-        /// </summary>
-        private static async Task<bool> RunOnRouteDb(string strFolder, Func<DBConnection, bool> fnWork)
-        {
-            bool bRet = false;
             try
             {
-                bRet = await Task.Run(() =>
-                {
-                    lock (App.LockDbConn)
-                    {
-                        using (DBConnection oDb = App.OpenRouteDB(strFolder))
-                        {
-                            if (oDb != null && oDb.IsOpen())
-                            {
-                                try
-                                {
-                                    return fnWork(oDb);
-                                }
-                                finally
-                                {
-                                    oDb.SafeClose();
-                                }
-                            }
-                        }
-                        return false;
-                    }
-                });
+                return await RouteHierPageViewModel.GetRouteOpStatePickerPageViewModel(strFolder, null);
             }
             catch (Exception ex)
             {
                 App.Logger.LogException(ex);
+                return new PickerPageViewModel(new ObservableCollection<PickerPageItemViewModel>(), TeltaNorRes.IDS_OpStatePage_Title, string.Empty, false);
             }
-            return bRet;
+        }
+
+        /// <summary>
+        /// False when the route's database does not open; an error is logged.
+        /// </summary>
+        public async Task<bool> SetRouteOpState(string strFolder, Guid gOpState)
+        {
+            try
+            {
+                return await RouteHierPageViewModel.SetRouteOpState(strFolder, gOpState);
+            }
+            catch (Exception ex)
+            {
+                App.Logger.LogException(ex);
+                return false;
+            }
         }
 
         public string[] GetActionList(RouteViewModel oRoute)

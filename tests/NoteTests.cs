@@ -8,7 +8,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void SkipAsksForANoteTypedAndPickedThenKeepsIt()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             AppReg.SkippedPointNoteRequired = true;
             DemoDb.OpenHier();
             var oScreen = TestApp.Screen;
@@ -39,7 +39,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void ANoteTypedOnThePointIsKeptAndAnEmptyOneRemoved()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             DemoDb.OpenHier();
             EditPointNote("LEAK", "Drip at the gland");
             Assert.Contains("label: Drip at the gland", TestApp.Show());

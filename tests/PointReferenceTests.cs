@@ -15,7 +15,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void OpeningAPointShowsItsInstructionThenItsImageAndTheAlertItsNote()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             AppReg.DisplayInstructions = true;
             AppReg.DisplayImage = true;
             DemoDb.OpenHier();

@@ -10,18 +10,9 @@ using Xunit;
 
 namespace TeltaNor.Tests
 {
-    /// <summary>The demo route fresh from the embedded Demo.db3, its rows and its database.</summary>
+    /// <summary>The demo route's rows in its database.</summary>
     internal static class DemoDb
     {
-        public static string Fresh()
-        {
-            string strFolder = TestApp.DemoRoute();
-            SqliteConnection.ClearAllPools();
-            using (Stream oIn = typeof(App).Assembly.GetManifestResourceStream("TeltaNor.Resources.Db.Demo.db3"))
-            using (Stream oOut = File.Create(Path.Combine(strFolder, Constant.ImtDbFilename))) oIn.CopyTo(oOut);
-            return strFolder;
-        }
-
         public static string Scalar(string strSql, string strFolder = null)
         {
             using (var oDb = new SqliteConnection("Data Source=" + Path.Combine(strFolder ?? AppReg.RouteFolder, Constant.ImtDbFilename)))
@@ -71,7 +62,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void HierarchyFiltersAndSearchesByEachTarget()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             DemoDb.Scalar("UPDATE Route SET nCollectionState=1 WHERE szID='TEMP'");
             DemoDb.OpenHier();
             var oScreen = TestApp.Screen;
@@ -116,7 +107,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void SkipResumeAndResetAPointAndABranch()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             DemoDb.OpenHier();
             DemoDb.More("VIB-DE", "Skip");
             Assert.Contains("label: Completed: 7.14%", DemoDb.WaitFor("7.14%"));
@@ -140,7 +131,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void ResetNewSessionOperatingStateAndScrollToTheLastPoint()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             DemoDb.Scalar("UPDATE Route SET nCollectionState=2 WHERE szID IN ('TEMP','AREA')");
             DemoDb.OpenHier();
             var oScreen = TestApp.Screen;
@@ -183,7 +174,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void SkipRemembersTheFirstStateAndResetClearsTheReading()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             TestApp.Show();
             DemoDb.Scalar("UPDATE Route SET nCollectionState=3 WHERE szID='PRESS'; INSERT INTO Reading (gPK,gRoute,bHistory,dtCollected,szUser) VALUES ('DE00000B-0000-4000-8000-0000000000FF','DE000001-0000-4000-8000-000000000007',0,'2026-12-14 08:00:00','Demo')");
             using (DBConnection oDb = App.OpenRouteDB(AppReg.RouteFolder))

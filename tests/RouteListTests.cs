@@ -10,7 +10,7 @@ namespace TeltaNor.Tests
         /// <summary>A second route beside the fresh demo route: a copy of it under another name.</summary>
         private static string CopyRoute(string strName, string strSql)
         {
-            string strFolder = Path.Combine(Path.GetDirectoryName(DemoDb.Fresh()), "R$000099");
+            string strFolder = Path.Combine(Path.GetDirectoryName(TestApp.DemoRoute()), "R$000099");
             Directory.CreateDirectory(strFolder);
             File.Copy(Path.Combine(AppReg.RouteFolder, Constant.ImtDbFilename), Path.Combine(strFolder, Constant.ImtDbFilename), true);
             DemoDb.Scalar("UPDATE Context SET szRoute='" + strName + "'; " + strSql, strFolder);

@@ -8,7 +8,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void WorkHistoryListsTheTargetsOrdersAndShowsOneFromItsJson()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             DemoDb.OpenHier();
             DemoDb.More("PUMP-101", "Work History");
             string strScreen = DemoDb.WaitFor("row: WO-1002");

@@ -10,7 +10,7 @@ namespace TeltaNor.Tests
         [Fact]
         public void WorkRequestsAreListedCreatedEditedAndDeleted()
         {
-            DemoDb.Fresh();
+            TestApp.DemoRoute();
             TestApp.Open(new SigninPage());
             var oScreen = TestApp.Screen;
             TestApp.Show();

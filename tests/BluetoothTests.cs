@@ -66,7 +66,7 @@ namespace TeltaNor.Tests
             if (strCommand == "*IDN?") return "Satellite 402\r\n";
             if (strCommand != null && strCommand.StartsWith("VD")) return "2560.0\r\n";
             if (strCommand == "~C") return "1024\r\n";
-            if (strCommand == "~VS0") return "0.00001\r\n";
+            if (strCommand == "~VS0") return "0.0000002\r\n";
             if (strCommand != null && strCommand.StartsWith("~VD0,"))
             {
                 var oSamples = new StringBuilder();
@@ -90,7 +90,8 @@ namespace TeltaNor.Tests
             AppReg.SpectrumAverages = 2;
             OpenPoint("VIB-DE");
             TestApp.Screen.Tap("button: Collect");
-            Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Overall 2.72 mm/s"), 20000));
+            // 0.2 g at 100 Hz: a peak velocity of 3.1 mm/s, in the unit of the demo overall
+            Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Overall 3.14 mm/s"), 20000));
 
             TestApp.Screen.Tap("Grid \"FFT\"");
             TestApp.Show();
@@ -102,12 +103,12 @@ namespace TeltaNor.Tests
             TestApp.Screen.Tap("Grid \"Time\"");
             TestApp.Show();
             var lstTwf = ((TeltaNor.ViewModel.TwfChartVm)TestApp.Screen.CurrentPage.BindingContext).ObsColl;
-            Assert.Equal(10.0, lstTwf.Max(o => o.ValueY), 2);
+            Assert.Equal(0.2, lstTwf.Max(o => o.ValueY), 2);
             TestApp.Host.Back();
             TestApp.Show();
 
             TestApp.Screen.Tap("ic_done_white");
-            Assert.True(MainLoop.RunUntil(() => SavedValue("VIB-DE") is double d && Math.Abs(d - 2.72) < 5e-3, 10000));
+            Assert.True(MainLoop.RunUntil(() => SavedValue("VIB-DE") is double d && Math.Abs(d - 3.14) < 5e-3, 10000));
             Assert.Equal(400 * 4, ((byte[])SavedValue("VIB-DE", "ReadingDataVibe", "arrFFT")).Length);
         }
 

@@ -176,6 +176,12 @@ namespace TeltaNor.Tests
             // completing checks the range 0..16; no value is no error
             Assert.True(oVm.ValidateModel("16") && oVm.ValidateModel("0") && oVm.ValidateModel(null));
             Assert.False(oVm.ValidateModel("16.1") || oVm.ValidateModel("-0.1") || oVm.ValidateModel("x"));
+            // typed on the screen, a digit past the decimal places is refused and the previous text stays
+            oScreen.Type(oScreen.Find("entry: 5.0"), "3.2");
+            Show();
+            oScreen.Type(oScreen.Find("entry: 3.2"), "3.25");
+            Assert.Contains("entry: 3.2 (", Show());
+            Assert.Equal("3.2", oVm.Value);
             Close(oScreen);
         }
 
@@ -184,7 +190,10 @@ namespace TeltaNor.Tests
         {
             var oScreen = OpenPoint("PRESS");
             oScreen.Tap(oScreen.Find("toolbar: Skip All"));
-            Show();
+            // the open point shows as skipped: no editable entry, and Resume in place of Skip
+            string strScreen = Show();
+            Assert.Contains("toolbar: Resume", strScreen);
+            Assert.DoesNotContain("entry:", strScreen);
             // every point of the pump (the nearest equipment) is skipped by the user, the tank's are not
             Assert.Equal("VIB-DE:2:Tester TEMP:2:Tester PRESS:2:Tester STARTS:2:Tester LEAK:2:Tester COND:2:Tester GUARD:2:Tester CHECKS:2:Tester REMARK:2:Tester LUBE:2:Tester NEXT:2:Tester AREA:0: METER:0: USAGE:0:",
                 Sql("SELECT group_concat(szID || ':' || nCollectionState || ':' || ifnull(szUser,''), ' ') FROM Route WHERE iFormID IS NOT NULL"));

@@ -418,6 +418,8 @@ namespace TeltaNor.ViewModel
 
                     SetPropertyNotify("IsEnabled");
                 }
+
+                bRet = true;
             }
 
             return bRet;

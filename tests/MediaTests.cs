@@ -34,11 +34,11 @@ namespace TeltaNor.Tests
             Assert.Equal("photo.png", oVm.ReadingImageName);
             Assert.IsType<SfImageEditor>(oFrame.Content);
 
-            Icon(2);                        // edit: draw, save
-            TestApp.Show();
-            var oEditor = (SfImageEditor)Assert.IsType<ImageEditorPage>(oScreen.CurrentPage).Content;
-            oEditor.AddShape(ShapeType.Default, null);
-            oEditor.Save();
+            Icon(2);                        // edit: draw with the editor's pen, save
+            Assert.Contains("image editor:", TestApp.Show());
+            Assert.IsType<ImageEditorPage>(oScreen.CurrentPage);
+            oScreen.Tap(oScreen.Find("editor toolbar: pen"));
+            oScreen.Tap(oScreen.Find("editor toolbar: save"));
             TestApp.Show();
             Assert.IsType<PointReadingImagePage>(oScreen.CurrentPage);
             oScreen.Tap(oScreen.Find("ic_done_white"));

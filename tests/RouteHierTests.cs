@@ -161,6 +161,7 @@ namespace TeltaNor.Tests
             oScreen.Tap("ic_done_black");
             string strStandby = "DE00000E-0000-4000-8000-000000000003";
             Assert.Equal(strStandby, DemoDb.Until("SELECT upper(gCurrentOpState) FROM Context", strStandby));
+            TestApp.Show();
 
             DemoDb.Scalar("UPDATE Context SET gCurrentPoint='DE000001-0000-4000-8000-00000000000D'");
             object oScrolledTo = null;

@@ -67,7 +67,7 @@ namespace TeltaNor.Tests
             {
                 TestApp.Open(new MainSettingsPage());
                 var oScreen = TestApp.Screen;
-                oScreen.Tap(Find("label: Scan Required") + 1);
+                Assert.EndsWith("switch: off [disabled]", oScreen.Items[Find("label: Scan Required")].Text);
                 oScreen.Tap(Find("label: Display Alert") + 1);
                 Assert.False(AppReg.ScanRequired);
                 Assert.False(AppReg.DisplayAlert);

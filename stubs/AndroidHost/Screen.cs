@@ -10,6 +10,7 @@ using System.Text;
 using System.Windows.Input;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
+using Syncfusion.SfImageEditor.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -35,9 +36,17 @@ namespace AndroidHost
 
         public Screen()
         {
-            MessagingCenter.Subscribe<Page, AlertArguments>(this, "Xamarin.SendAlert", (p, a) => m_lstDialogs.Add(a));
-            MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, "Xamarin.ShowActionSheet", (p, a) => m_lstDialogs.Add(a));
-            MessagingCenter.Subscribe<Page, PromptArguments>(this, "Xamarin.SendPrompt", (p, a) => m_lstDialogs.Add(a));
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, "Xamarin.SendAlert", (p, a) => { if (IsOnScreen(p)) m_lstDialogs.Add(a); });
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, "Xamarin.ShowActionSheet", (p, a) => { if (IsOnScreen(p)) m_lstDialogs.Add(a); });
+            MessagingCenter.Subscribe<Page, PromptArguments>(this, "Xamarin.SendPrompt", (p, a) => { if (IsOnScreen(p)) m_lstDialogs.Add(a); });
+        }
+
+        /// <summary>Android shows a page's dialog only while the page has its view: it is in the app's pages, its modal pages or its popups.</summary>
+        private static bool IsOnScreen(Page oPage)
+        {
+            Element oRoot = oPage;
+            while (oRoot.Parent != null) oRoot = oRoot.Parent;
+            return oRoot is Application || Application.Current?.MainPage?.Navigation.ModalStack.Contains(oRoot) == true || PopupNavigation.Instance.PopupStack.Contains(oRoot);
         }
 
         /// <summary>The alert, action sheet or prompt waiting for an answer, if any.</summary>
@@ -94,9 +103,11 @@ namespace AndroidHost
             {
                 EnablePlatform(oPopup);
                 oText.AppendLine("-- popup [" + oPopup.GetType().Name + "]");
+                Cover(Items.Count);
                 Walk(oText, oPopup, 1);
             }
             object oDialog = Dialog;
+            if (oDialog != null) Cover(Items.Count);
             if (oDialog is AlertArguments oAlert)
             {
                 oText.AppendLine("-- alert: " + oAlert.Title + " / " + oAlert.Message);
@@ -128,8 +139,21 @@ namespace AndroidHost
             return null;
         }
 
+        /// <summary>Only the top layer takes touch: the items under a popup or a dialog stay on the screen but take none.</summary>
+        private void Cover(int iCount)
+        {
+            foreach (Item oItem in Items.Take(iCount)) { oItem.Tap = oItem.LongTap = null; oItem.Type = oItem.Pick = null; }
+        }
+
         private void Add(StringBuilder oText, string strText, object oTarget, Action fTap = null, Action<string> fType = null, Action<string> fPick = null, Action fLongTap = null)
         {
+            // A view or cell that is not enabled takes no touch, as on a device.
+            if ((oTarget as VisualElement)?.IsEnabled == false || (oTarget as Cell)?.IsEnabled == false)
+            {
+                strText += " [disabled]";
+                fTap = fLongTap = null;
+                fType = fPick = null;
+            }
             Items.Add(new Item { Text = strText, Target = oTarget, Tap = fTap, Type = fType, Pick = fPick, LongTap = fLongTap });
             oText.AppendLine(string.Format("{0,3}. {1}", Items.Count, strText));
         }
@@ -163,7 +187,7 @@ namespace AndroidHost
                     if (!string.IsNullOrEmpty(strLabel) || fTap != null) Add(oText, strIndent + "label: " + strLabel, oLabel, fTap, fLongTap: fLong);
                     return;
                 case Entry oEntry:
-                    Add(oText, strIndent + "entry: " + (oEntry.IsPassword && !string.IsNullOrEmpty(oEntry.Text) ? new string('*', oEntry.Text.Length) : oEntry.Text) + " (" + oEntry.Placeholder + ")" + (oEntry.IsEnabled ? "" : " [disabled]"), oEntry,
+                    Add(oText, strIndent + "entry: " + (oEntry.IsPassword && !string.IsNullOrEmpty(oEntry.Text) ? new string('*', oEntry.Text.Length) : oEntry.Text) + " (" + oEntry.Placeholder + ")", oEntry,
                         () => oEntry.Focus(), s => { oEntry.Text = s; ((IEntryController)oEntry).SendCompleted(); });
                     return;
                 case Editor oEditor:
@@ -173,16 +197,16 @@ namespace AndroidHost
                     Add(oText, strIndent + "search: " + oSearch.Text + " (" + oSearch.Placeholder + ")", oSearch, null, s => { oSearch.Text = s; ((ISearchBarController)oSearch).OnSearchButtonPressed(); });
                     return;
                 case Button oButton:
-                    Add(oText, strIndent + "button: " + oButton.Text + (oButton.IsEnabled ? "" : " [disabled]"), oButton, () => { if (oButton.IsEnabled) Press(oButton); });
+                    Add(oText, strIndent + "button: " + oButton.Text, oButton, () => Press(oButton));
                     return;
                 case ImageButton oImageButton:
                     Add(oText, strIndent + "button: (image " + oImageButton.Source + ")", oImageButton, () => Press(oImageButton));
                     return;
                 case Switch oSwitch:
-                    Add(oText, strIndent + "switch: " + (oSwitch.IsToggled ? "on" : "off"), oSwitch, () => { if (oSwitch.IsEnabled) oSwitch.IsToggled = !oSwitch.IsToggled; });
+                    Add(oText, strIndent + "switch: " + (oSwitch.IsToggled ? "on" : "off"), oSwitch, () => oSwitch.IsToggled = !oSwitch.IsToggled);
                     return;
                 case CheckBox oCheck:
-                    Add(oText, strIndent + "checkbox: " + (oCheck.IsChecked ? "[x]" : "[ ]"), oCheck, () => { if (oCheck.IsEnabled) oCheck.IsChecked = !oCheck.IsChecked; });
+                    Add(oText, strIndent + "checkbox: " + (oCheck.IsChecked ? "[x]" : "[ ]"), oCheck, () => oCheck.IsChecked = !oCheck.IsChecked);
                     return;
                 case Picker oPicker:
                     var lstChoices = oPicker.Items.Count > 0 ? oPicker.Items.ToList() : (oPicker.ItemsSource?.Cast<object>().Select(o => oPicker.ItemDisplayBinding != null ? DisplayOf(o, oPicker.ItemDisplayBinding) : o?.ToString()).ToList() ?? new List<string>());
@@ -197,6 +221,15 @@ namespace AndroidHost
                     return;
                 case ListView oList:
                     WalkList(oText, oList, iDepth);
+                    return;
+                case SfImageEditor oImageEditor:
+                    // The editor's toolbar, while shown: its pen draws a shape on the image, and save hands the image out.
+                    oText.AppendLine(strIndent + "image editor: " + (oImageEditor.Source is FileImageSource oFile ? oFile.File : oImageEditor.Source != null ? "(image)" : "(no image)"));
+                    if (oImageEditor.ToolbarSettings.IsVisible)
+                    {
+                        Add(oText, strIndent + "  editor toolbar: pen", oImageEditor, () => oImageEditor.AddShape(ShapeType.Default, new PenSettings()));
+                        Add(oText, strIndent + "  editor toolbar: save", oImageEditor, () => oImageEditor.Save());
+                    }
                     return;
                 case TableView oTable:
                     foreach (TableSection oSection in oTable.Root)
@@ -364,7 +397,7 @@ namespace AndroidHost
         public void Tap(int iNumber) => (Get(iNumber).Tap ?? throw new InvalidOperationException("item " + iNumber + " takes no tap"))();
         public void LongTap(int iNumber) => (Get(iNumber).LongTap ?? throw new InvalidOperationException("item " + iNumber + " takes no long press"))();
         public void Type(int iNumber, string strText) => (Get(iNumber).Type ?? throw new InvalidOperationException("item " + iNumber + " takes no text"))(strText);
-        public void Pick(int iNumber, string strChoice) => (Get(iNumber).Pick ?? throw new InvalidOperationException("item " + iNumber + " is no picker"))(strChoice);
+        public void Pick(int iNumber, string strChoice) => (Get(iNumber).Pick ?? throw new InvalidOperationException("item " + iNumber + " takes no pick"))(strChoice);
 
         /// <summary>Taps the first item whose text contains the given text.</summary>
         public void Tap(string strText) => Tap(Find(strText));
@@ -393,6 +426,8 @@ namespace AndroidHost
                     oPrompt.SetResult(string.Equals(strAnswer, oPrompt.Cancel, StringComparison.OrdinalIgnoreCase) ? null : strAnswer);
                     break;
             }
+            // The dialog is gone: what lay under it takes touch again.
+            Render();
         }
 
         /// <summary>Opens the app's flyout menu.</summary>

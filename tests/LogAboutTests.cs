@@ -80,6 +80,12 @@ namespace TeltaNor.Tests
             Assert.Contains(".   label: Web Service: 1203\n", strScreen);
             TestApp.Screen.Tap(TestApp.Screen.Find("ic_done_black"));
             Assert.DoesNotContain("[AboutPage]", TestApp.Show());
+            // opened and closed again, then the log viewer (its progress popup closes too): a closed About pops nothing more
+            TestApp.Screen.Tap(TestApp.Screen.Find("ExTextView \"About"));
+            Assert.Contains("[AboutPage]", TestApp.Show());
+            TestApp.Screen.Tap(TestApp.Screen.Find("ic_done_black"));
+            Assert.DoesNotContain("[AboutPage]", TestApp.Show());
+            Assert.Contains("[LogPage]", OpenFromSettings("Log Viewer"));
         }
     }
 }

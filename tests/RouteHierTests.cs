@@ -13,13 +13,15 @@ namespace TeltaNor.Tests
     /// <summary>The demo route's rows in its database.</summary>
     internal static class DemoDb
     {
-        public static string Scalar(string strSql, string strFolder = null)
+        /// <summary>The query's first value; the values are bound to $0, $1...</summary>
+        public static string Scalar(string strSql, string strFolder = null, params object[] arrValues)
         {
             using (var oDb = new SqliteConnection("Data Source=" + Path.Combine(strFolder ?? AppReg.RouteFolder, Constant.ImtDbFilename)))
             {
                 oDb.Open();
                 var oCmd = oDb.CreateCommand();
                 oCmd.CommandText = strSql;
+                for (int i = 0; i < arrValues.Length; i++) oCmd.Parameters.AddWithValue("$" + i, arrValues[i]);
                 return Convert.ToString(oCmd.ExecuteScalar());
             }
         }
@@ -31,7 +33,7 @@ namespace TeltaNor.Tests
             return Scalar(strSql);
         }
 
-        public static string State(string strID) => Scalar("SELECT ifnull(nCollectionState,'') || '/' || ifnull(nPreSkippedState,'') FROM Route WHERE szID='" + strID + "'");
+        public static string State(string strID) => Scalar("SELECT ifnull(nCollectionState,'') || '/' || ifnull(nPreSkippedState,'') FROM Route WHERE szID=$0", null, strID);
 
         public static string WaitFor(string strText)
         {

@@ -13,7 +13,7 @@ namespace TeltaNor.Tests
             string strFolder = Path.Combine(Path.GetDirectoryName(TestApp.DemoRoute()), "R$000099");
             Directory.CreateDirectory(strFolder);
             File.Copy(Path.Combine(AppReg.RouteFolder, Constant.ImtDbFilename), Path.Combine(strFolder, Constant.ImtDbFilename), true);
-            DemoDb.Scalar("UPDATE Context SET szRoute='" + strName + "'; " + strSql, strFolder);
+            DemoDb.Scalar("UPDATE Context SET szRoute=$0; " + strSql, strFolder, strName);
             return strFolder;
         }
 

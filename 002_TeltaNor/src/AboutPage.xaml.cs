@@ -46,8 +46,8 @@ namespace TeltaNor
         /// </summary>
         protected override void OnAppearing()
         {
-            // The subscription is added on every appearance, keyed by the notifier ID, so a second
-            // appearance subscribes again.
+            // The subscription is added on every appearance and removed when the close notice
+            // arrives, so a closed page no longer pops later popups.
             base.OnAppearing();
 
             //  Messageの購読
@@ -86,6 +86,7 @@ namespace TeltaNor
             // The pop runs only when the close notice arrives, not on the tap itself, so any other
             // sender of this notice also closes the page. ConfigureAwait(false) means nothing
             // after this await may touch the UI.
+            MessagingCenter.Unsubscribe<MCNotifierPopupPageClose, MCNotifierInfoPopupPageClose>(this, MCNotifierInfoPopupPageClose.NotifierID.ToString());
             await PopupNavigation.Instance.PopAsync().ConfigureAwait(false);
         }
 

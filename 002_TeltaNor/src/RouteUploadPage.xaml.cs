@@ -414,7 +414,7 @@ namespace TeltaNor
 			// Cmd 추가 설정
 			iCol = SetTitleViewCmd(
 				oGrid,
-				0,
+				(int)EnumToolbarItemPriority.Upload,
 				iCol,
 				0,
 				"ToolbarItemUpload",
@@ -432,7 +432,7 @@ namespace TeltaNor
 					RegisterTitleviewCmdGoBack(oButton);
 					break;
 
-				case 0:
+				case (int)EnumToolbarItemPriority.Upload:
 					oButton.Clicked += OnClickedUpload;
 					break;
 			}
@@ -448,7 +448,7 @@ namespace TeltaNor
 					UnregisterTitleviewCmdGoBack(oButton);
 					break;
 
-				case 0:
+				case (int)EnumToolbarItemPriority.Upload:
 					oButton.Clicked -= OnClickedUpload;
 					break;
 			}

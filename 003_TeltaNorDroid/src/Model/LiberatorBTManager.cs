@@ -630,8 +630,8 @@ namespace TeltaNor.Droid.Model
                         // Every state is followed by a fixed pause. Any failure recorded in
                         // m_oData ends the loop at once.
                         await Task.Delay(iSleepTime);
-                        // A leftover FAILED result on the shared m_oData also stops later runs
-                        // after their first state. The PASSED path sets only the result code.
+                        // A leftover Failure result on the shared m_oData also stops later runs
+                        // after their first state. The Success path sets only the result code.
                         if (m_oData != null)
                             if (m_oData.ResultCode == DataAcquered.EnumResult.Failure)
                             {

@@ -36,17 +36,18 @@ namespace AndroidHost
 
         public Screen()
         {
-            MessagingCenter.Subscribe<Page, AlertArguments>(this, "Xamarin.SendAlert", (p, a) => { if (IsOnScreen(p)) m_lstDialogs.Add(a); });
-            MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, "Xamarin.ShowActionSheet", (p, a) => { if (IsOnScreen(p)) m_lstDialogs.Add(a); });
-            MessagingCenter.Subscribe<Page, PromptArguments>(this, "Xamarin.SendPrompt", (p, a) => { if (IsOnScreen(p)) m_lstDialogs.Add(a); });
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, "Xamarin.SendAlert", ShowDialog);
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, "Xamarin.ShowActionSheet", ShowDialog);
+            MessagingCenter.Subscribe<Page, PromptArguments>(this, "Xamarin.SendPrompt", ShowDialog);
         }
 
         /// <summary>Android shows a page's dialog only while the page has its view: it is in the app's pages, its modal pages or its popups.</summary>
-        private static bool IsOnScreen(Page oPage)
+        private void ShowDialog(Page oPage, object oDialog)
         {
             Element oRoot = oPage;
             while (oRoot.Parent != null) oRoot = oRoot.Parent;
-            return oRoot is Application || Application.Current?.MainPage?.Navigation.ModalStack.Contains(oRoot) == true || PopupNavigation.Instance.PopupStack.Contains(oRoot);
+            if (oRoot is Application || Application.Current?.MainPage?.Navigation.ModalStack.Contains(oRoot) == true || PopupNavigation.Instance.PopupStack.Contains(oRoot))
+                m_lstDialogs.Add(oDialog);
         }
 
         /// <summary>The alert, action sheet or prompt waiting for an answer, if any.</summary>

@@ -202,6 +202,7 @@ namespace TeltaNor
                   {
                       // Subscribes for one alert on the unavailable path and then sends the alert
                       // to this page through the messenger.
+                      MessagingCenter.Unsubscribe<MCNotifierPageDisplayAlert, MCNotifierInfoPageDisplayAlert>(this, MCNotifierInfoPageDisplayAlert.NotifierID.ToString());
                       MessagingCenter.Subscribe<MCNotifierPageDisplayAlert, MCNotifierInfoPageDisplayAlert>(this, MCNotifierInfoPageDisplayAlert.NotifierID.ToString(), OnMessagingCenterPageDisplayAlert);
 
                       App oApp = (App)Application.Current;

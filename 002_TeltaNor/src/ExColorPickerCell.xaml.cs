@@ -23,7 +23,7 @@ namespace TeltaNor
     public static readonly BindableProperty TextProperty                = BindableProperty.Create("Text",               typeof(string),     typeof(ExColorPickerCell), default(string));
     public static readonly BindableProperty HrzTextAlignmentProperty    = BindableProperty.Create("HrzTextAlignment",   typeof(TextAlignment), typeof(ExColorPickerCell), TextAlignment.Start);
     public static readonly BindableProperty SkiaImageSizeProperty       = BindableProperty.Create("SkiaImageSize",      typeof(double),     typeof(ExColorPickerCell), 0d);
-    public static readonly BindableProperty IsColorPickerEnabledProperty= BindableProperty.Create("IsColorPickerEnabled",typeof(bool),       typeof(ExColorPickerCell), default(bool));
+    public static readonly BindableProperty IsColorPickerEnabledProperty= BindableProperty.Create("IsColorPickerEnabled",typeof(bool),       typeof(ExColorPickerCell), default(bool), propertyChanged: (sender, oldValue, newValue) => { var cell = (ExColorPickerCell)sender; cell.LabelView.Opacity = ViewUtil.LabelOpacity(cell.LabelView.TextColor, (bool)newValue); });
 
     public Color? Color
     {

@@ -33,9 +33,9 @@ namespace TeltaNor
             set
             {
                 SetValue(TextProperty, value);
-                // Clearing the text turns the visibility toggle back on. Null is not guarded here,
-                // so a null value throws before this check.
-                if (value.Length == 0) PasswordVisibilityToggle = true;
+                // Clearing the text turns the visibility toggle back on. Null counts as cleared
+                // text.
+                if (string.IsNullOrEmpty(value)) PasswordVisibilityToggle = true;
             }
             get { return (string)GetValue(TextProperty); }
         }

@@ -61,7 +61,13 @@ namespace TeltaNor
             nameof(IsPickerEnabled),
             typeof(bool),
             typeof(ExPickerCell),
-            defaultValue: true
+            defaultValue: true,
+            propertyChanged: (sender, oldValue, newValue) =>
+            {
+                var cell = (ExPickerCell)sender;
+                // Dims the caption to match the enabled state.
+                cell.LabelView.Opacity = ViewUtil.LabelOpacity(cell.LabelView.TextColor, (bool)newValue);
+            }
         );
 
         public ExPickerCell()

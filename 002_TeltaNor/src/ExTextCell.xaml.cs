@@ -39,18 +39,23 @@ namespace TeltaNor
 
 
 		/// <summary>
-		/// Defaults to false, but opacity is applied only in the setter, so a new cell keeps full
+		/// Defaults to false, but opacity is applied only when the value changes, so a new cell keeps full
 		/// opacity until IsCellEnabled is assigned.
 		/// </summary>
 		public static readonly BindableProperty IsCellEnabledProperty =
-	    BindableProperty.Create("IsCellEnabled", typeof(bool), typeof(ExTextCell), defaultValue: false);
+	    BindableProperty.Create("IsCellEnabled", typeof(bool), typeof(ExTextCell), defaultValue: false,
+			propertyChanged: (bindable, oldValue, newValue) => {
+				var cell = (ExTextCell)bindable;
+				cell.LabelView.Opacity = ViewUtil.LabelOpacity(cell.LabelView.TextColor, (bool)newValue);
+				cell.TextView.Opacity = ViewUtil.LabelOpacity(cell.TextView.TextColor, (bool)newValue);
+			});
 
 		public bool IsCellEnabled
 		{
 			get { return (bool)GetValue(IsCellEnabledProperty); }
 			set {
 				// The setter runs only when the property is assigned in code; a value set by
-				// binding or SetValue skips it, so opacity then stays unchanged.
+				// binding or SetValue skips it, and the property's change callback applies opacity then.
 				this.LabelView.Opacity = ViewUtil.LabelOpacity(this.LabelView.TextColor, value);
 				this.TextView.Opacity = ViewUtil.LabelOpacity(this.TextView.TextColor, value);
 				SetValue(IsCellEnabledProperty, value); }

@@ -56,12 +56,18 @@ namespace TeltaNor
 			typeof(bool),
 			typeof(ExTextView),
 			defaultValue: false,
-			defaultBindingMode: BindingMode.TwoWay);
+			defaultBindingMode: BindingMode.TwoWay,
+			propertyChanged: (bindable, oldValue, newValue) =>
+			{
+				var view = (ExTextView)bindable;
+				view.LabelView.Opacity = ViewUtil.LabelOpacity(view.LabelView.TextColor, (bool)newValue);
+				view.TextView.Opacity = ViewUtil.LabelOpacity(view.TextView.TextColor, (bool)newValue);
+			});
 		public bool IsCellEnabled
 		{
 			get => (bool)GetValue(IsCellEnabledProperty);
-			// Opacity is applied only when this setter runs. A binding or XAML value that goes
-			// through SetValue skips it, and the dimmed look stays unchanged.
+			// Opacity is also applied by the property-changed callback, so a binding or XAML
+			// value that goes through SetValue updates the dimmed look as well.
 			set
 			{
 				this.LabelView.Opacity = ViewUtil.LabelOpacity(this.LabelView.TextColor, value);

@@ -342,12 +342,12 @@ namespace TeltaNor
       public const ushort FFT_CNV_SCALE_PEAK_PKPK = 12013;
       public const ushort FFT_CNV_SCALE_PKPK_PEAK = 13012;
       /// <summary>
-      /// RMS to peak multiplies by √2, about 1.4142; RMS to peak-to-peak uses about 2.818, and peak
+      /// RMS to peak multiplies by √2, about 1.4142; RMS to peak-to-peak uses about 2.828, and peak
       /// to peak-to-peak uses 2.
       /// </summary>
       public const double FFT_CNV_SCALE_FACTOR_NONE_RMS = 1.4142135381698608;
       public const double FFT_CNV_SCALE_FACTOR_RMS_PEAK = 1.4142135381698608;
-      public const double FFT_CNV_SCALE_FACTOR_RMS_PKPK = 2.8184270858764648;
+      public const double FFT_CNV_SCALE_FACTOR_RMS_PKPK = 2.8284270763397217;
       public const double FFT_CNV_SCALE_FACTOR_PEAK_PKPK = 2.0;
 
       /* To Differentiate a Spectrum */

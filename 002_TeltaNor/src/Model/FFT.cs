@@ -461,6 +461,8 @@ namespace TeltaNor.Model
                 case 6:
                     DoubleDifferentiate(psfInputX, psfInputY, psfOutputY, 25.330299377441406);
                     break;
+                default:
+                    return false;
             }
             return true;
         }
@@ -528,6 +530,8 @@ namespace TeltaNor.Model
                     nCutoffBins = (nCutoffBins < 0 ? (5) : nCutoffBins);
                     DoubleIntegrate(psfInputX, psfInputY, psfOutputY, 25.330299377441406, nCutoffBins);
                     break;
+                default:
+                    return false;
             }
 
             return true;

@@ -39,6 +39,7 @@ namespace TeltaNor.Model
         public bool Load(PointDataParamReadingDataVibeModel oReadingData)
         {
             ObsColl.Clear();
+            Vibe = null;
             if (null == oReadingData)
             {
                 LoadFudge();

@@ -267,7 +267,7 @@ namespace TeltaNor.Model
             App.Logger.Trace(string.Format("MobileUserModel::Recompose, pre handle.\nDownloaded: {0} Synced: {1}", MobileUserListEx.Count, SyncMobileUserListEx.Count));
 
             List<MobileUserEx> oPrevMobileUserListEx = new List<MobileUserEx>();
-            oPrevMobileUserListEx.AddRange(MobileUserListEx);
+            oPrevMobileUserListEx.AddRange(MobileUserListEx.Select(oUser => new MobileUserEx(oUser)));
 
             // Iterates over a copy because unmatched users are removed from MobileUserListEx
             // inside the loop.

@@ -6,22 +6,24 @@ using TeltaNor.Service;
 namespace TeltaNor.Model
 {
     /// <summary>
-    /// Stores a date value. An unset value is kept as today's date, not as null.
+    /// Stores a date value. An unset value is reported as null.
     /// </summary>
     internal class PointDataParamReadingDataDateTimeModel : PointDataParamReadingDataBaseModel
     {
         private DateTime m_dtValue = DateTime.Today;
+        private bool m_bIsNull = true;
 
         public PointDataParamReadingDataDateTimeModel(PointDataParamReadingDateTimeModel oParent, bool bAlarmActive = true, bool bIsReadOnly = false) :
             base(oParent, Guid.Empty, string.Empty, bAlarmActive, bIsReadOnly)
         {
         }
 
-        public override object GetValue() { return m_dtValue; }
+        public override object GetValue() { return m_bIsNull ? null : (object)m_dtValue; }
 
         protected override void DoSetValue(object oValue)
         {
-            // Null becomes today's date.
+            // Null marks the value as unset.
+            m_bIsNull = oValue == null;
             m_dtValue = oValue != null ? Convert.ToDateTime(oValue) : DateTime.Today;
         }
 
@@ -65,7 +67,7 @@ namespace TeltaNor.Model
 
         /// <summary>
         /// With bUseDefaults set and a default defined, the default is used. Otherwise the value is
-        /// cleared to today's date.
+        /// cleared to null.
         /// </summary>
         public override void Reset(bool bUseDefaults = false)
         {

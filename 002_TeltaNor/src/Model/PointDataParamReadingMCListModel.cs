@@ -13,12 +13,15 @@ namespace TeltaNor.Model
    {
       #region Properties
       protected Guid AlarmStatus { get; set; } = ObjDefUtility.StatusNone;
+      private readonly bool bMCListReadOnly;
       #endregion
 
       #region Constructor(s)
       public PointDataParamReadingMCListModel(PointDataBaseModel oParent, PointDataReadingModel oReading, bool bAlarmActive, bool bIsReadOnly = false)
          : base(oParent, oReading, bAlarmActive, bIsReadOnly)
-      { }
+      {
+         bMCListReadOnly = bIsReadOnly;
+      }
       #endregion
 
       #region Members
@@ -94,9 +97,9 @@ namespace TeltaNor.Model
          {
             foreach (tblSelectionOptionModel tblSelOpt in oParamMCList.SelectionOptions)
             {
-               // The last two arguments make each option alarm-active and editable, whatever this
-               // reading's own flags are.
-               PointDataParamReadingDataMCListModel oReadingDataOpt = new PointDataParamReadingDataMCListModel(this, tblSelOpt.gPK, tblSelOpt.szDescription, tblSelOpt.gAlarmStatusSelected, tblSelOpt.gAlarmStatusUnselected, true, false);
+               // The last two arguments make each option alarm-active, and read-only when this
+               // reading is read-only.
+               PointDataParamReadingDataMCListModel oReadingDataOpt = new PointDataParamReadingDataMCListModel(this, tblSelOpt.gPK, tblSelOpt.szDescription, tblSelOpt.gAlarmStatusSelected, tblSelOpt.gAlarmStatusUnselected, true, bMCListReadOnly);
                bResult = oReadingDataOpt.Load(oDBConnection);
                if (!bResult)
                   return false;

@@ -232,9 +232,9 @@ namespace TeltaNor.Model
                 App.Logger.LogException(oEx);
             }
 
-            // Dirty follows success here, so a failed read clears the dirty flag even if an
-            // earlier change was not saved.
-            IsDirty = bSuccess;
+            // A successful read sets the dirty flag, and a failed read leaves it as it was, so an
+            // earlier change that was not saved stays pending.
+            IsDirty = IsDirty || bSuccess;
             return bSuccess;
         }
         /// <summary>
@@ -274,7 +274,7 @@ namespace TeltaNor.Model
                 App.Logger.LogException(oEx);
             }
 
-            IsDirty = bSuccess;
+            IsDirty = IsDirty || bSuccess;
             return bSuccess;
         }
     }

@@ -62,10 +62,15 @@ namespace TeltaNor.Model
                         var oFlist = opfList as List<tblPointFileModel>;
                         if (oFlist != null)
                         {
-                            // The outer loop keeps going after an image is found, so a later file
-                            // with image data overwrites PointImage; the last match wins.
+                            // The outer loop stops once an image is found, so the first match wins.
+                            var bFound = false;
                             foreach (var oItem in oFlist)
                             {
+                                if (bFound)
+                                {
+                                    break;
+                                }
+
                                 var odataList = new RecPointFileData(oDBConnection).GetItems(string.Format($"WHERE gPK = $0 AND nType = $1"), 
                                     oItem.gPointFileData.ToString(),
                                     ObjDefUtility.ExtFileType_RegularImage);
@@ -87,6 +92,7 @@ namespace TeltaNor.Model
                                         PointImage = new byte[datalen];
                                         System.Array.Copy(item.byData, PointImage, datalen);
                                         this.HasImage = true;
+                                        bFound = true;
                                         break;
                                     }
                                 }

@@ -259,8 +259,7 @@ namespace TeltaNor.Model
             if (!bUseDefaults)
             {
                 ResetReadingNote();
-                // ResetExternalDocument calls DataForm without a null check, unlike the DataForm
-                // call above.
+                // ResetExternalDocument checks DataForm for null, like the DataForm call above.
                 ResetExternalDocument();
             }
             IsDirty = true;
@@ -312,7 +311,7 @@ namespace TeltaNor.Model
             if (IsCollectionStateSkipped)
             {
                 // Restores the states saved by Skip, SkipAll or Load. After a Load, the display
-                // state comes back as the loaded state and not a separately stored one.
+                // state comes back as the stored pre-skip state and not a separately stored one.
                 CollectionState = PreSkippedCollectionState;
                 DisplayCollectionState = PreSkippedDisplayCollectionState;
                 Current = DateTime.Now;
@@ -513,10 +512,10 @@ namespace TeltaNor.Model
                 Description = oPointModel.szDescription;
                 CollectionState = oPointModel.nCollectionState ?? ObjDefUtility.CollectionStateNotDone;
                 PreSkippedCollectionState = oPointModel.nPreSkippedState ?? ObjDefUtility.CollectionStateNotDone;
-                // Both display states start as the stored progress state, so the display state
-                // before a skip is not read back from the database.
+                // The display state starts as the stored progress state and the pre-skip display
+                // state as the stored pre-skip state; neither is read back separately.
                 DisplayCollectionState = CollectionState;
-                PreSkippedDisplayCollectionState = CollectionState;
+                PreSkippedDisplayCollectionState = PreSkippedCollectionState;
                 FormID = oPointModel.iFormID ?? 0;
                 Current = oPointModel.dtCurrent;
                 User = oPointModel.szUser;
@@ -838,7 +837,7 @@ namespace TeltaNor.Model
         }
         protected void ResetExternalDocument()
         {
-            DataForm.ResetExternalDocument();
+            if (null != DataForm) { DataForm.ResetExternalDocument(); }
         }
 
         #endregion

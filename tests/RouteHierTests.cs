@@ -112,7 +112,7 @@ namespace TeltaNor.Tests
             TestApp.DemoRoute();
             DemoDb.OpenHier();
             DemoDb.More("VIB-DE", "Skip");
-            Assert.Contains("label: Completed: 7.14%", DemoDb.WaitFor("7.14%"));
+            Assert.Contains("label: Completed: 0%", DemoDb.WaitFor("Completed: 0%"));
             Assert.Equal("2/0", DemoDb.State("VIB-DE"));
             DemoDb.More("VIB-DE", "Resume");
             Assert.Equal("0/0", DemoDb.State("VIB-DE"));
@@ -120,7 +120,7 @@ namespace TeltaNor.Tests
             // A branch: every point under the component, none beside it.
             DemoDb.More("MOTOR-101", "Skip All For Target");
             Assert.Equal(new[] { "2/0", "2/0", "0/" }, new[] { "VIB-DE", "TEMP", "PRESS" }.Select(DemoDb.State));
-            Assert.Contains("label: Completed: 14.29%", DemoDb.WaitFor("14.29%"));
+            Assert.Contains("label: Completed: 0%", DemoDb.WaitFor("Completed: 0%"));
             DemoDb.More("MOTOR-101", "Resume All For Target");
             Assert.Equal("0/0", DemoDb.State("TEMP"));
             DemoDb.More("PUMP-101", "Skip All For Target");

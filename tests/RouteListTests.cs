@@ -63,7 +63,7 @@ namespace TeltaNor.Tests
             DemoDb.WaitFor("row: Demo route");
             DemoDb.More("Copy route", "Reset");
             oScreen.Answer("Cancel");
-            Assert.Contains("Copy route | Demo\n14.29% Complete", TestApp.Show());
+            Assert.Contains("Copy route | Demo\n7.14% Complete", TestApp.Show());
             Assert.Equal("2", DemoDb.Scalar("SELECT nCollectionState FROM Route WHERE szID='TEMP'", strCopy));
             DemoDb.More("Copy route", "Reset");
             oScreen.Answer("OK");

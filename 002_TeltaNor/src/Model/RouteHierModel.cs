@@ -226,7 +226,7 @@ namespace TeltaNor.Model
                                     }
                                     else
                                     {
-                                        break;
+                                        continue;
                                     }
                                 }
                             }
@@ -343,7 +343,7 @@ namespace TeltaNor.Model
                             {
                                 if (oModel.IsCollectionStateSkipped)
                                 {
-                                    ++CollectionStateCompletedCount;
+                                    ++CollectionStateSkippedCount;
                                 }
                             }
                         }

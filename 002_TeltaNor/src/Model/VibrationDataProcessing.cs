@@ -66,8 +66,8 @@ namespace TeltaNor.Model
         //---------------------------------------------------------
         public VibrationDataProcessing() : base()
         {
-            // Both engines are kept for the life of the object, so buffers sized on the first call
-            // are reused by later calls.
+            // Both engines are kept while the sample size stays the same, so buffers are reused
+            // by later calls of the same size.
             m_TWF = new TimeWaveForm();
             m_FFT = new FFT();
             m_dOverall = 0;
@@ -278,11 +278,13 @@ namespace TeltaNor.Model
             //-------------
             // raw data
 
-            if (dRaw == null)
+            if (dRaw == null || dRaw.Length != Args.SampleSize)
             {
-                // Allocated only on the first call; a later call with a larger SampleSize would
-                // index past this buffer, so the sample size must stay the same for one instance.
+                // Allocated on the first call and again whenever SampleSize changes. The engines
+                // keep the size of their first call, so they start afresh with the new size.
                 dRaw = new double[Args.SampleSize];
+                m_TWF = new TimeWaveForm();
+                m_FFT = new FFT();
             }
             for (uint i = 0; i < Args.SampleSize; i++)
             {
@@ -305,15 +307,15 @@ namespace TeltaNor.Model
             //-------------
             // Time waveform
 
-            if (dTWF == null)
+            if (dTWF == null || dTWF.Length != Args.SampleSize)
             {
                 dTWF = new double[Args.SampleSize];
             }
-            if (dTWFProcY == null)
+            if (dTWFProcY == null || dTWFProcY.Length != Args.SampleSize)
             {
                 dTWFProcY = new double[Args.SampleSize];
             }
-            if (dTWF_X == null)
+            if (dTWF_X == null || dTWF_X.Length != Args.SampleSize)
             {
                 dTWF_X = new double[Args.SampleSize];
             }
@@ -354,13 +356,12 @@ namespace TeltaNor.Model
             {
                 if (m_FFT.m_nSize > 0)
                 {
-                    if (dFFT == null)
+                    if (dFFT == null || dFFT.Length != m_FFT.m_nSize)
                     {
-                        // Sized from the FFT size on the first call only; the FFT size must not
-                        // change between calls.
+                        // Sized from the FFT size, and sized again whenever the FFT size changes.
                         dFFT = new double[m_FFT.m_nSize];
                     }
-                    if (dFFTAverageY == null)
+                    if (dFFTAverageY == null || dFFTAverageY.Length != m_FFT.m_nSize)
                     {
                         dFFTAverageY = new double[m_FFT.m_nSize];
                     }

@@ -23,7 +23,7 @@ namespace TeltaNor
 
             // Values[0] must be the spectrum array and Values[1] the waveform array, so at least
             // two values are needed; otherwise nothing is added and false is returned.
-            if (m_oViewModel.Values[0] is PointDataValueVibeArrFloatViewModel oValue0)
+            if (m_oViewModel.Values.Count >= 2 && m_oViewModel.Values[0] is PointDataValueVibeArrFloatViewModel oValue0)
             {
                 if (m_oViewModel.Values[1] is PointDataValueVibeArrFloatViewModel oValue1)
                 {

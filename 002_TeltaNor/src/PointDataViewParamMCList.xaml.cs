@@ -29,6 +29,7 @@ namespace TeltaNor
         {
             // 表示グリッドのクリア
             ValueGrid.Children.Clear();
+            ValueGrid.RowDefinitions.Clear();
 
             // ValueViewの展開
             int nCount = 0;

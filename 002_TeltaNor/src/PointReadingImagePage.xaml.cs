@@ -138,7 +138,18 @@ namespace TeltaNor
                 // Set before the camera opens, because the camera UI can make this page disappear,
                 // and the save on disappearing must not run at that point.
                 m_oPointPageViewModel.SaveOnDisappearing = false;
-                var oFile = await Plugin.Media.CrossMedia.Current.TakePhotoAsync(oStoreCameraMediaOptions);
+                Plugin.Media.Abstractions.MediaFile oFile = null;
+
+                try
+                {
+                    oFile = await Plugin.Media.CrossMedia.Current.TakePhotoAsync(oStoreCameraMediaOptions);
+                }
+                catch
+                {
+                    await DisplayAlert(TeltaNor.Resources.RESX.TeltaNorRes.IDS_Image,
+                        TeltaNor.Resources.RESX.TeltaNorRes.IDS_ImageError_NoCamera,
+                        TeltaNor.Resources.RESX.TeltaNorRes.IDS_OK);
+                }
 
                 if (oFile != null)
                 {

@@ -695,11 +695,12 @@ namespace TeltaNor
         /// </summary>
         async void OnMessageCenterBarcodeReading(object oSender, MCNotifierInfoBarcodeReading oInfo)
         {
+            bool bLocked = false;
             try
             {
                 App.BreakOnAssert = true;
 
-                if (m_oViewModel.SemaphoreCommandIU.Wait(0))
+                if (bLocked = m_oViewModel.SemaphoreCommandIU.Wait(0))
                 {
                     if (MCNotifierInfoBarcodeReading.EnumResultCode.Success == oInfo.ResultCode &&
                     !string.IsNullOrEmpty(oInfo.BarcodeID) &&
@@ -721,9 +722,9 @@ namespace TeltaNor
             }
             finally
             {
-                // This release check also runs when Wait(0) failed. The CurrentCount guard keeps
-                // it from releasing a semaphore held by another handler.
-                if (m_oViewModel.SemaphoreCommandIU.CurrentCount < 1)
+                // The release runs only when this handler took the semaphore, so a semaphore held
+                // by another handler is left alone.
+                if (bLocked && m_oViewModel.SemaphoreCommandIU.CurrentCount < 1)
                 {
                     m_oViewModel.SemaphoreCommandIU.Release();
                 }

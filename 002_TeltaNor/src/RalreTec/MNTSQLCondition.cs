@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace RalreTec
 {
@@ -25,7 +26,7 @@ namespace RalreTec
 
             Column = strColumn;
             Operator = strOperator;
-            Condition = string.Format("'{0}'", (bUTC ? dtCondition.ToUniversalTime().ToString(TIMESTAMP_FORMAT) : dtCondition.ToString(TIMESTAMP_FORMAT)));
+            Condition = string.Format("'{0}'", (bUTC ? dtCondition.ToUniversalTime().ToString(TIMESTAMP_FORMAT, CultureInfo.InvariantCulture) : dtCondition.ToString(TIMESTAMP_FORMAT, CultureInfo.InvariantCulture)));
             AND = bAND;
             NOT = bNOT;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace RalreTec
 {
@@ -111,7 +112,7 @@ namespace RalreTec
         {
             string TIMESTAMP_FORMAT = "yyyy-MM-ddTHH:mm:ss.fff";
 
-            m_listParameter.Add(string.Format("'{0}'", (bUTC ? dtParameter.ToUniversalTime().ToString(TIMESTAMP_FORMAT) : dtParameter.ToString(TIMESTAMP_FORMAT))));
+            m_listParameter.Add(string.Format("'{0}'", (bUTC ? dtParameter.ToUniversalTime().ToString(TIMESTAMP_FORMAT, CultureInfo.InvariantCulture) : dtParameter.ToString(TIMESTAMP_FORMAT, CultureInfo.InvariantCulture))));
         }
 
         public void AddParameter(Guid gParameter)

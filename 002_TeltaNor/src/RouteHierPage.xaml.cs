@@ -407,6 +407,7 @@ namespace TeltaNor
                     strSvg = UtilitySkia.GetCollectionStateIncompletedSvg();
                 }
 
+                if (strSvg.Length != 0)
                 using (System.IO.Stream stream = this.GetType().Assembly.GetManifestResourceStream(strSvg))
                 {
                     // When no resource stream is obtained, nothing is drawn and the canvas stays

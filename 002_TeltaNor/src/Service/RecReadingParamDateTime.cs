@@ -215,8 +215,8 @@ namespace TeltaNor.Service
                         oItem.szDesc = result.GetString(1);
                         // bDateOnly is read before the limits in each row.
                         oItem.bDateOnly = result.GetBoolean(2);
-                        oItem.dtMin = result.IsDBNull(3) ? (DateTime?)null : (oItem.bDateOnly ? result.GetDateTime(3) : result.GetDateTime(3));
-                        oItem.dtMax = result.IsDBNull(4) ? (DateTime?)null : (oItem.bDateOnly ? result.GetDateTime(4) : result.GetDateTime(4));
+                        oItem.dtMin = result.IsDBNull(3) ? (DateTime?)null : (oItem.bDateOnly ? result.GetDateTime(3) : result.GetDateTime(3).ToLocalTime());
+                        oItem.dtMax = result.IsDBNull(4) ? (DateTime?)null : (oItem.bDateOnly ? result.GetDateTime(4) : result.GetDateTime(4).ToLocalTime());
 
                         oItems.Add(oItem);
                     }

@@ -20,16 +20,15 @@ namespace TeltaNor
       get { return (string)GetValue(TextProperty); }
     }
 
-		public static readonly BindableProperty IsCellEnabledProperty = BindableProperty.Create(nameof(IsCellEnabled), typeof(bool), typeof(StatusCell), false, BindingMode.OneWay, null, null, null, null);
+		public static readonly BindableProperty IsCellEnabledProperty = BindableProperty.Create(nameof(IsCellEnabled), typeof(bool), typeof(StatusCell), false, BindingMode.OneWay, null, (b, o, n) => ((StatusCell)b).UpdateOpacity((bool)n), null, null);
 		public bool IsCellEnabled {
 			get { return (bool)GetValue(IsCellEnabledProperty); }
 			set {
 				// Opacity is computed from each label's current TextColor, so recolouring a label
 				// later leaves the old opacity in place until this setter runs again.
-				xLabel.Opacity = ViewUtil.LabelOpacity(xLabel.TextColor, value);
-				xText.Opacity = ViewUtil.LabelOpacity(xText.TextColor, value);
-				// Only assignment through this property dims the labels. A binding calls SetValue
-				// directly, and the default of false leaves the labels undimmed.
+				UpdateOpacity(value);
+				// A binding calls SetValue directly and reaches the labels through the
+				// property-changed callback; the default of false leaves the labels undimmed.
 				SetValue(IsCellEnabledProperty, value);
 			}
 		}
@@ -37,6 +36,12 @@ namespace TeltaNor
     public StatusCell()
     {
       InitializeComponent();
+    }
+
+    private void UpdateOpacity(bool bEnabled)
+    {
+      xLabel.Opacity = ViewUtil.LabelOpacity(xLabel.TextColor, bEnabled);
+      xText.Opacity = ViewUtil.LabelOpacity(xText.TextColor, bEnabled);
     }
   }
 }

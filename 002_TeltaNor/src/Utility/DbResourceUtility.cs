@@ -55,7 +55,7 @@ namespace TeltaNor.Utility
         private static Dictionary<short, Guid> MapProgress { get; set; } = null;
         public static Guid KeyProgress { get; private set; } = Guid.Parse("{DE2F1C7F-5001-423E-99F7-797BCD4D748D}");
 
-        private static Dictionary<Guid, string> MapUnitString { get; set; } = new Dictionary<Guid, string>();
+        private static Dictionary<Guid, string> MapUnitString { get; set; } = null;
 
         public static Dictionary<short, Guid> LoadResourceGroup(DBConnection oDBConnection, Guid gResourceGroup)
         {

@@ -273,9 +273,10 @@ namespace TeltaNor.Utility
                     if (!dicPreviousExpr.ContainsKey(match.Value.Trim()))
                     {
                         // For "Previous(Name, 3, Attr)" this gives ["Previous", "Name", "3",
-                        // "Attr"]; index 2 is the position and index 3 the optional attribute. A
-                        // name containing '(', ',' or ')' shifts these indexes.
-                        string[] strPrev = match.Value.Split(new char[] { '(', ',', ')' }, StringSplitOptions.RemoveEmptyEntries);
+                        // "Attr"]; index 2 is the position and index 3 the optional attribute. The
+                        // name is cut off before splitting, so its characters cannot shift these indexes.
+                        string strPrevTail = Regex.Replace(match.Value, @"^Previous\s*\(\s*" + GetExprObjectName(oObject) + @"\s*,", string.Empty, RegexOptions.IgnoreCase);
+                        string[] strPrev = ("Previous,Name," + strPrevTail).Split(new char[] { '(', ',', ')' }, StringSplitOptions.RemoveEmptyEntries);
                         string strPos = string.Empty;
                         string strAttr = string.Empty;
 

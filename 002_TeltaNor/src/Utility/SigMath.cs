@@ -97,9 +97,9 @@ namespace TeltaNor.Utility
                     {
                         pWindowCoeffs[i] = (2.0 * i / WindowLength);   // Bartlett & Triangular
                     }
-                    for (int i = 0; i < WindowLength / 2; i++)
+                    for (int i = 0; i < WindowLength - WindowLength / 2; i++)
                     {
-                        pWindowCoeffs[i] = (1.0 - 2.0 * i / WindowLength);  // Bartlett & Triangular
+                        pWindowCoeffs[i + WindowLength / 2] = (1.0 - 2.0 * i / WindowLength);  // Bartlett & Triangular
                     }
                     break;
 

@@ -431,8 +431,8 @@ namespace TeltaNor
         }
 
         /// <summary>
-        /// An unknown state leaves the resource ID empty. The resource lookup then returns no
-        /// stream, so nothing is drawn.
+        /// An unknown state leaves the resource ID empty. The resource lookup is then skipped,
+        /// so nothing is drawn.
         /// </summary>
         public static void DrawCollectionState(SKImageInfo oInfo, SKCanvas oCanvas, short nCollectionState)
         {
@@ -454,7 +454,10 @@ namespace TeltaNor
                 strResourceID = GetCollectionStateIncompletedSvg();
             }
 
-            DrawPictureSvg(oInfo, oCanvas, strResourceID);
+            if (!string.IsNullOrEmpty(strResourceID))
+            {
+                DrawPictureSvg(oInfo, oCanvas, strResourceID);
+            }
         }
 
         public static void DrawExpendedView(SKImageInfo oInfo, SKCanvas oCanvas, bool bIsExpanded)

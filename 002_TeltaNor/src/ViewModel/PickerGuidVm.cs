@@ -30,13 +30,15 @@ namespace TeltaNor.ViewModel {
             }
             set {
                 var item = value;
-                // Reselecting the same item object is ignored; a null item throws when its value
-                // is stored.
+                // Reselecting the same item object is ignored; a null item is accepted but its value
+                // is not stored.
                 if (item == _item) {
                     return;
                 }
                 SetProperty(ref _item, value, nameof(Item));
-                AppReg.Store(RegistryKey, _item.Value);
+                if (_item != null) {
+                    AppReg.Store(RegistryKey, _item.Value);
+                }
                 SetPropertyNotify(nameof(Item));
             }
         }

@@ -33,12 +33,14 @@ namespace TeltaNor.ViewModel {
             }
             set {
                 // Compared by reference, so only the same item object counts as unchanged; a null
-                // item throws when its value is stored.
+                // item clears the selection without storing a value.
                 if (value == _item) {
                     return;
                 }
                 SetProperty(ref _item, value, nameof(Item));
-                AppReg.Store(RegistryKey, _item.Value);
+                if (_item != null) {
+                    AppReg.Store(RegistryKey, _item.Value);
+                }
                 SetPropertyNotify(nameof(Item));
             }
         }

@@ -33,7 +33,7 @@ namespace TeltaNor.ViewModel {
         /// another field on the form changes.
         /// </summary>
         protected override void DoUpdate() {
-            OutBin.SetPropertyNotifyValue();
+            OutBin?.SetPropertyNotifyValue();
         }
     }
 }

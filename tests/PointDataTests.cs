@@ -174,7 +174,7 @@ namespace TeltaNor.Tests
             Assert.True(oVm.Validate("9.5") && oVm.Validate("-") && oVm.Validate("12.") && oVm.Validate(""));
             Assert.False(oVm.Validate("9.55") || oVm.Validate("abc") || oVm.Validate("1-2"));
             // completing checks the range 0..16; no value is no error
-            Assert.True(oVm.ValidateModel("16") && oVm.ValidateModel("0") && oVm.ValidateModel(null));
+            Assert.True(oVm.ValidateModel("16") && oVm.ValidateModel("0") && oVm.ValidateModel(null) && oVm.ValidateModel("9,5"));
             Assert.False(oVm.ValidateModel("16.1") || oVm.ValidateModel("-0.1") || oVm.ValidateModel("x"));
             // typed on the screen, a digit past the decimal places is refused and the previous text stays
             oScreen.Type(oScreen.Find("entry: 5.0"), "3.2");
@@ -182,6 +182,9 @@ namespace TeltaNor.Tests
             oScreen.Type(oScreen.Find("entry: 3.2"), "3.25");
             Assert.Contains("entry: 3.2 (", Show());
             Assert.Equal("3.2", oVm.Value);
+            // either separator is a decimal one: 4,5 is stored as 4.5, not 45
+            oScreen.Type(oScreen.Find("entry: 3.2"), "4,5");
+            Assert.Equal("4.5", oVm.Value);
             Close(oScreen);
         }
 

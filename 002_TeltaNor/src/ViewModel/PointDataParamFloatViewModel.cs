@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using TeltaNor.Model;
 
@@ -23,7 +24,7 @@ namespace TeltaNor.ViewModel {
             }
             set {
                 // An empty entry is stored as null, not as an empty string.
-                SetValue(string.IsNullOrEmpty(value) ? null : value);
+                SetValue(string.IsNullOrEmpty(value) ? null : ToCurrentDecimalSeparator(value));
                 SetPropertyNotify( "Value");
             }
         }
@@ -62,18 +63,34 @@ namespace TeltaNor.ViewModel {
 
         /// <summary>
         /// Partial entries never trigger a write, and an empty entry clears the value. Parsed
-        /// floats are compared, so "1.50" equals a stored 1.5. Parsing uses the current culture.
+        /// floats are compared, so "1.50" equals a stored 1.5. Either separator is a decimal one.
         /// </summary>
         public override bool NeedSetValue(object oValue) {
             bool bRet = false;
             float? fVal = IsNullValue() ? ( float?) null : Convert.ToSingle( GetValue());
             string sVal = Convert.ToString( oValue);
             if(!("-" == sVal || "." == sVal || "-." == sVal || "," == sVal || "-," == sVal)) {
-                float? fNewVal = ( sVal == null || sVal == string.Empty) ? ( float?) null : Convert.ToSingle(sVal);
+                float? fNewVal = ( sVal == null || sVal == string.Empty) ? ( float?) null : Convert.ToSingle(ToCurrentDecimalSeparator(sVal));
                 bRet = (fVal != fNewVal);
             }
 
             return bRet;
+        }
+
+        /// <summary>
+        /// The range check parses with the current culture too, so it gets the same separator.
+        /// </summary>
+        public override bool ValidateModel(object oValue) {
+            return base.ValidateModel(oValue is string sVal ? ToCurrentDecimalSeparator(sVal) : oValue);
+        }
+
+        /// <summary>
+        /// Validate accepts either '.' or ',' as the decimal separator; both become the current
+        /// culture's, so "12,5" is not read as 125 where ',' groups thousands.
+        /// </summary>
+        private static string ToCurrentDecimalSeparator(string sVal) {
+            string sDecSep = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+            return sVal.Replace(",", sDecSep).Replace(".", sDecSep);
         }
     }
 }

@@ -39,8 +39,8 @@ namespace TeltaNor.ViewModel {
                                 Values.Insert( 0, new PointDataValueVibeArrFloatViewModel( oModelDataVibe, this));
                                 break;
                             case PointDataParamReadingVibeModel.EnumField.eArrTWF:
-                                //Add at one index Order of Graphs
-                                Values.Insert( 1, new PointDataValueVibeArrFloatViewModel( oModelDataVibe, this));
+                                //Add after FFT graph if already added, else at zero index. Order of Graphs
+                                Values.Insert( (Values.Count > 0 && Values[0] is PointDataValueVibeArrFloatViewModel) ? 1 : 0, new PointDataValueVibeArrFloatViewModel( oModelDataVibe, this));
                                 break;
                         }
                     }

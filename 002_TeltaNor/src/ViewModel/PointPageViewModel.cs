@@ -376,8 +376,8 @@ namespace TeltaNor.ViewModel
             Model?.Skip();
 
             // The state is checked after Model.Skip, so the form and the IsEnabled binding are
-            // only touched when the point did not end up skipped.
-            if (!IsCollectionStateSkipped)
+            // only touched when the point ended up skipped.
+            if (IsCollectionStateSkipped)
             {
                 DataForm?.Skip();
 
@@ -412,7 +412,7 @@ namespace TeltaNor.ViewModel
             {
                 // This uses the same state check as Skip, but on the point shown after SkipAll has
                 // run against the database.
-                if (!IsCollectionStateSkipped)
+                if (IsCollectionStateSkipped)
                 {
                     DataForm?.Skip();
 

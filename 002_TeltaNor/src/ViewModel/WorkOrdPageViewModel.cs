@@ -69,11 +69,9 @@ namespace TeltaNor.ViewModel
 					{
 						foreach (KeyValuePair<string, JToken> oPair in (JObject)oItem)
 						{
-							// Dictionary.Add throws on a key seen twice, for example the same key
-							// in two array elements, or when Load is called a second time. That is
-							// an ArgumentException, so the JsonException handler does not catch
-							// it.
-							MapField.Add(oPair.Key, oPair.Value.ToString());
+							// A key seen twice, for example the same key in two array elements,
+							// or when Load is called a second time, keeps the later value.
+							MapField[oPair.Key] = oPair.Value.ToString();
 						}
 					}
 				}
@@ -84,7 +82,7 @@ namespace TeltaNor.ViewModel
 				{
 					foreach (KeyValuePair<string, JToken> oPair in oWorkOrdObj)
 					{
-						MapField.Add(oPair.Key, oPair.Value.ToString());
+						MapField[oPair.Key] = oPair.Value.ToString();
 					}
 				}
 			}

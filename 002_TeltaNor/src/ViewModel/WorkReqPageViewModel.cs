@@ -795,28 +795,31 @@ namespace TeltaNor.ViewModel
 
 			if (this.Validate())
 			{
-				// This database access takes no App.LockDbConn, unlike the reads and deletes, so
-				// it can overlap with them.
+				// This database access takes App.LockDbConn, like the reads and deletes, so
+				// it does not overlap with them.
 				bool bRet = await Task.Run(() =>
 				{
-					bool bRetUpdate = false;
-
-					using (DBConnection oDb = App.OpenRouteDB(AppReg.RouteFolder))
+					lock (App.LockDbConn)
 					{
-						if (oDb != null && oDb.IsOpen())
+						bool bRetUpdate = false;
+
+						using (DBConnection oDb = App.OpenRouteDB(AppReg.RouteFolder))
 						{
-							try
+							if (oDb != null && oDb.IsOpen())
 							{
-								bRetUpdate = WorkReqModel.UpdateWorkReq(oDb, this.Model);
-							}
-							finally
-							{
-								oDb.SafeClose();
+								try
+								{
+									bRetUpdate = WorkReqModel.UpdateWorkReq(oDb, this.Model);
+								}
+								finally
+								{
+									oDb.SafeClose();
+								}
 							}
 						}
-					}
 
-					return bRetUpdate;
+						return bRetUpdate;
+					}
 				});
 
 				// A failed save sends no notice, so the page stays open without an alert.

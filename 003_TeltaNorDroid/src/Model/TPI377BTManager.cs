@@ -248,6 +248,7 @@ namespace TeltaNor.Droid.Model
             // Get the default adapter
             BluetoothAdapter adapter = null;
             BluetoothDevice device = null;
+            System.Timers.Timer oTimer = null;
             try
             {
                 // A short delay before the adapter lookup.
@@ -296,8 +297,9 @@ namespace TeltaNor.Droid.Model
                         InputStreamReader streamReader = new InputStreamReader(m_TPISocket.InputStream);
                         BufferedReader oBuffReader = new BufferedReader(streamReader);
                         // Watchdog: after m_iOperationTime ms (5 minutes by default) OnTimerEvent
-                        // marks a failure and cancels the loop. The timer is never stopped here.
-                        System.Timers.Timer oTimer = new System.Timers.Timer();
+                        // marks a failure and cancels the loop. The timer is disposed when the loop
+                        // exits.
+                        oTimer = new System.Timers.Timer();
                         oTimer.Elapsed += new ElapsedEventHandler(OnTimerEvent);
                         oTimer.Interval = m_iOperationTime;
                         oTimer.Enabled = true;
@@ -367,6 +369,8 @@ namespace TeltaNor.Droid.Model
             }
             finally
             {
+                if (oTimer != null) oTimer.Dispose();
+                m_bReading = false;
                 if (m_TPISocket != null) m_TPISocket.Close();
             }
         }

@@ -46,13 +46,13 @@ namespace TeltaNor.Droid
                         }
                         else
                         {
-                            // GetStringExtra returns null when the key is absent, which the Length
-                            // check below does not cover.
-                            barcode = intent.GetStringExtra(ScanReceiver.IntentExtraKey);
+                            // GetStringExtra returns null when the key is absent, so an empty
+                            // string is used instead for the Length check below.
+                            barcode = intent.GetStringExtra(ScanReceiver.IntentExtraKey) ?? string.Empty;
                         }
                     }
                     else {
-                        barcode = oApp.AppEmbeddedBarcodeScanner.ReadBarcode();
+                        barcode = oApp.AppEmbeddedBarcodeScanner.ReadBarcode() ?? string.Empty;
                         oApp.AppEmbeddedBarcodeScanner.ClearBarcode();                        // Clear the extra data.
                     }
 

@@ -66,8 +66,8 @@ namespace TeltaNor.Droid.Utility.FileAccess {
         }
 
         /// <summary>
-        /// Rebuilds every "name__000000"-style series in strDirectory into "name", deleting each
-        /// part once appended. Returns true when nothing needs doing, and false after the first
+        /// Rebuilds every "name__000000"-style series in strDirectory into "name", deleting its
+        /// parts once all are appended. Returns true when nothing needs doing, and false after the first
         /// series whose output is missing or on any exception.
         /// </summary>
         public async Task<bool> CombineSplitFiles(int iMaxSize, string strDirectory) {
@@ -102,8 +102,8 @@ namespace TeltaNor.Droid.Utility.FileAccess {
                                 App.Logger.Trace($"Appending [{strFilePart}] part");
                                 // Get the current part  
                                 using (FileStream InputStream = new FileStream(strFilePart, FileMode.Open, System.IO.FileAccess.Read)) {
-                                    // A part larger than the buffer aborts the run after earlier
-                                    // parts have already been deleted, leaving a partial output
+                                    // A part larger than the buffer aborts the run before any
+                                    // part of the series is deleted, leaving a partial output
                                     // file on disk.
                                     if (iMaxSize < InputStream.Length) {
                                         throw new Exception($"Split file size:<{InputStream.Length}> is larger than max buffer size:<{iMaxSize}>.");
@@ -114,12 +114,15 @@ namespace TeltaNor.Droid.Utility.FileAccess {
                                     await OutputStream.WriteAsync(byBuffer, 0, iBytesRead);
                                     InputStream.Close();
                                 }
-                                // Delete the on-disk part
-                                oDataAccess.DeleteFile(strFilePart);
-                                App.Logger.Trace($"Part [{strFilePart}] appended and deleted");
+                                App.Logger.Trace($"Part [{strFilePart}] appended");
                             }
                             await OutputStream.FlushAsync();
                             OutputStream.Close();
+                            // Delete the on-disk parts only once all of them are appended
+                            foreach (string strFilePart in arrStrInFileParts) {
+                                oDataAccess.DeleteFile(strFilePart);
+                                App.Logger.Trace($"Part [{strFilePart}] deleted");
+                            }
                         }
                         // Make sure the result is as expected
                         bResult = oDataAccess.FileExists(strOutFile);

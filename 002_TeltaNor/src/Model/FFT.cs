@@ -683,11 +683,11 @@ namespace TeltaNor.Model
                     break;
 
                 case 11013:                                /* RMS to CF */
-                    fConvertScale = 2.818427085876465;
+                    fConvertScale = 2.8284270763397217;
                     break;
 
                 case 13011:                                /* CF to RMS */
-                    fConvertScale = 0.35480783058435;
+                    fConvertScale = 0.3535533966440824;
                     break;
 
                 default:
@@ -1000,7 +1000,7 @@ namespace TeltaNor.Model
                     break;
 
                 case 3:    /* PEAK_TO_PEAK */
-                    sfOverall = 2.818427085876465 * sfSum;     /* 2.0 * Sqrt(2.0) RMS */
+                    sfOverall = 2.8284270763397217 * sfSum;     /* 2.0 * Sqrt(2.0) RMS */
                     break;
 
             }

@@ -23,10 +23,11 @@ namespace TeltaNor
             bool bChart = false;
 
             ParamGrid.Children.Clear();
+            ParamGrid.RowDefinitions.Clear();
 
-            // Expects Values to hold at least two entries: index 0 feeds the spectrum chart and
-            // index 1 the waveform chart.
-            PointDataValueVibeArrFloatViewModel oVibeArrFloatVm0 = oViewModel.Values[0] as PointDataValueVibeArrFloatViewModel;
+            // Index 0 feeds the spectrum chart and index 1 the waveform chart; with fewer than two
+            // values no chart is shown.
+            PointDataValueVibeArrFloatViewModel oVibeArrFloatVm0 = oViewModel.Values.Count >= 2 ? oViewModel.Values[0] as PointDataValueVibeArrFloatViewModel : null;
             if (oVibeArrFloatVm0 != null)
             {
                 PointDataValueVibeArrFloatViewModel oVibeArrFloatVm1 = oViewModel.Values[1] as PointDataValueVibeArrFloatViewModel;

@@ -130,6 +130,7 @@ namespace TeltaNor.Droid.Model
            
             NotifyDeviceConnected(MCNotifierInfoDeviceConnected.EnumState.Connecting);
           
+            System.Timers.Timer timer = null;
 
             try
             {
@@ -191,8 +192,8 @@ namespace TeltaNor.Droid.Model
                         // System.Timers.Timer raises Elapsed on a thread-pool thread, every
                         // m_iOperationTime ms (300000, that is 5 minutes, by default).
                         // OnTimerEvent cancels the loop, which is what ends a normal reading
-                        // session.
-                        System.Timers.Timer timer = new System.Timers.Timer();
+                        // session. The timer is disposed when the method ends.
+                        timer = new System.Timers.Timer();
 
                         timer.Elapsed += new ElapsedEventHandler(OnTimerEvent);
                         timer.Interval = m_iOperationTime;
@@ -426,7 +427,6 @@ namespace TeltaNor.Droid.Model
                         m_bReading = false;
                         isr = null;
                         br = null;
-                        timer = null;
                     }
                     else
                         return false;
@@ -460,6 +460,8 @@ namespace TeltaNor.Droid.Model
             {
                 // This runs on every exit, including the early returns, so the socket is always
                 // closed when the method ends.
+                if (timer != null)
+                    timer.Dispose();
                 if (m_RaytekSocket != null)
                     m_RaytekSocket.Close();
                 m_bReading = false;

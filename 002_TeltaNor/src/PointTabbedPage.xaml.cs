@@ -1033,8 +1033,10 @@ namespace TeltaNor
                 }
                 else
                 {
-                    // The display-alert subscription may already exist from OnAppearing. The
-                    // NFC-unavailable alert comes through this page's own handler.
+                    // The display-alert subscription may already exist from OnAppearing, so it is
+                    // made again only once. The NFC-unavailable alert comes through this page's own
+                    // handler.
+                    MessagingCenter.Unsubscribe<MCNotifierPageDisplayAlert, MCNotifierInfoPageDisplayAlert>(this, MCNotifierInfoPageDisplayAlert.NotifierID.ToString());
                     MessagingCenter.Subscribe<MCNotifierPageDisplayAlert, MCNotifierInfoPageDisplayAlert>(this, MCNotifierInfoPageDisplayAlert.NotifierID.ToString(), OnMessagingCenterPageDisplayAlert);
                     (Application.Current as App).OnMessagingCenterNotify(new MCNotifierInfoPageDisplayAlert(TeltaNorRes.IDS_Barcode_BarcodeSearch, TeltaNorRes.IDS_Nfc_Unavailable, TeltaNorRes.IDS_OK));
                 }

@@ -28,7 +28,12 @@ namespace TeltaNor
             BindableProperty.Create("Keyboard", typeof(Keyboard), typeof(ExEntryView), global::Xamarin.Forms.Keyboard.Default, defaultBindingMode: BindingMode.OneWay);
 
         public static readonly BindableProperty IsEntryEnabledProperty =
-            BindableProperty.Create("IsEntryEnabled", typeof(bool), typeof(ExEntryView), true, defaultBindingMode: BindingMode.OneWay);
+            BindableProperty.Create("IsEntryEnabled", typeof(bool), typeof(ExEntryView), true, defaultBindingMode: BindingMode.OneWay,
+                propertyChanged: (sender, oldValue, newValue) =>
+                {
+                    var view = (ExEntryView)sender;
+                    view.LabelView.Opacity = ViewUtil.LabelOpacity(view.LabelView.TextColor, (bool)newValue);
+                });
 
         public static readonly BindableProperty IsPasswordProperty =
             BindableProperty.Create("IsPassword", typeof(bool), typeof(ExEntryView), false, defaultBindingMode: BindingMode.OneWay);
@@ -92,8 +97,8 @@ namespace TeltaNor
             get { return (bool)GetValue(IsEntryEnabledProperty); }
             set
             {
-                // Label opacity changes only when the setter is used. A binding or direct SetValue
-                // on IsEntryEnabledProperty skips this line.
+                // A binding or direct SetValue on IsEntryEnabledProperty skips this line, and the
+                // property's change callback sets the label opacity then.
                 LabelView.Opacity = ViewUtil.LabelOpacity(LabelView.TextColor, value);
                 SetValue(IsEntryEnabledProperty, value);
             }

@@ -60,7 +60,13 @@ namespace TeltaNor
 
         public static readonly BindableProperty IsPickerEnabledProperty = BindableProperty.Create("IsPickerEnabled", typeof(bool), typeof(ExPickerView),
             defaultBindingMode: BindingMode.OneWay,
-            defaultValue: true
+            defaultValue: true,
+            propertyChanged: (sender, oldValue, newValue) =>
+            {
+                var view = (ExPickerView)sender;
+                // Dims the caption to match the enabled state.
+                view.LabelView.Opacity = ViewUtil.LabelOpacity(view.LabelView.TextColor, (bool)newValue);
+            }
         );
 
 
@@ -102,8 +108,8 @@ namespace TeltaNor
             get { return (bool)GetValue(IsPickerEnabledProperty); }
             set
             {
-                // Opacity is set only through this setter, so a value that arrives by binding
-                // leaves the caption opacity unchanged.
+                // A value that arrives by binding skips this setter; the property's change
+                // callback sets the caption opacity then.
                 LabelView.Opacity = ViewUtil.LabelOpacity(LabelView.TextColor, value);
 
                 SetValue(IsPickerEnabledProperty, value);

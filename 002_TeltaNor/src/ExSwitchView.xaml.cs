@@ -12,7 +12,8 @@ namespace TeltaNor
         /// Two-way, so a tap on the row or a flip of the switch writes back to the bound source.
         /// </summary>
         public static readonly BindableProperty OnProperty = BindableProperty.Create(nameof(On), typeof(bool), typeof(ExSwitchView), false, BindingMode.TwoWay);
-        public static readonly BindableProperty IsSwitchEnabledProperty = BindableProperty.Create(nameof(IsSwitchEnabled), typeof(bool), typeof(ExSwitchView), true, BindingMode.OneWay);
+        public static readonly BindableProperty IsSwitchEnabledProperty = BindableProperty.Create(nameof(IsSwitchEnabled), typeof(bool), typeof(ExSwitchView), true, BindingMode.OneWay,
+            propertyChanged: (b, o, n) => ((ExSwitchView)b).xLabel.Opacity = ViewUtil.LabelOpacity(((ExSwitchView)b).xLabel.TextColor, (bool)n));
 
         public string Label
         {
@@ -31,9 +32,9 @@ namespace TeltaNor
             get { return (bool)GetValue(IsSwitchEnabledProperty); }
             set
             {
-                // Opacity is set from the incoming value before the property changes, so it is
-                // applied only when IsSwitchEnabled is assigned through this setter; a binding or
-                // SetValue elsewhere skips it and the label keeps its old dimming.
+                // Opacity is set from the incoming value before the property changes; a binding
+                // or SetValue elsewhere skips this setter and reaches the label through the
+                // property's change callback.
                 xLabel.Opacity = ViewUtil.LabelOpacity(xLabel.TextColor, value);
                 SetValue(IsSwitchEnabledProperty, value);
             }

@@ -168,6 +168,13 @@ namespace TeltaNor
             rightSpan = Math.Max(Math.Min(rightSpan, Vm.XMax), Vm.XMin);
 
             // 一定間隔データの配列インデックス用に計算（行き過ぎてもいい。次の関数でインデックスの範囲を制限する）
+            if (Vm.IndexMax == Vm.IndexMin)
+            {
+                // サンプルが1つだけの場合はそのポイントのみを検索範囲とする
+                idxExamLo = Vm.IndexMin;
+                idxExamHi = Vm.IndexMax;
+                return;
+            }
             double dptStep = (Vm.XMax - Vm.XMin) / (Vm.IndexMax - Vm.IndexMin);
             double colDptOrigin = Vm.XMin;
             double wk1 = (leftSpan - colDptOrigin) / dptStep;

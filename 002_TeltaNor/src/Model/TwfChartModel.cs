@@ -28,6 +28,7 @@ namespace TeltaNor.Model
         public bool Load(PointDataParamReadingDataVibeModel oReadingData)
         {
             ObsColl.Clear();
+            Vibe = null;
 
             if( oReadingData == null)
             {

@@ -1,4 +1,4 @@
--- Replacement BRALEFEN data server (stubs/BRALEFENDataService): its seeded database DEMO, run after Route.sql and Demo.sql (002_TeltaNor/src/Resources/Db):
+-- Replacement BRALEFEN data server (stubs/BRALEFENDataService): its seeded database DEMO, run after Route.sql and Demo.sql (TeltaNor/src/Resources/Db):
 -- the demo hierarchy split into two routes and an empty one, the route groups and responsibilities, and the MaintApp views the app queries.
 -- GUID columns of the views compare with the collation GUID (braces and case ignored), as the app's SQL quotes them braced.
 DELETE FROM Context;

@@ -1,4 +1,4 @@
-// Bindings of the SDK's Java classes that 001 and 003 use (in the aar, not bound before): generated style.
+// Bindings of the SDK's Java classes that Device and TeltaNor.Droid use (in the aar, not bound before): generated style.
 using System;
 using Android.Runtime;
 using Java.Interop;

@@ -61,7 +61,8 @@ namespace TeltaNor.Tests
                 string strLog = TestApp.Await(new Logger.LoggerHelper().ReadLog());
                 Assert.True(strLog.IndexOf("old x") < strLog.IndexOf("new line"));
                 Log("newer " + new string('y', 600));
-                Assert.DoesNotContain("old x", File.ReadAllText(LogFile(".0.log")));
+                // the move happens just after the write that the wait above sees
+                Assert.True(MainLoop.RunUntil(() => File.Exists(LogFile(".0.log")) && !File.ReadAllText(LogFile(".0.log")).Contains("old x")));
             }
             finally { AppReg.MaximumLogFileSize = Default.MaximumLogFileSize; }
         }

@@ -13,15 +13,12 @@ namespace TeltaNor.Model
    {
       #region Properties
       protected Guid AlarmStatus { get; set; } = ObjDefUtility.StatusNone;
-      private readonly bool bMCListReadOnly;
       #endregion
 
       #region Constructor(s)
       public PointDataParamReadingMCListModel(PointDataBaseModel oParent, PointDataReadingModel oReading, bool bAlarmActive, bool bIsReadOnly = false)
          : base(oParent, oReading, bAlarmActive, bIsReadOnly)
-      {
-         bMCListReadOnly = bIsReadOnly;
-      }
+      { }
       #endregion
 
       #region Members
@@ -99,7 +96,7 @@ namespace TeltaNor.Model
             {
                // The last two arguments make each option alarm-active, and read-only when this
                // reading is read-only.
-               PointDataParamReadingDataMCListModel oReadingDataOpt = new PointDataParamReadingDataMCListModel(this, tblSelOpt.gPK, tblSelOpt.szDescription, tblSelOpt.gAlarmStatusSelected, tblSelOpt.gAlarmStatusUnselected, true, bMCListReadOnly);
+               PointDataParamReadingDataMCListModel oReadingDataOpt = new PointDataParamReadingDataMCListModel(this, tblSelOpt.gPK, tblSelOpt.szDescription, tblSelOpt.gAlarmStatusSelected, tblSelOpt.gAlarmStatusUnselected, true, IsReadOnly);
                bResult = oReadingDataOpt.Load(oDBConnection);
                if (!bResult)
                   return false;

@@ -10,21 +10,19 @@ namespace TeltaNor.Model
     /// </summary>
     internal class PointDataParamReadingDataDateTimeModel : PointDataParamReadingDataBaseModel
     {
-        private DateTime m_dtValue = DateTime.Today;
-        private bool m_bIsNull = true;
+        private DateTime? m_dtValue = null;
 
         public PointDataParamReadingDataDateTimeModel(PointDataParamReadingDateTimeModel oParent, bool bAlarmActive = true, bool bIsReadOnly = false) :
             base(oParent, Guid.Empty, string.Empty, bAlarmActive, bIsReadOnly)
         {
         }
 
-        public override object GetValue() { return m_bIsNull ? null : (object)m_dtValue; }
+        public override object GetValue() { return m_dtValue; }
 
         protected override void DoSetValue(object oValue)
         {
             // Null marks the value as unset.
-            m_bIsNull = oValue == null;
-            m_dtValue = oValue != null ? Convert.ToDateTime(oValue) : DateTime.Today;
+            m_dtValue = oValue != null ? Convert.ToDateTime(oValue) : (DateTime?)null;
         }
 
         /// <summary>
@@ -37,7 +35,7 @@ namespace TeltaNor.Model
 
         public override string ToString()
         {
-            return IsNullValue() ? null : m_dtValue.ToString("yyyy-MM-dd HH:mm:ss");
+            return m_dtValue?.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         /// <summary>

@@ -13,7 +13,11 @@ namespace TeltaNor
         /// </summary>
         public static readonly BindableProperty OnProperty = BindableProperty.Create(nameof(On), typeof(bool), typeof(ExSwitchView), false, BindingMode.TwoWay);
         public static readonly BindableProperty IsSwitchEnabledProperty = BindableProperty.Create(nameof(IsSwitchEnabled), typeof(bool), typeof(ExSwitchView), true, BindingMode.OneWay,
-            propertyChanged: (b, o, n) => ((ExSwitchView)b).xLabel.Opacity = ViewUtil.LabelOpacity(((ExSwitchView)b).xLabel.TextColor, (bool)n));
+            propertyChanged: (sender, oldValue, newValue) =>
+            {
+                var view = (ExSwitchView)sender;
+                view.xLabel.Opacity = ViewUtil.LabelOpacity(view.xLabel.TextColor, (bool)newValue);
+            });
 
         public string Label
         {

@@ -83,12 +83,11 @@ namespace TeltaNor.Model
             if (m_nSampleSize > 0)
                 return true;
 
-            // The size is stored before it is validated, so an invalid size stays in m_nSampleSize
-            // while the method returns false. Sizes above 65535 wrap on the ushort cast before the
-            // check.
-            m_nSampleSize = (ushort)SampleSize;
-            if (ValidSampleSizes(m_nSampleSize))
+            // The size is stored only once it is valid, so an invalid size leaves the data sets
+            // unset. Sizes above 65535 wrap on the ushort cast before the check.
+            if (ValidSampleSizes((ushort)SampleSize))
             {
+                m_nSampleSize = (ushort)SampleSize;
                 // Cannot return -1 here because the size has just passed the same table lookup.
                 m_nSampleLogSize = CalculateLogSize(m_nSampleSize);
 
@@ -544,8 +543,8 @@ namespace TeltaNor.Model
         public bool Differentiate(int nDifferentiateAmplitudeUnitType)
         {
             // The key pairs the current processed unit with the target unit. The private overload
-            // returns true even for keys it does not handle, so an unsupported pair relabels the
-            // unit without changing the data.
+            // returns false for keys it does not handle, so an unsupported pair keeps the unit and
+            // the data.
             int nDifferentiateType = (m_nProcAmplitudeUnitType * 1000) + nDifferentiateAmplitudeUnitType;
 
             if (Differentiate(m_pfTWFProcY, m_pfTWFProcY, m_sfSampleRate, nDifferentiateType))
@@ -563,7 +562,7 @@ namespace TeltaNor.Model
         //               : psfOutputY: the output data
         //               : sfSampleRate: sample rate, Hz
         //               : rtype: the differentiation type
-        // RETURN VALUES : TRUE
+        // RETURN VALUES : TRUE = success, FALSE = unknown type
         //------------------------------------------------------------------- 
         private bool Differentiate(double[] psfInputY, double[] psfOutputY, double sfSampleRate, int rtype)
         {
@@ -607,6 +606,8 @@ namespace TeltaNor.Model
                     ConvertAmplitude(psfOutputY, psfOutputY, 21022);
                     SingleDifferentiate(psfOutputY, psfOutputY, sfSampleRate);
                     break;
+                default:
+                    return false;
             }
             return true;
         }
@@ -646,8 +647,8 @@ namespace TeltaNor.Model
         //------------------------------------------------------------------- 
         public bool Integrate(int nIntegrateAmplitudeUnitType)
         {
-            // Keys follow the same from*1000 + to pattern. Unhandled pairs still return true and
-            // relabel the unit, as with Differentiate.
+            // Keys follow the same from*1000 + to pattern. Unhandled pairs return false and keep
+            // the unit, as with Differentiate.
             int nIntegrateType = (m_nProcAmplitudeUnitType * 1000) + nIntegrateAmplitudeUnitType;
 
             if (Integrate(m_pfTWFProcY, m_pfTWFProcY, m_sfSampleRate, nIntegrateType))
@@ -665,7 +666,7 @@ namespace TeltaNor.Model
         //               : psfOutputY: the output data
         //               : sfSampleRate: sample rate, Hz
         //               : rtype: the integration type
-        // RETURN VALUES : TRUE
+        // RETURN VALUES : TRUE = success, FALSE = unknown type
         //------------------------------------------------------------------- 
         private bool Integrate(double[] psfInputY, double[] psfOutputY, double sfSampleRate, int rtype)
         {
@@ -704,6 +705,8 @@ namespace TeltaNor.Model
                     SingleIntegrate(psfOutputY, psfOutputY, sfSampleRate);
                     ConvertAmplitude(psfOutputY, psfOutputY, 33032);
                     break;
+                default:
+                    return false;
             }
             return true;
         }

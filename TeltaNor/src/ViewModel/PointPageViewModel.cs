@@ -685,7 +685,7 @@ namespace TeltaNor.ViewModel
         public bool IsAlarmStatusNormal { get { return Model.IsAlarmStatusNormal; } }
         public bool IsAlarmStatusCaution { get { return Model.IsAlarmStatusCaution; } }
         public bool IsAlarmStatusCritical { get { return Model.IsAlarmStatusCritical; } }
-        public bool IsAlarmStatusAttention { get { return Model.IsAlarmStatusCritical; } }
+        public bool IsAlarmStatusAttention { get { return Model.IsAlarmStatusAttention; } }
 
         public enum EnumToolbarItemPriority
         {

@@ -14,7 +14,7 @@ namespace TeltaNor.Tests
     /// <summary>Temperature and vibration readings from Bluetooth instruments played by the tests on loopback ports.</summary>
     public class BluetoothTests
     {
-        /// <summary>Plays an instrument on a free loopback port: answers the connect (null) and each line the manager writes.</summary>
+        /// <summary>Plays an instrument on a free loopback port: answers the connect (null) and each line the manager writes; an answer's parts split by \u0100 are sent 1.5 s apart.</summary>
         private static Task Play(string strAddress, Func<string, string> fnAnswer)
         {
             TestApp.CloseOpened();
@@ -31,7 +31,12 @@ namespace TeltaNor.Tests
                     do
                     {
                         string strAnswer = fnAnswer(strLine);
-                        if (strAnswer != null) { byte[] arr = strAnswer.Select(c => (byte)c).ToArray(); oStream.Write(arr, 0, arr.Length); }
+                        string[] arrParts = strAnswer?.Split('\u0100') ?? new string[0];
+                        for (int i = 0; i < arrParts.Length; i++)
+                        {
+                            if (i > 0) System.Threading.Thread.Sleep(1500);
+                            byte[] arr = arrParts[i].Select(c => (byte)c).ToArray(); oStream.Write(arr, 0, arr.Length);
+                        }
                     } while ((strLine = oReader.ReadLine()) != null);
                 }
                 oListener.Stop();
@@ -110,6 +115,28 @@ namespace TeltaNor.Tests
             TestApp.Screen.Tap("ic_done_white");
             Assert.True(MainLoop.RunUntil(() => SavedValue("VIB-DE") is double d && Math.Abs(d - 3.14) < 5e-3, 10000));
             Assert.Equal(400 * 4, ((byte[])SavedValue("VIB-DE", "ReadingDataVibe", "arrFFT")).Length);
+        }
+
+        [Fact]
+        public void LiberatorAnswersInACommaLocaleInPiecesOrGarbledOnceGiveTheSameReading()
+        {
+            // A phone set to Norwegian (decimal comma), a sample rate answer garbled once, and the samples arriving in two pieces
+            bool bGarbled = false;
+            Play("00:11:22:33:44:03", s => s != null && s.StartsWith("VD") && !bGarbled && (bGarbled = true) ? "25#0\r\n"
+                : s != null && s.StartsWith("~VD0,") ? Liberator(s).Insert(1000, "\u0100") : Liberator(s));
+            AppReg.VibrationDevice = Constant.VibrationDevice.Liberator;
+            AppReg.BluetoothAddress = "00:11:22:33:44:03";
+            AppReg.SensorSettlingTime = 0;
+            AppReg.SpectrumAverages = 1;
+            var oCulture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("nb-NO");
+            try
+            {
+                OpenPoint("VIB-DE");
+                TestApp.Screen.Tap("button: Collect");
+                Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Overall 3,14 mm/s"), 20000));
+            }
+            finally { System.Globalization.CultureInfo.CurrentCulture = oCulture; System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null; }
         }
 
         [Fact]
@@ -250,6 +277,16 @@ namespace TeltaNor.Tests
             Android.HostProfile.HasBluetooth = false;
             try { Assert.Equal("Liberator: No Bluetooth adapter was found.", CollectAlert()); }
             finally { Android.HostProfile.HasBluetooth = true; }
+            // A reading cancelled while the sensor settles ends as a failure
+            Play("00:11:22:33:44:03", Liberator);
+            AppReg.SensorSettlingTime = 10;
+            OpenPoint("VIB-DE");
+            TestApp.Screen.Tap("button: Collect");
+            Assert.True(MainLoop.RunUntil(() => TestApp.Show().Contains("Sensor"), 10000));
+            Xamarin.Forms.DependencyService.Get<IBluetoothServer>().Exit();
+            Assert.True(MainLoop.RunUntil(() => TestApp.Screen.Dialog is Xamarin.Forms.Internals.AlertArguments oAlert && oAlert.Title == "Liberator", 5000));
+            TestApp.Screen.Answer("OK");
+            Assert.True(MainLoop.RunUntil(() => !TestApp.Show().Contains("[disabled]"), 5000));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -638,6 +639,9 @@ namespace TeltaNor.Droid.Model
                                 break;
                             }
                     }
+                    // A cancelled run ends as a failure at the step it was in.
+                    if (_ct.IsCancellationRequested && !m_bDone)
+                        FillUpReturns();
                 }
                 else
                 {
@@ -782,7 +786,7 @@ namespace TeltaNor.Droid.Model
                 {
                     if (GetDataFromResult(ref strResponse))
                     {
-                        m_actual_sample_rate = Convert.ToDouble(strResponse);
+                        m_actual_sample_rate = Convert.ToDouble(strResponse, CultureInfo.InvariantCulture);
                         if (m_actual_sample_rate > 0)
                             bRes = true;
                     }
@@ -820,8 +824,7 @@ namespace TeltaNor.Droid.Model
                 {
                     if (GetDataFromResult(ref strResult))
                     {
-                        bRes = Double.TryParse(strResult, out m_actual_sample_rate);
-                        m_actual_sample_rate = Convert.ToDouble(strResult);
+                        bRes = Double.TryParse(strResult, NumberStyles.Float, CultureInfo.InvariantCulture, out m_actual_sample_rate);
                         if (m_actual_sample_rate <= 0)
                             bRes = false;
                     }
@@ -892,7 +895,7 @@ namespace TeltaNor.Droid.Model
                     {
                         // A negative factor is rejected, but zero is accepted. A value that does
                         // not parse leaves bRes false, so the factor is requested again.
-                        bRes = Double.TryParse(strResponse, out m_scale_factor_for_channel);
+                        bRes = Double.TryParse(strResponse, NumberStyles.Float, CultureInfo.InvariantCulture, out m_scale_factor_for_channel);
                         if (m_scale_factor_for_channel < 0.0)
                             bRes = false;
                     }
@@ -943,10 +946,14 @@ namespace TeltaNor.Droid.Model
                     for (int i = 0; i < iSize; i++)
                         SampleDataBuffer[i] = 0;
 
-                    int nReadCounter = await LiberSocket.InputStream.ReadAsync(SampleDataBuffer, 0, SampleDataBuffer.Length);
-
-                    // A read shorter than one full packet counts as a failure and the packet is
-                    // requested again. There is no reassembly across several reads.
+                    // A packet that arrives in pieces is read on until it is whole. A stream that
+                    // ends first counts as a failure and the packet is requested again.
+                    int nReadCounter = 0, nRead = 1;
+                    while (nReadCounter < iSize && nRead > 0)
+                    {
+                        nRead = await LiberSocket.InputStream.ReadAsync(SampleDataBuffer, nReadCounter, SampleDataBuffer.Length - nReadCounter);
+                        nReadCounter += nRead;
+                    }
                     if (nReadCounter >= iSize)
                     {
                         bRes = true;
